@@ -1,0 +1,14 @@
+namespace ABP.ViewModel {
+    using ABP.DataAccess;
+    using ABP.Model;
+    using ABP.Utilities;
+    using ABP.Utilities.Calculations;
+
+    public partial class SensorSelectionData {
+        /// <summary>
+        /// Public parameterless constructor; it runs no setup of its own.
+        /// </summary>
+        public SensorSelectionData() {
+        }
+    }
+}

@@ -1,0 +1,602 @@
+#region
+
+using ABPSensor_SolteNo;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Management;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+
+#endregion
+
+namespace FMASensor_SolteNo
+{
+    public class FMASensorSolteNo
+    {
+        private const string initCommand = "3A";
+        private const string infoCommand = "3B";
+        private const string configCommand = "3C";
+        private const string stopCommand = "3E";
+        private const string strSensorCommonFolder = @"\SensorEvalKit002";
+        private int iAvgRate;
+        private string selectedPartNumber;
+        private SerialPort comPort = new SerialPort();
+        private PressureRangeData RangeData { get; set; }
+        private int LocalArraySize { get; set; }
+        private List<int> LocalTemperatureADC { get; set; }
+        private List<double> LocalTemperatureData { get; set; }
+        private List<int> LocalPressureADC { get; set; }
+        private List<double> LocalPressureData { get; set; }
+        private List<int> LocalTimeStampData { get; set; }
+        public FMASensorSolteNo()
+        {
+
+        }
+
+        //Initialize Command
+        public int Sensor_Initialize(string PartNo)
+        {
+            // Return codes: 0 acknowledged, 1 bad part number or no acknowledgement, 2 no port
+            // opened or an exception, 3 command echoed back. Only 1 closes the port here.
+            var result = 2;
+            try
+            {
+                if (OpenPort())
+                {
+                    WriteLog(null, "Port open");
+                    var cmd = CreateInitializeCommand(PartNo);
+                    if (!string.IsNullOrEmpty(cmd))
+                    {
+                        result = writeInitializeCommand(0, cmd);
+                        WriteLog(null, "Part Number: " + PartNo + " Init Command:" + result);
+                        if (result == 0)
+                        {
+                            GetPressureRange(PartNo);
+                        }
+                    }
+                    else
+                    {
+                        result = 1;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog(ex, "Sensor_Initialize");
+            }
+
+            if (result == 1)
+            {
+                comPort.Close();
+                comPort.Dispose();
+            }
+
+            return result;
+        }
+
+        private int writeInitializeCommand(int isFirst, string strCommand)
+        {
+            var writebyte = HexToByte(strCommand);
+            comPort.Write(writebyte, 0, writebyte.Length);
+            // Waits two seconds for the reply, then reads only what is buffered at that point.
+            Thread.Sleep(2000);
+            var buflen = comPort.BytesToRead;
+            var buffer = new byte[buflen];
+            comPort.Read(buffer, 0, buflen);
+            string receivecommand = ByteToHex(buffer);
+            // A lone 3A reply is the acknowledgement and gives 0; an echo of the whole command
+            // gives 3; anything else is retried once, then gives 1.
+            if (receivecommand.Trim().Equals(initCommand))
+            {
+                return 0;
+            }
+            if (receivecommand.Trim().Equals(strCommand))
+            {
+                return 3;
+            }
+            return (isFirst == 0 ? writeInitializeCommand(1, strCommand) : 1);
+        }
+
+        private bool OpenPort()
+        {
+            var ports = SerialPort.GetPortNames();
+            if (ports.Count() > 0)
+            {
+                using (var wmi = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
+                {
+                    var portnames = SerialPort.GetPortNames();
+                    // Captions of serial devices are matched by vendor text in the order renesas,
+                    // arduino, silicon, genuino, and only the first match of that order is tried.
+                    var portNameValues = from p in wmi.Get().Cast<ManagementBaseObject>().ToList() select p["Caption"].ToString();
+                    if (portNameValues.Count() > 0)
+                    {
+                        var portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (portVal == null)
+                        {
+                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                        }
+                        if (portVal == null)
+                        {
+                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                        }
+                        if (portVal == null)
+                        {
+                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                        }
+                        if (!string.IsNullOrEmpty(portVal))
+                        {
+                            for (var j = 0; j < ports.Count(); j++)
+                            {
+                                // The port name is found by a substring test on the caption, so
+                                // "COM1" also matches a caption holding "(COM12)".
+                                if (portVal.ToLower().Contains(ports[j].ToLower()))
+                                {
+                                    try
+                                    {
+                                        comPort = new SerialPort();
+                                        if (comPort.IsOpen)
+                                        {
+                                            comPort.Close();
+                                        }
+                                        // The link runs at 128000 baud, 8 data bits, one stop bit
+                                        // and no parity; the board has to be set to the same
+                                        // values.
+                                        comPort.BaudRate = 128000;
+                                        comPort.DataBits = 8;
+                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
+                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
+                                        comPort.PortName = Convert.ToString(ports[j]);
+                                        comPort.Open();
+                                        return true;
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        comPort.Dispose();
+                                        comPort.Close();
+                                        WriteLog(ex, "OpenPort");
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        private string CreateInitializeCommand(string partNumber)
+        {
+            try
+            {
+                selectedPartNumber = partNumber;
+                // A part number shorter than three characters throws in Substring; the exception
+                // is caught and an empty command is returned.
+                if (string.IsNullOrEmpty(partNumber) || !partNumber.Substring(0,3).Equals("FMA"))
+                {
+                    return string.Empty;
+                }
+
+                var command = initCommand;
+                var chars = partNumber.ToArray();
+                // The third-to-last character picks the payload; an unlisted character still sends
+                // "3A 07" with no payload bytes.
+                var type = chars[chars.Length - 3];
+                if (type.Equals('S'))
+                {
+                    command+= " 02 00 00 00";
+                }
+                else if (type.Equals('0'))
+                {
+                    command+= " 01 08 00 00";
+                }
+                else if (type.Equals('1'))
+                {
+                    command+= " 01 18 00 00";
+                }
+                else if (type.Equals('2'))
+                {
+                    command+= " 01 28 00 00";
+                }
+                else if (type.Equals('A'))
+                {
+                    command+= " 03 00 00 00";
+                }
+                else if (type.Equals('3'))
+                {
+                    command+= " 01 38 00 00";
+                }
+                else if (type.Equals('4'))
+                {
+                    command+= " 01 48 00 00";
+                }
+                else if (type.Equals('5'))
+                {
+                    command+= " 01 58 00 00";
+                }
+                else if (type.Equals('6'))
+                {
+                    command+= " 01 68 00 00";
+                }
+                else if (type.Equals('7'))
+                {
+                    command+= " 01 78 00 00";
+                }
+                else if (type.Equals('8'))
+                {
+                    command+= " 01 88 00 00";
+                }
+
+                command+= " 07";
+
+                return command.Trim();
+            }
+            catch (Exception ex)
+            {
+                WriteLog(ex, "CreateInitializeCommand");
+                return string.Empty;
+            }
+        }
+
+        //Configure Command
+        public int Sensor_Config(int DataRate)
+
+        {
+            int result;
+            result = 11;
+            try
+            {
+                var bytesConfig = HexToByte(CreateConfigCommand(DataRate));
+
+                comPort.Write(bytesConfig, 0, bytesConfig.Length);
+                // Waits four seconds so the reply is buffered before BytesToRead is sampled;
+                // anything arriving later is left for the next read.
+                Thread.Sleep(4000);
+
+                var buflen = comPort.BytesToRead;
+                var buffer = new byte[buflen];
+                comPort.Read(buffer, 0, buflen);
+                var response = ByteToHex(buffer);
+
+                // The sample lists are created here, so Sensor_Read before a Sensor_Config throws
+                // inside its try and returns 12.
+                LocalTemperatureADC = new List<int>();
+                LocalTemperatureData = new List<double>();
+                LocalPressureADC = new List<int>();
+                LocalPressureData = new List<double>();
+                LocalTimeStampData = new List<int>();
+
+                // The reply is split on the frame markers 0x41 and 0x42; the config is taken as
+                // accepted only when one part is exactly the 3C echo.
+                var configResponse = response.Split(new string[] { "41", "42" }, StringSplitOptions.None)
+                    .FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                if (!string.IsNullOrEmpty(configResponse))
+                {
+                    result = 0;
+                }
+            }
+            catch
+            {
+            }
+            return result;
+        }
+
+        private string CreateConfigCommand(int DataRate)
+        {
+            // Formats DataRate as hex and then parses that text as a decimal Int16; a rate of 10
+            // gives "A", which throws, and Sensor_Config then returns 11.
+            var datarate = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            var hexaDataRate = string.Format("{0:x}", datarate);
+            return configCommand + " " + hexaDataRate;
+        }
+
+        //Information Command
+        public int Sensor_GetInfo(string SerialNo, int len)
+        {
+            return 0;
+        }
+
+        //Average Rate
+        public void SetAvgRate(int iAvgRate)
+        {
+            this.iAvgRate = iAvgRate;
+        }
+
+        //Read Command
+        public int Sensor_Read(out int[] TimeStamp, out int[] TemperatureADC,
+            out double[] TemperatureData, out int[] PressureADC,
+            out double[] PressureData, out string ArraySize,
+            out int len, out int len2, out int len3, out int len4, out int len5, out int len6)
+        {
+            TimeStamp = null;
+            TemperatureADC = null;
+            TemperatureData = null;
+            PressureADC = null;
+            PressureData = null;
+            ArraySize = "0";
+            len = len2 = len3 = len4 = len5 = len6 = 0;
+            int result;
+            result = 12;
+
+            try
+            {
+                // Reads only the bytes already buffered, without waiting; a frame cut at the
+                // buffer boundary does not match the frame check and is lost.
+                var buflen = comPort.BytesToRead;
+                var buffer = new byte[buflen];                
+                comPort.Read(buffer, 0, buflen);
+                var rowValue = ByteToHex(buffer);
+                AddReadValues(rowValue);
+                TimeStamp = LocalTimeStampData.ToArray();
+                TemperatureADC = LocalTemperatureADC.ToArray();
+                TemperatureData = LocalTemperatureData.ToArray();
+                PressureADC = LocalPressureADC.ToArray();
+                PressureData = LocalPressureData.ToArray();
+                ArraySize = Convert.ToString(LocalArraySize);
+                result = 0;
+            }
+            catch
+            {
+            }
+            finally
+            {
+                // The buffers are reset even on failure, so each call returns only the frames
+                // drained since the previous call.
+                LocalTemperatureADC = new List<int>();
+                LocalTemperatureData = new List<double>();
+                LocalPressureADC = new List<int>();
+                LocalPressureData = new List<double>();
+                LocalTimeStampData = new List<int>();
+                LocalArraySize = 0;
+            }
+            return result;
+        }
+
+        private void AddReadValues(string result)
+        {
+            // Each sample frame starts with byte 0x41 ('A') and ends with 0x42 ('B'); the hex text
+            // is split on "41", so the first element is whatever came before the first frame.
+            var rowValues = result.Split(new string[] { "41" }, StringSplitOptions.None); //Split by 'A'
+            var rowValuesCount = rowValues.Count();
+            for (var i = 0; i < rowValuesCount; i++)
+            {
+                var rowValue = Convert.ToString(rowValues[i]).Trim();
+                if (rowValue.EndsWith("42")) //Split by 'B'
+                {
+                    var splitrowValue = rowValue.Split(new string[] { " " }, StringSplitOptions.None);
+                    // A frame is kept only if it splits into exactly 10 byte tokens after the
+                    // leading 0x41 split and ends with 0x42; a 0x41 byte inside the payload also
+                    // splits the frame, so such a frame is dropped.
+                    if (splitrowValue.Count() == 10)
+                    {
+                        double iSumPressureRaw = 0, iSumPressureActual = 0, iSumTemperatureRaw = 0, iSumTemperatureActual = 0;
+                        var iSumTimeStamp = 0;
+                        int pressureRaw = 0, temperatureRaw = 0, timestamp = 0;
+                        double pessurePer = 0.0, temperaturePer = 0.0;
+                        if (iAvgRate == 0)
+                        {
+                            AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                        }
+                        else
+                        {
+                            // Every pass parses the same frame again, so the sums hold iAvgRate
+                            // copies of one sample and dividing by iAvgRate gives that sample
+                            // back, apart from rounding.
+                            for (var j = 0; j < iAvgRate; j++)
+                            {
+                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                        }
+                        // A rate of 0 or below is treated as one pass with no division; a negative
+                        // rate adds nothing, so the row holds zeros.
+                        if (iAvgRate > 0)
+                        {
+                            pressureRaw = Convert.ToInt32(iSumPressureRaw / iAvgRate);
+                            pessurePer = iSumPressureActual / iAvgRate;
+                            temperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
+                            temperaturePer = iSumTemperatureActual / iAvgRate;
+                            timestamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                        }
+                        else
+                        {
+                            pressureRaw = Convert.ToInt32(iSumPressureRaw);
+                            pessurePer = iSumPressureActual;
+                            temperatureRaw = Convert.ToInt32(iSumTemperatureRaw);
+                            temperaturePer = iSumTemperatureActual;
+                            timestamp = Convert.ToInt32(iSumTimeStamp);
+                        }
+                        LocalPressureADC.Add(pressureRaw);
+                        LocalPressureData.Add(pessurePer);
+                        LocalTemperatureADC.Add(temperatureRaw);
+                        LocalTemperatureData.Add(temperaturePer);
+                        LocalTimeStampData.Add(timestamp);
+                        LocalArraySize++;                        
+                    }
+                }
+            }
+        }
+
+        private void AvgTempPressure(string[] splitrowValue, ref double iSumPressureRaw, ref double iSumPressureActual, ref double iSumTemperatureRaw, ref double iSumTemperatureActual, ref int iSumTimeStamp)
+        {
+            // Bytes 1 to 3 of a frame form a 24-bit pressure count, so the value always fits an
+            // int; byte 0 and byte 7 are not read.
+            var pressureRaw = Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]), NumberStyles.HexNumber));
+            var pressurePercentage = FindPressurePressentage(pressureRaw);
+            iSumPressureRaw = (iSumPressureRaw + pressureRaw);
+            iSumPressureActual = (iSumPressureActual + pressurePercentage);
+
+            // Bytes 4 to 6 form a 24-bit temperature count; TemperatureRightShift only parses the
+            // hex and does no shift.
+            var tempHexValue = Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]) + Convert.ToString(splitrowValue[6]);
+            var tempRowValue = TemperatureRightShift(tempHexValue);
+            var temperaturePercentage = FindTemperaturePressentage(tempRowValue);
+            iSumTemperatureRaw = (iSumTemperatureRaw + tempRowValue);
+            iSumTemperatureActual = (iSumTemperatureActual + temperaturePercentage);
+
+            // The two timestamp bytes are read as one 16-bit count and halved, with the result
+            // rounded by Convert.ToInt32; for "00 0A" the stored value is 5.
+            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[8]) + Convert.ToString(splitrowValue[9]), NumberStyles.HexNumber)) * 0.5);
+            iSumTimeStamp = (iSumTimeStamp + timestamp);
+        }
+        
+        private double FindPressurePressentage(int pressureRawData)
+        {
+            double sensorMin = 0;
+            double sensorMax = 0;
+            var chars = selectedPartNumber.ToArray();
+            // Reads the second-to-last character of the part number, while CreateInitializeCommand
+            // reads the third-to-last; a type other than 'A' or 'B' leaves both limits at 0 and
+            // the division yields infinity or NaN.
+            var type = chars[chars.Length - 2];
+            if (type.Equals('A'))
+            {
+                sensorMin = 1.6777216e+6;
+                sensorMax = 1.50994944e+7;
+            }
+            else if (type.Equals('B'))
+            {
+                sensorMin = 8.388608e+5;
+                sensorMax = 1.59383552e+7;
+            }
+            // Scales the raw count into the part's force range: offset by sensorMin, then divided
+            // by sensorMax rather than by (sensorMax - sensorMin). For a 0–5 N part with type 'A',
+            // a raw 1,677,7216 gives 0, and 9,388,608 gives about 2.556 N. RangeData is null when
+            // the part number's range code is not in the table, which throws here.
+            return Math.Round(((pressureRawData - sensorMin) * (RangeData.OutputMax - RangeData.OutputMin)) / sensorMax + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
+        }
+
+        private double ConvertToPresentage(int pressureRaw)
+        {
+            return pressureRaw * 80 / 13107d;
+        }
+
+        private int TemperatureRightShift(string hexString)
+        {
+            return Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+        }
+
+        private string PressureAnd3F(string hexString)
+        {
+            var temp = Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+            return string.Format("{0:X}", temp & (0x3F));
+        }
+
+        private double FindTemperaturePressentage(int tempratureRawData)
+        {
+            double sensorMin = 0;
+            double sensorMax = 1.6777216e+7;
+            double tempMax = 85;
+            double tempMin = -40;
+            
+            // Maps the 24-bit count linearly onto -40 to 85 degrees: 0 gives -40.00 and 8,388,608
+            // gives 22.50.
+            return Math.Round(((tempratureRawData - sensorMin) * (tempMax - tempMin)) / sensorMax + tempMin, 2, MidpointRounding.AwayFromZero);
+        }
+        
+        //Stop Command
+        public int Sensor_Close()
+        {
+            int result = 11;
+            try
+            {
+                var bytesConfig = HexToByte(stopCommand);
+
+                comPort.Write(bytesConfig, 0, bytesConfig.Length);
+                comPort.Dispose();
+                comPort.Close();
+                result = 0;
+            }
+            catch
+            {
+            }
+            return result;
+        }
+
+        private byte[] HexToByte(string msg)
+        {
+            msg = msg.Replace(" ", "");
+            // Expects an even count of hex digits once spaces are removed; with an odd count,
+            // Substring throws on the last digit.
+            byte[] comBuffer = new byte[msg.Length / 2];
+            for (int i = 0; i < msg.Length; i += 2)
+                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+            return comBuffer;
+        }
+
+        private string ByteToHex(byte[] comByte)
+        {
+            var builder = new StringBuilder(comByte.Length * 3);
+            foreach (byte data in comByte)
+                builder.Append(Convert.ToString(data, 16).PadLeft(2, '0').PadRight(3, ' '));
+            return builder.ToString().ToUpper();
+        }
+
+        private void GetPressureRange(string PartNumber)
+        {
+            // Characters 3 to 6 of the part number select the full-scale force; a code not in the
+            // table leaves RangeData null.
+            var RangeValues = PartNumber.Substring(3, 4);
+            var RangeData1 = new List<PressureRangeData> {
+                
+                new PressureRangeData {RangeValue="005N", OutputMin=0,OutputMax=5},
+                new PressureRangeData {RangeValue="010N", OutputMin=0,OutputMax=10},
+                new PressureRangeData {RangeValue="015N", OutputMin=0,OutputMax=15},
+                new PressureRangeData {RangeValue="020N", OutputMin=0,OutputMax=20},
+                new PressureRangeData {RangeValue="025N", OutputMin=0,OutputMax=25}
+            };
+            RangeData = RangeData1.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
+        }
+
+        protected void WriteLog(Exception ex, string methodName)
+        {
+            try
+            {
+                var path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
+                // One log file per user per day is kept in the common application data folder.
+                var file = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
+                var logFile = path + @"\" + file;
+                // On first creation the folder gives the built-in Users group Modify rights, so
+                // every account can write its own log there.
+                var sid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                if (!Directory.Exists(path))
+                {
+                    DirectoryInfo dInfo = Directory.CreateDirectory(path);
+                    DirectorySecurity dSecurity = dInfo.GetAccessControl();
+                    var accRule = new FileSystemAccessRule(sid, FileSystemRights.Modify,
+                        AccessControlType.Allow);
+                    bool isModified = false;
+                    dSecurity.ModifyAccessRule(AccessControlModification.Add, accRule, out isModified);
+                    dInfo.SetAccessControl(dSecurity);
+                }
+                if (!File.Exists(logFile))
+                {
+                    using (FileStream fs =
+                        new FileStream(logFile, FileMode.Create, FileAccess.ReadWrite))
+                    {
+                        fs.Close();
+                    }
+                }
+                using (StreamWriter w = new StreamWriter(logFile, true))
+                {
+                    w.WriteLine("*************************Start*****************************");
+                    w.WriteLine("Log Time : " + DateTime.Now.ToString("dd/MM/yy hh:mm tt"));
+                    w.WriteLine("Function Name : " + methodName);
+                    if (ex != null)
+                    {
+                        w.WriteLine("Message : " + ex.Message);
+                        w.WriteLine("StackTrace :" + ex.StackTrace);
+                    }
+                    w.WriteLine("*************************End*****************************");
+                    w.WriteLine("");
+                    w.Close();
+                }
+            }
+            catch (Exception) { }
+        }
+    }
+}

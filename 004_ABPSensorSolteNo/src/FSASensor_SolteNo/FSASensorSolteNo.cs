@@ -1,0 +1,799 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using System.Text;
+using System.Threading;
+using ABPSensor_SolteNo;
+using System.Management;
+
+namespace FSASensor_SolteNo
+{
+    public class FSASensorSolteNo
+    {
+
+        #region VARIABLES
+
+        private SerialPort comPort = new SerialPort();
+
+        private const string initCommand = "3A";
+        private const string infoCommand = "3B";
+        private const string configCommand = "3C";
+        private const string stopCommand = "3E";
+
+        private PressureRangeData RangeData { get; set; }
+
+        private int LocalArraySize { get; set; }
+        private List<int> LocalTemperatureADC { get; set; }
+        private List<double> LocalTemperatureData { get; set; }
+        private List<int> LocalPressureADC { get; set; }
+        private List<double> LocalPressureData { get; set; }
+        private List<int> LocalTimeStampData { get; set; }
+
+        private const string strSensorCommonFolder = "\\SensorEvalKit002";
+
+        private TransferFunction TransferFunVals { get; set; }
+
+        private int iAvgRate;
+
+        public static double dAutoZero = 0;
+        public static int dAutoZeroCount = 0;
+
+        public bool isAutoZeroFeature = false;
+
+
+
+        #endregion
+
+        #region CONSTRUCTOR
+        public FSASensorSolteNo()
+        {
+
+        }
+
+        #endregion
+
+        #region CUSTOM METHODS
+
+        #region SENSOR METHODS
+        public int Sensor_Initialize(string PartNo)
+        {
+            int iResult = 2;
+            try
+            {
+                if (OpenPort())
+                {
+                    WriteLog(null, "Port open");
+                    var strCommand = CreateInitializeCommand(PartNo);
+                    if (!string.IsNullOrEmpty(strCommand))
+                    {
+                        // 0 means OK, 1 means failed, 3 means echoed. The iResult start value of 2
+                        // stays only if no port opened or an exception was thrown.
+                        iResult = writeInitializeCommand(0, strCommand);
+
+                        WriteLog(null, "Part Number: " + PartNo + " Init Command:" + iResult.ToString());
+                        if (iResult == 0)
+                        {
+                            GetPressureRange(PartNo);
+                            GetTransferFuncRanges(PartNo);
+                        }
+                    }
+                    else
+                    { iResult = 1; }
+                }
+            }
+            catch (Exception ex)
+            {
+                WriteLog(ex, "Sensor_Initialize");
+            }
+
+            // The port is released only on result 1; on 2 or 3 it is left as is.
+            if (iResult == 1)
+            {
+                comPort.Close();
+                comPort.Dispose();
+            }
+            return iResult;
+        }
+
+
+        private void GetTransferFuncRanges(string PartNumber)
+        {
+
+            TransferFunVals = new TransferFunction();
+            // Character 14 of the part number selects the transfer-function percent limits. A part
+            // number shorter than 15 characters throws here after a successful init.
+            var iType = PartNumber.Substring(14, 1);
+            if (iType == "A")
+            {
+                TransferFunVals.Min = 10;
+                TransferFunVals.Max = 90;
+            }
+            else if (iType == "B")
+            {
+                TransferFunVals.Min = 5;
+                TransferFunVals.Max = 95;
+            }
+            else if (iType == "C")
+            {
+                TransferFunVals.Min = 20;
+                TransferFunVals.Max = 80;
+            }
+            else
+            {
+                TransferFunVals.Min = 0;
+                TransferFunVals.Max = 0;
+            }
+
+        }
+
+        private int writeInitializeCommand(int isFirst, string strCommand)
+        {
+           
+            var xData = HexToByte(strCommand);
+            comPort.Write(xData, 0, xData.Length);
+            // A fixed wait lets the board answer before the buffer is read. Whatever has arrived
+            // by then counts as the whole response.
+            Thread.Sleep(2000);
+            var size = comPort.BytesToRead;
+            var buffer = new byte[size];
+            comPort.Read(buffer, 0, size);
+            string response = ByteToHex(buffer);
+
+            // Reply "3A" means success (0). Getting our own command back means the board only
+            // echoed it (3). Anything else is retried once, and if that also fails the result is
+            // 1.
+            if (response.Trim().Equals(initCommand))
+            {
+                return 0;
+            }
+            else if (response.Trim().Equals(strCommand))
+            {
+                return 3;
+            }
+            else if (isFirst == 0)
+            {
+                return writeInitializeCommand(1, strCommand);
+            }
+            else
+            {
+                return 1;
+            }
+        }
+
+        private bool OpenPort()
+        {
+            var ports = SerialPort.GetPortNames();
+            if (ports.Count() > 0)
+            {
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
+                {
+                    var portnames = from p in searcher.Get().Cast<ManagementBaseObject>().ToList() select p["Caption"].ToString();
+                    var portlist = portnames.ToList();
+                    if (portlist.Count() > 0)
+                    {
+                        // Board ports are chosen by caption, searched in vendor order. Only the
+                        // first caption that matches is tried, and its COM name is matched by
+                        // substring, so "COM1" also matches a caption containing "COM10".
+                        var arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (arduino == null)
+                        {
+                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                        }
+                        if (arduino == null)
+                        {
+                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                        }
+                        if (arduino == null)
+                        {
+                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                        }
+                        if (!string.IsNullOrEmpty(arduino))
+                        {
+                            for (int iCounter = 0; iCounter < ports.Count(); iCounter++)
+                            {
+                                if (arduino.ToLower().Contains(ports[iCounter].ToLower()))
+                                {
+                                    try
+                                    {
+                                        // A new instance is never open, so a previously opened
+                                        // comPort is replaced without being closed.
+                                        comPort = new SerialPort();
+                                        if (comPort.IsOpen)
+                                        {
+                                            comPort.Close();
+                                        }
+                                        comPort.BaudRate = 128000;
+                                        comPort.DataBits = 8;
+                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
+                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
+
+                                        comPort.PortName = Convert.ToString(ports[iCounter]);
+                                        comPort.Open();
+                                        return true;
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        comPort.Dispose();
+                                        comPort.Close();
+                                        WriteLog(ex, "OpenPort");
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+
+        private string CreateInitializeCommand(string partNumber)
+        {
+            try
+            {
+                string result = "3A ";
+
+                // Character 13 selects the init payload. For any other character, only "3A" is
+                // sent.
+                if (!string.IsNullOrEmpty(partNumber) && partNumber.Length > 13)
+                {
+                    if (partNumber[13] == 'A')
+                    {
+                        result = result + "03 00 00 00 09";
+                    }
+                    else if (partNumber[13] == 'S')
+                    {
+                        result = result + "02 00 00 00 09";
+                    }
+                    else if (partNumber[13] == '2')
+                    {
+                        result = result + "01 28 00 00 09";
+                    }
+                    else if (partNumber[13] == '3')
+                    {
+                        result = result + "01 38 00 00 09";
+                    }
+                    else if (partNumber[13] == '4')
+                    {
+                        result = result + "01 48 00 00 09";
+                    }
+                    else if (partNumber[13] == '5')
+                    {
+                        result = result + "01 58 00 00 09";
+                    }
+                    else if (partNumber[13] == '6')
+                    {
+                        result = result + "01 68 00 00 09";
+                    }
+                }
+                return result.Trim();
+            }
+            catch (Exception ex)
+            {
+                WriteLog(ex, "CreateInitializeCommand");
+                return string.Empty;
+            }
+        }
+
+        #region SENSOR CONFIG METHODS
+        public int Sensor_Config(int DataRate)
+        {
+            int iResult = 11;
+            try
+            {
+                var xData = HexToByte(CreateConfigCommand(DataRate));
+                comPort.Write(xData, 0, xData.Length);
+                // Config gets a longer fixed wait than init before its reply is read.
+                Thread.Sleep(4000);
+                var size = comPort.BytesToRead;
+                var buffer = new byte[size];
+                comPort.Read(buffer, 0, size);
+                string result = ByteToHex(buffer);
+                LocalTemperatureADC = new List<int>();
+                LocalTemperatureData = new List<double>();
+                LocalPressureADC = new List<int>();
+                LocalPressureData = new List<double>();
+                LocalTimeStampData = new List<int>();
+                // Looks for an echo of "3C" standing alone between frame markers; any other reply
+                // leaves the result at 11. Sensor_Config also resets the sample lists, so
+                // Sensor_Read needs it to have run first.
+                if (!string.IsNullOrEmpty(result.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand))))
+                {
+                    iResult = 0;
+                }
+            }
+            catch
+            {
+            }
+            return iResult;
+        }
+
+
+
+        private string CreateConfigCommand(int DataRate)
+        {
+            // The data rate is formatted as hex and then reparsed as a decimal short. That only
+            // gives a valid two-digit byte for rates whose hex form has no letters. Example 16
+            // gives "10", which is sent as the byte 0x10; 10 gives "A", and Convert.ToInt16
+            // throws.
+            var strDataRate = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            string result = string.Format("{0:x}", strDataRate);
+
+            return configCommand + " " + result;
+        }
+
+        #endregion
+
+        #region SENSOR INFO METHODS
+
+        public int Sensor_GetInfo(string SerialNo, int len)
+        {
+            return 0;
+        }
+
+        #endregion
+        #endregion
+
+        #region AVERGE SAMPLING RATE
+        public void SetAvgRate(int iAvgRate)
+        {
+            this.iAvgRate = iAvgRate;
+        }
+        #endregion
+
+
+        #region SENSOR READ METHODS
+        public int Sensor_Read(out int[] TimeStamp,
+            out int[] TemperatureADC, out double[] TemperatureData,
+            out int[] PressureADC, out double[] PressureData,
+            out string ArraySize,
+            out int len,
+            out int len2, out int len3, out int len4, out int len5, out int len6, bool isAutoZeroFeature)
+        {
+         
+
+            TimeStamp = null; TemperatureADC = null; TemperatureData = null; PressureADC = null; PressureData = null; ArraySize = "0"; len = len2 = len3 = len4 = len5 = len6 = 0;
+
+            var iResult = 12;
+            try
+            {
+
+
+
+                // Takes whatever bytes are buffered now. A frame split across two reads is lost,
+                // since nothing carries over between calls.
+                var size = comPort.BytesToRead;
+                var buffer = new byte[size];
+                comPort.Read(buffer, 0, size);
+
+
+                string result = ByteToHex(buffer);
+                AddReadValues(result, isAutoZeroFeature);
+                TimeStamp = LocalTimeStampData.ToArray();
+                TemperatureADC = LocalTemperatureADC.ToArray();
+                TemperatureData = LocalTemperatureData.ToArray();
+                PressureADC = LocalPressureADC.ToArray();
+                PressureData = LocalPressureData.ToArray();
+                ArraySize = Convert.ToString(LocalArraySize);
+                iResult = 0;
+
+                 
+            }
+            catch
+            {
+            }
+            finally
+            {
+                LocalTemperatureADC = new List<int>();
+                LocalTemperatureData = new List<double>();
+                LocalPressureADC = new List<int>();
+                LocalPressureData = new List<double>();
+                LocalTimeStampData = new List<int>();
+                LocalArraySize = 0;
+            }
+            return iResult;
+        }
+
+        private void AddReadValues(string result, bool isAutoZeroFeature)
+        {
+            // Each frame is delimited by the bytes 41 and 42. Splitting on "41" leaves "xx xx xx
+            // xx xx xx 42", seven tokens. Data bytes that happen to equal 41 split a frame, which
+            // then fails the count check and is dropped, as is any partial frame at the end of a
+            // read.
+            var arrayValues = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            var totalResult = Convert.ToInt32(arrayValues.Count());
+            for (int k = 0; k < totalResult; k++)
+            {
+                string rowvalue = Convert.ToString(arrayValues[k]).Trim();
+                if (rowvalue.EndsWith("42"))
+                {
+                    string[] splitrowValue = rowvalue.Split(new string[] { " " }, StringSplitOptions.None);
+                    if(Convert.ToInt32(splitrowValue.Count()) == 7)
+                    {
+                        double iSumPressureRaw = 0;
+                        double iSumPressureActual = 0;
+                        double iSumTemperatureRaw = 0;
+                        double iSumTemperatureActual = 0;
+                        int iSumTimeStamp = 0;
+
+                        int PressureADC = 0;
+                        int TimeStamp = 0;
+                        double PressureData = 0;
+                        int TemperatureADC = 0;
+                        double TemperatureData = 0;
+
+                        #region Auto Zero Condition
+                        // Auto-zero is captured from the first complete frame after the feature is
+                        // turned on. That frame becomes the zero reference and is not reported.
+                        // dAutoZero and dAutoZeroCount are static, so every instance shares them.
+                        if (isAutoZeroFeature && dAutoZeroCount == 0)
+                        {
+
+                            // The same frame is summed five times, so dAutoZero equals that one
+                            // frame's pressure.
+                            for (int acount = 0; acount < 5; acount++)
+                            {
+                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+
+                            dAutoZero = (iSumPressureActual / 5);
+                            dAutoZeroCount = dAutoZeroCount + 1;
+                            // Returns from the whole method, not just this frame, so every later
+                            // frame in this buffer is discarded.
+                            return;
+                        }
+                        else if (!isAutoZeroFeature && dAutoZeroCount == 1)
+                        {
+                            dAutoZero = 0;
+                            dAutoZeroCount = 0;
+                        }
+                        #endregion
+
+                        #region Averaging
+                        if (iAvgRate == 0)
+                        {
+                            AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                        }
+                        else
+                        {
+                            // The loop sums the same frame iAvgRate times and then divides by
+                            // iAvgRate, so the output equals that single frame apart from integer
+                            // rounding. It is not an average over several frames.
+                            for (int avcount = 0; avcount < iAvgRate; avcount++)
+                            {
+                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                        }
+
+                        if (iAvgRate > 0)
+                        {
+                            PressureADC = Convert.ToInt32(iSumPressureRaw / iAvgRate);
+                            PressureData = (iSumPressureActual / iAvgRate) - dAutoZero;
+                            TemperatureADC = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
+                            TemperatureData = iSumTemperatureActual / iAvgRate;
+                            TimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                        }
+                        else
+                        {
+                            PressureADC = Convert.ToInt32(iSumPressureRaw);
+                            PressureData = (iSumPressureActual - dAutoZero);
+                            TemperatureADC = Convert.ToInt32(iSumTemperatureRaw);
+                            TemperatureData = iSumTemperatureActual;
+                            TimeStamp = Convert.ToInt32(iSumTimeStamp);
+                        }
+
+                        LocalPressureADC.Add(PressureADC);
+                        LocalPressureData.Add(PressureData);
+                        LocalTemperatureADC.Add(TemperatureADC);
+                        LocalTemperatureData.Add(TemperatureData);
+                        LocalTimeStampData.Add(TimeStamp);
+                        LocalArraySize = LocalArraySize + 1;
+
+                        #endregion
+                    }
+                }
+            }
+        }
+
+
+        #region Sensor Calcuation
+
+        private void AvgTempPressure(string[] splitrowValue, ref double iSumPressureRaw, ref double iSumPressureActual, ref double iSumTemperatureRaw, ref double iSumTemperatureActual, ref int iSumTimeStamp)
+        {
+            // Pressure is the first two bytes with the top two bits of the high byte masked off,
+            // leaving a 14-bit count. Example "C1 00" becomes "1" + "00" = 0x100 = 256.
+            // PressureAnd3F drops the leading zero, but that is harmless because the low byte
+            // always stays two hex digits.
+            int iPress = (Convert.ToInt32(ulong.Parse((PressureAnd3F(Convert.ToString(splitrowValue[0])) + Convert.ToString(splitrowValue[1])), System.Globalization.NumberStyles.HexNumber)));
+
+            double dActualP = FindPressurePressentage(iPress);
+
+            iSumPressureRaw = iSumPressureRaw + iPress;
+            iSumPressureActual = iSumPressureActual + dActualP;
+
+            var strUpdatedHexValue = Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]);
+            int convertToRightShift = TemperatureRightShift(strUpdatedHexValue);
+            var dTemperature = FindTemperaturePressentage(convertToRightShift);
+            iSumTemperatureRaw = iSumTemperatureRaw + convertToRightShift;
+            iSumTemperatureActual = iSumTemperatureActual + dTemperature;
+
+            // The timestamp word is halved before it is summed. Example "00 64" = 100 becomes 50;
+            // a half count is rounded by Convert.ToInt32 (101 gives 50.5, which rounds to 50).
+            int iTimestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse((Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5])), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            iSumTimeStamp = iSumTimeStamp + iTimestamp;
+        }
+
+        #region SENSOR CALCULATION
+        private double FindPressurePressentage(int pressureRawData)
+        {
+            // Counts per unit of output: (Max% - Min%) of the 14-bit span 16384 divided by the
+            // range width. Example type A on "005W": (0.9*16384 - 0.1*16384)/5 = 13107.2/5 =
+            // 2621.44 counts per unit. Both TransferFunVals and RangeData must be set by
+            // Sensor_Initialize first; an unmatched range code leaves RangeData null and this line
+            // throws.
+            double dSpecPSIInput = ((TransferFunVals.Max * 0.01 * 16384.0) - (TransferFunVals.Min * 0.01 * 16384.0)) / (RangeData.OutputMax - RangeData.OutputMin);
+
+
+            // Subtracts the Min% offset before scaling. Example type A on "005W": raw 8192 gives
+            // (8192 - 1638.4)/2621.44 = 2.5. For an unknown type letter, Min and Max are both 0,
+            // the divisor becomes 0 and the double result is infinite or NaN.
+            return (pressureRawData - (TransferFunVals.Min * 0.01 * 16384.0)) / (dSpecPSIInput);
+        }
+
+
+        private int TemperatureRightShift(string hexString)
+        {
+            // Temperature is the upper 11 bits of a 16-bit word. Example 0x8000 >> 5 = 1024.
+            return Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber)) >> 5;
+
+        }
+
+        private string PressureAnd3F(string hexString)
+        {
+            int intValue = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+
+            return String.Format("{0:X}", (intValue & 0x3F));
+        }
+
+        private double FindTemperaturePressentage(int tempratureRawData)
+        {
+            // Maps 0..2047 onto -50..150. Example 1024 gives 1024/2047*200 - 50 = 50.05, rounded
+            // to two places.
+            return Math.Round((tempratureRawData / 2047.0) * 200 - 50, 2, MidpointRounding.AwayFromZero);
+        }
+
+        #endregion
+
+
+        #endregion
+
+        #endregion
+
+        #region SENSOR CLOSE METHODS
+        public int Sensor_Close()
+        {
+            int iResult = 11;
+            try
+            {
+                var xClose = HexToByte(stopCommand);
+                // The stop command is written before the port is released; a write failure leaves
+                // the port open and returns 11.
+                comPort.Write(xClose, 0, xClose.Length);
+                comPort.Dispose();
+                comPort.Close();
+                iResult = 0;
+            }
+            catch
+            {
+            }
+
+            return iResult;
+        }
+        #endregion
+
+        protected void WriteLog(Exception ex, string methodName)
+        {
+            try
+            {
+                // One folder is shared under common application data. When it is first created,
+                // built-in Users get Modify rights so that every account can append to the log.
+                string result = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
+                // One file per user per day, in ddMMyy form.
+                string logText = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
+                string strLogPath = result + "\\" + logText;
+
+                if (!Directory.Exists(result))
+                {
+                    var di = Directory.CreateDirectory(result);
+                    var ds = di.GetAccessControl();
+                    var rule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify, AccessControlType.Allow);
+                    bool isSuccess;
+                    ds.ModifyAccessRule(AccessControlModification.Add, rule, out isSuccess);
+                    di.SetAccessControl(ds);
+                }
+
+                if (!File.Exists(strLogPath))
+                {
+                    using (FileStream fs = new FileStream(strLogPath, FileMode.Create, FileAccess.ReadWrite))
+                    {
+                        fs.Close();
+                    }
+                }
+
+                using (StreamWriter writer = new StreamWriter(strLogPath, true))
+                {
+                    writer.WriteLine("*************************Start*****************************");
+                    writer.WriteLine("Log Time : " + DateTime.Now.ToString("dd/MM/yy hh:mm tt"));
+                    writer.WriteLine("Function Name : " + methodName);
+                    if (ex != null)
+                    {
+                        writer.WriteLine("Message : " + ex.Message);
+                        writer.WriteLine("StackTrace :" + ex.StackTrace);
+                    }
+                    writer.WriteLine("*************************End*****************************");
+                    writer.WriteLine("");
+                    writer.Close();
+                }
+            }
+            catch (Exception) { }
+        }
+
+
+        #region CONVERSION METHODS
+        private byte[] HexToByte(string msg)
+        {
+            // The input must be an even number of hex digits once spaces are removed.
+            msg = msg.Replace(" ", "");
+            byte[] comBuffer = new byte[msg.Length / 2];
+            for (int i = 0; i < msg.Length; i += 2)
+                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+            return comBuffer;
+        }
+
+        private string ByteToHex(byte[] comByte)
+        {
+            StringBuilder builder = new StringBuilder(comByte.Length * 3);
+            foreach (byte data in comByte)
+            {
+                // Each byte becomes two uppercase hex digits plus a space, the token form the
+                // frame parser splits on.
+                builder.Append(Convert.ToString(data, 16).PadLeft(2, '0').PadRight(3, ' '));
+            }
+            return builder.ToString().ToUpper();
+        }
+
+
+
+        private void GetPressureRange(string PartNumber)
+        {
+            // Characters 8 to 11 of the part number are the range code, for example "005W". It
+            // must match an entry exactly, or RangeData is null.
+            string RangeValues = PartNumber.Substring(8, 4);
+            List<PressureRangeData> list = new List<PressureRangeData>()
+            {
+                new PressureRangeData()
+                {
+                    RangeValue="005W",
+                    OutputMin =0.0,
+                    OutputMax =5.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="7.5W",
+                    OutputMin =0.0,
+                    OutputMax =7.5,
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="010W",
+                    OutputMin =0.0,
+                    OutputMax =10.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="015W",
+                    OutputMin =0.0,
+                    OutputMax =15.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="020W",
+                    OutputMin =0.0,
+                    OutputMax =20.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="025W",
+                    OutputMin =0.0,
+                    OutputMax =25.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="001L",
+                    OutputMin =0.0,
+                    OutputMax =1.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="1.5L",
+                    OutputMin =0.0,
+                    OutputMax =1.5,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="002L",
+                    OutputMin =0.0,
+                    OutputMax =2.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="003L",
+                    OutputMin =0.0,
+                    OutputMax =3.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="005L",
+                    OutputMin =0.0,
+                    OutputMax =5.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="500F",
+                    OutputMin =0.0,
+                    OutputMax =500.0,
+
+                },
+                new PressureRangeData()
+                {
+                    RangeValue="750F",
+                    OutputMin =0.0,
+                    OutputMax =750.0,
+
+                },
+                 new PressureRangeData()
+                {
+                    RangeValue="001R",
+                    OutputMin =0.0,
+                    OutputMax =1.0,
+
+                },
+                 new PressureRangeData()
+                {
+                    RangeValue="002R",
+                    OutputMin =0.0,
+                    OutputMax =2.0,
+
+                },
+
+            };
+
+            RangeData = list.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
+
+        }
+
+        #endregion
+
+
+        #endregion
+    }
+
+    public class TransferFunction
+    {
+        public int Min { get; set; }
+        public int Max { get; set; }
+    }
+}
