@@ -7,6 +7,7 @@ namespace ABP.Model
     {
         Normal = 0,
         Fast = 1,
+        Low = 2,
     }
 
     /// <summary>

@@ -339,8 +339,8 @@ namespace ABP.Model
                 string message = string.Empty;
                 ValidateUserInput(ref message, columnName);
                 // HasError is recomputed on every lookup, so it reflects only the column checked
-                // last.
-                HasError = string.IsNullOrEmpty(message);
+                // last: true when that column has a message.
+                HasError = !string.IsNullOrEmpty(message);
                 return message;
             }
 

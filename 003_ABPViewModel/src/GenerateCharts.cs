@@ -46,7 +46,7 @@ namespace ABP.ViewModel
             pYAxis.Selectable = false;
 
             pYAxis.FontSize = fontSize;
-            pYAxis.AxislineStyle = OxyPlot.LineStyle.Undefined;
+            pYAxis.AxislineStyle = OxyPlot.LineStyle.Automatic;
             pYAxis.AxislineThickness = 2;
             pYAxis.MinorTickSize = 0;
             pYAxis.IsPanEnabled = false;
@@ -68,7 +68,7 @@ namespace ABP.ViewModel
             tYAxis.IsZoomEnabled = true;
             tYAxis.Selectable = false;
             tYAxis.FontSize = fontSize;
-            tYAxis.AxislineStyle = OxyPlot.LineStyle.Undefined;
+            tYAxis.AxislineStyle = OxyPlot.LineStyle.Automatic;
             tYAxis.AxislineThickness = 2;
             tYAxis.MinorTickSize = 0;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
-using ABP.DataAccess.DAO;
 using ABP.Model;
 
 namespace ABP.ViewModel

@@ -1,8 +1,6 @@
 namespace ABP.ViewModel {
     using ABP.DataAccess;
     using ABP.Model;
-    using ABP.Utilities;
-    using ABP.Utilities.Calculations;
 
     public partial class SensorSelectionData {
         /// <summary>

@@ -4,8 +4,6 @@ namespace ABP.ViewModel
 
     #region USING REGION
     using ABP.Model;
-    using ABP.ViewModel.Helpers;
-    using ABP.ViewModel.ViewModels;
     using System.Collections.ObjectModel;
     using System.Collections.Generic;
     #endregion <<USING>>
@@ -13,7 +11,7 @@ namespace ABP.ViewModel
     /// <summary>
     /// Class for all common SensorSelection data.
     /// </summary>
-    public class SensorSelectionData
+    public partial class SensorSelectionData
     {
         #region NON-PUBLIC STATIC FIELDS REGION
 
