@@ -89,6 +89,11 @@ namespace ABP.ViewModel
                     FileHeader.Append("TES1: " + hashCoefficients["span2"] + " ,");
                     FileHeader.Append("TES0: " + hashCoefficients["span3"] + " ,");
                 }
+                else
+                {
+                    FileHeader.Append(objDeviceDetails.SamplingRateTest);
+                }
+                FileHeader.AppendLine();
 
                 //WritePart Number To CSV
                 FileHeader.Append("Part Number\t,");
