@@ -417,8 +417,8 @@ namespace ABP.DataAccess
         /// </summary>
         public static int Sensor_Close()
         {
-            // For pressure, the RSC, HSC and SSC flags pick their own driver, and every other case
-            // closes the ABP driver object.
+            // For pressure, the RSC, HSC, SSC and MPR flags pick their own driver, and every other
+            // case closes the ABP driver object.
             if (objSelectedSensor.Equals(enumSensorType.Pressure))
             {
                 if (isRSCSensor)
@@ -432,6 +432,10 @@ namespace ABP.DataAccess
                 else if (isSSCSensor)
                 {
                     return objSSCSensor.Sensor_Close();
+                }
+                else if (isMPRSensor)
+                {
+                    return objMPRSensor.Sensor_Close();
                 }
                 {
                     return objSensor.Sensor_Close();

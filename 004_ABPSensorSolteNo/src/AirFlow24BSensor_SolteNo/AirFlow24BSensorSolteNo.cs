@@ -441,6 +441,9 @@ namespace AirFlow24BSensor_SolteNo
                                 AvgTempPressure(splitrowValue, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
                             }
                         }
+                        // The compensation below reads the raw counts under the ADC names.
+                        iSumPressureADC = iSumPressureActual;
+                        iSumTemperatureADC = iSumTemperatureActual;
                         if (iAvgRate > 0)
                         {
                             // Average

@@ -424,7 +424,7 @@ namespace FMASensor_SolteNo
         private void AvgTempPressure(string[] splitrowValue, ref double iSumPressureRaw, ref double iSumPressureActual, ref double iSumTemperatureRaw, ref double iSumTemperatureActual, ref int iSumTimeStamp)
         {
             // Bytes 1 to 3 of a frame form a 24-bit pressure count, so the value always fits an
-            // int; byte 0 and byte 7 are not read.
+            // int; byte 0 is not read.
             var pressureRaw = Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]), NumberStyles.HexNumber));
             var pressurePercentage = FindPressurePressentage(pressureRaw);
             iSumPressureRaw = (iSumPressureRaw + pressureRaw);
@@ -440,7 +440,7 @@ namespace FMASensor_SolteNo
 
             // The two timestamp bytes are read as one 16-bit count and halved, with the result
             // rounded by Convert.ToInt32; for "00 0A" the stored value is 5.
-            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[8]) + Convert.ToString(splitrowValue[9]), NumberStyles.HexNumber)) * 0.5);
+            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[7]) + Convert.ToString(splitrowValue[8]), NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp = (iSumTimeStamp + timestamp);
         }
         
@@ -464,10 +464,10 @@ namespace FMASensor_SolteNo
                 sensorMax = 1.59383552e+7;
             }
             // Scales the raw count into the part's force range: offset by sensorMin, then divided
-            // by sensorMax rather than by (sensorMax - sensorMin). For a 0–5 N part with type 'A',
-            // a raw 1,677,7216 gives 0, and 9,388,608 gives about 2.556 N. RangeData is null when
-            // the part number's range code is not in the table, which throws here.
-            return Math.Round(((pressureRawData - sensorMin) * (RangeData.OutputMax - RangeData.OutputMin)) / sensorMax + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
+            // by the span (sensorMax - sensorMin). For a 0–5 N part with type 'A', a raw 1,677,722
+            // gives 0, and 8,388,608 gives 2.5 N. RangeData is null when the part number's range
+            // code is not in the table, which throws here.
+            return Math.Round(((pressureRawData - sensorMin) * (RangeData.OutputMax - RangeData.OutputMin)) / (sensorMax - sensorMin) + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
         }
 
         private double ConvertToPresentage(int pressureRaw)

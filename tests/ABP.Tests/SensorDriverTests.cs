@@ -1,0 +1,189 @@
+using System.Collections;
+using System.Linq;
+using System.Threading;
+using ABP.DataAccess;
+using ABP.Stubs;
+using Xunit;
+
+namespace ABP.Tests
+{
+    /// <summary>
+    /// Each sensor family through DeviceInterface as the program calls it, against the kit board
+    /// stand-in (stubs/KitBoard). The board's timestamp rises by 10 a frame, which the drivers
+    /// halve, so the timestamps of one read step by 5.
+    /// </summary>
+    public class SensorDriverTests
+    {
+        [Theory]
+        [InlineData("PRESSURE", "ABPDANN005PGAA5", "20 00 66 60", 8192, 2.5, 819, 30.02)]
+        [InlineData("PRESSURE", "MPRLS0001PG0000SA", "40 80 00 00 80 00 00", 8388608, 0.5, 8388608, 22.5)]
+        [InlineData("PRESSURE", "HSCDANN001PG2A3", "20 00 66 60", 8192, 0.5, 819, 30.02)]
+        [InlineData("PRESSURE", "SSCDANN001PG2A3", "20 00 66 60", 8192, 0.5, 819, 30.02)]
+        [InlineData("HUMIDITY", "HIH6130-021-001", "1F FF 66 80", 8191, 50.0, 6560, 26.07)]
+        [InlineData("HPM", "HPMA115S0-XXX", "00 00 00 00 19 00 23 00", 35, 35.0, 35, 35.0)]
+        [InlineData("FORCE", "FSAGPDXX005WC2A3", "20 00 66 60", 8192, 2.5, 819, 30.02)]
+        [InlineData("FORCE", "FMA005NC2A3", "40 80 00 00 80 00 00", 8388608, 2.5, 8388608, 22.5)]
+        public void FamilyReadsTheBoardsSample(string sensor, string part, string payload, int pressureCount, double pressure, int temperatureCount, double temperature)
+        {
+            using (StartBoard(new KitBoard(part.Substring(0, 3), payload)))
+            {
+                DeviceInterface.SelecteSensor(sensor);
+                Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
+                Assert.Equal(0, DeviceInterface.Sensor_Config(1));
+                Samples samples = Read();
+                Assert.Equal(0, DeviceInterface.Sensor_Close());
+
+                Assert.All(samples.PressureADC, v => Assert.Equal(pressureCount, v));
+                Assert.All(samples.PressureData, v => Assert.Equal(pressure, v, 2));
+                Assert.All(samples.TemperatureADC, v => Assert.Equal(temperatureCount, v));
+                Assert.All(samples.TemperatureData, v => Assert.Equal(temperature, v, 2));
+            }
+        }
+
+        [Fact]
+        public void RscPartReadsWithTheCoefficientsOfItsInfoBlock()
+        {
+            KitBoard board = new KitBoard("RSC", "40 00 00 03 20")
+            {
+                PartNumber = "RSCDRRM100MDSE3",
+                SerialNumber = "SN123456789",
+                Range = 100,
+                Unit = "mbar",
+                Reference = "D",
+                Coefficients = new float[] { 1, 0, 0, 0, 16777216, 0, 0, 0, 0, 1, 0, 0 }
+            };
+            using (StartBoard(board))
+            {
+                DeviceInterface.SelecteSensor("PRESSURE");
+                Assert.Equal(0, DeviceInterface.Sensor_Initialize("RSCDRRM100MDSE3"));
+                Hashtable coefficients = DeviceInterface.GetAllCoefficients();
+                Hashtable details = DeviceInterface.GetAllDeviceDetails();
+                Assert.Equal(0, DeviceInterface.Sensor_Config(1));
+                Samples samples = Read();
+                Assert.Equal(0, DeviceInterface.Sensor_Close());
+
+                Assert.Equal(new object[] { 1f, 16777216f, 1f }, new[] { coefficients["offset0"], coefficients["span0"], coefficients["shape1"] });
+                Assert.Equal(new object[] { "RSCDRRM100MDSE3", "SN123456789", "mbar", "D" }, new[] { details["PartNumber"], details["SerialNumber"], details["PressureUnit"], details["PressureReference"] });
+                Assert.All(samples.PressureData, v => Assert.Equal(25.0, v, 3));
+                Assert.All(samples.TemperatureData, v => Assert.Equal(25.0, v, 3));
+            }
+        }
+
+        [Fact]
+        public void AirFlowCompensatesAtTheTemperatureItReads()
+        {
+            // 59 floats from byte 70: offset 0-3, span 0-3, spline knots 0-4, spline segments 0-4
+            // (c0-c3 each), central value, TC knots 0-4, TC segments 0-4.
+            float[] coefficients = new float[59];
+            coefficients[1] = 2048;
+            coefficients[4] = 8388608;
+            coefficients[14] = 1;
+            for (int knot = 0; knot < 5; knot++)
+            {
+                coefficients[8 + knot] = knot;
+                coefficients[34 + knot] = knot;
+            }
+            KitBoard board = new KitBoard("AIRFLOW", "40 00 00 04 00")
+            {
+                PartNumber = "AFS0200SCCM4AX5",
+                SerialNumber = "SN987654321",
+                Unit = "SCCM",
+                Reference = "G",
+                Coefficients = coefficients
+            };
+            using (StartBoard(board))
+            {
+                DeviceInterface.SelecteSensor("AIRFLOW");
+                Assert.Equal(0, DeviceInterface.Sensor_Initialize("AFS0200SCCM4AX5"));
+                Hashtable allCoefficients = DeviceInterface.GetAllCoefficients();
+                Hashtable details = DeviceInterface.GetAllDeviceDetails();
+                Assert.Equal(0, DeviceInterface.Sensor_Config(1));
+                Samples samples = Read();
+                Assert.Equal(0, DeviceInterface.Sensor_Close());
+
+                Assert.Equal(new object[] { 2048f, 8388608f, 1f, 4f }, new[] { allCoefficients["offset1"], allCoefficients["span0"], allCoefficients["fSplineCoeffient1_0"], allCoefficients["fTCShapeKp_4"] });
+                Assert.Equal(new object[] { "AFS0200SCCM4AX5", "SN987654321", "SCCM", "G" }, new[] { details["PartNumber"], details["SerialNumber"], details["PressureUnit"], details["PressureReference"] });
+                // (4194304 - 2048 * 1024) / 8388608 through a unit spline and no TC term.
+                Assert.All(samples.PressureADC, v => Assert.Equal(4194304, v));
+                Assert.All(samples.PressureData, v => Assert.Equal(0.25, v, 6));
+                Assert.All(samples.TemperatureData, v => Assert.Equal(32.0, v, 3));
+            }
+        }
+
+        [Fact]
+        public void AbpAutoZeroTakesAFrameAsZero()
+        {
+            using (StartBoard(new KitBoard("ABP", "20 00 66 60")))
+            {
+                DeviceInterface.SelecteSensor("PRESSURE");
+                Assert.Equal(0, DeviceInterface.Sensor_Initialize("ABPDANN005PGAA5"));
+                Assert.Equal(0, DeviceInterface.Sensor_Config(1));
+                DeviceInterface.isAutoZeroFeature = true;
+                try
+                {
+                    Read(false);
+                    Samples samples = Read();
+                    Assert.All(samples.PressureData, v => Assert.Equal(0.0, v, 3));
+                    Assert.All(samples.TemperatureData, v => Assert.Equal(30.02, v, 2));
+                }
+                finally
+                {
+                    DeviceInterface.isAutoZeroFeature = false;
+                }
+                Assert.Equal(0, DeviceInterface.Sensor_Close());
+            }
+        }
+
+        [Theory]
+        [InlineData(false, "PRESSURE", "ABPDANN005PGAA5", 2)]
+        [InlineData(true, "FORCE", "FSG015WNPB", 1)]
+        public void InitializeReportsNoBoardAndARefusedPart(bool isBoardAttached, string sensor, string part, int expected)
+        {
+            using (isBoardAttached ? StartBoard(new KitBoard("FORCE", "00")) : null)
+            {
+                DeviceInterface.SelecteSensor(sensor);
+                Assert.Equal(expected, DeviceInterface.Sensor_Initialize(part));
+            }
+        }
+
+        #region Helpers
+        /// <summary>
+        /// Starts the board stand-in; the caller disposes it, which removes its links.
+        /// </summary>
+        private static KitBoard StartBoard(KitBoard board)
+        {
+            board.Start();
+            return board;
+        }
+
+        /// <summary>
+        /// Waits a second for frames, then reads them as the program does. Unless told otherwise,
+        /// at least two frames must come, with timestamps stepping by 5.
+        /// </summary>
+        private static Samples Read(bool isFramesChecked = true)
+        {
+            Thread.Sleep(1000);
+            Samples samples = new Samples();
+            string arraySize;
+            int len1, len2, len3, len4, len5, len6;
+            Assert.Equal(0, DeviceInterface.Sensor_Read(out samples.TimeStamp, out samples.TemperatureADC, out samples.TemperatureData, out samples.PressureADC, out samples.PressureData, out arraySize, out len1, out len2, out len3, out len4, out len5, out len6));
+            if (isFramesChecked)
+            {
+                Assert.True(samples.TimeStamp.Length >= 2, "frames read: " + samples.TimeStamp.Length);
+                Assert.Equal(0, samples.TimeStamp[0] % 5);
+                Assert.All(samples.TimeStamp.Skip(1).Select((t, i) => t - samples.TimeStamp[i]), step => Assert.Equal(5, step));
+            }
+            return samples;
+        }
+
+        private class Samples
+        {
+            public int[] TimeStamp;
+            public int[] TemperatureADC;
+            public double[] TemperatureData;
+            public int[] PressureADC;
+            public double[] PressureData;
+        }
+        #endregion
+    }
+}
