@@ -194,7 +194,8 @@ namespace ABP.ViewModel.ViewModels
         }
 
         /// <summary>
-        /// Opens and configures the chosen part, starts its CSV file and starts reading.
+        /// Opens and configures the chosen part, starts its CSV file, builds the chart in the
+        /// temperature unit chosen and starts reading.
         /// </summary>
         private void Connect()
         {
@@ -225,10 +226,14 @@ namespace ABP.ViewModel.ViewModels
                         deviceDetails.SerialNumber = Convert.ToString(details["SerialNumber"]);
                     }
                     coefficients = DeviceInterface.GetAllCoefficients();
+                    deviceDetails.FirstAxisTitle = selectedSensorType.KeyValue;
+                    deviceDetails.DataPressureUnits = selectedPart.PressureUnits;
                     CommonMethods.WriteSensorDetails(deviceDetails, selectedPart.PartNumber, coefficients);
                     elapsedMilliseconds = 0;
                     pressurePoints.Clear();
                     temperaturePoints.Clear();
+                    chartModel = CreateChart();
+                    OnPropertyChanged("ChartModel");
                     timer = new DispatcherTimer() { Interval = TimeSpan.FromMilliseconds(selectedSamplingRate.MillSecondsToRead) };
                     timer.Tick += ReadSensor;
                     timer.Start();
