@@ -7,7 +7,8 @@
 //   unit, reference and coefficients it is given.
 // - "3C ...": a lone 3C, then a frame "41 <payload> <timestamp> 42" every 200 ms until "3E".
 //   The payload goes out as given, cut or padded with zeros to the family's length, and the
-//   16-bit timestamp rises by 10 with every frame.
+//   16-bit timestamp is the interval since the frame before in half milliseconds (400), which
+//   the drivers halve into milliseconds.
 // It computes nothing of the drivers' own. The tests start it in their process; a person starts
 // it alone with: mono KitBoard.exe name=ABP payload="20 00 66 60" [part=... serial=... range=...
 // offset=... unit=... reference=... coefficients=c0,c1,...], and stops it with Enter.
@@ -53,7 +54,6 @@ namespace ABP.Stubs
         private Thread worker;
         private byte family;
         private bool isStreaming;
-        private ushort timeStamp;
         #endregion
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace ABP.Stubs
                 }
                 else if (isStreaming)
                 {
-                    timeStamp += 10;
+                    ushort timeStamp = iFrameInterval * 2;
                     byte[] frame = new byte[PayloadLength() + 4];
                     frame[0] = 0x41;
                     Array.Copy(payload, 0, frame, 1, Math.Min(payload.Length, frame.Length - 4));
@@ -224,7 +224,6 @@ namespace ABP.Stubs
                     break;
                 case 0x3C:
                     Send(new byte[] { 0x3C });
-                    timeStamp = 0;
                     isStreaming = true;
                     break;
                 case 0x3E:

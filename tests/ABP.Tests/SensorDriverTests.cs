@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Linq;
 using System.Threading;
 using ABP.DataAccess;
 using ABP.Stubs;
@@ -9,8 +8,8 @@ namespace ABP.Tests
 {
     /// <summary>
     /// Each sensor family through DeviceInterface as the program calls it, against the kit board
-    /// stand-in (stubs/KitBoard). The board's timestamp rises by 10 a frame, which the drivers
-    /// halve, so the timestamps of one read step by 5.
+    /// stand-in (stubs/KitBoard). The board's timestamp is its 200 ms frame interval in half
+    /// milliseconds, which the drivers halve, so every timestamp of a read is 200.
     /// </summary>
     public class SensorDriverTests
     {
@@ -158,7 +157,7 @@ namespace ABP.Tests
 
         /// <summary>
         /// Waits a second for frames, then reads them as the program does. Unless told otherwise,
-        /// at least two frames must come, with timestamps stepping by 5.
+        /// at least two frames must come, each with the timestamp 200.
         /// </summary>
         private static Samples Read(bool isFramesChecked = true)
         {
@@ -170,8 +169,7 @@ namespace ABP.Tests
             if (isFramesChecked)
             {
                 Assert.True(samples.TimeStamp.Length >= 2, "frames read: " + samples.TimeStamp.Length);
-                Assert.Equal(0, samples.TimeStamp[0] % 5);
-                Assert.All(samples.TimeStamp.Skip(1).Select((t, i) => t - samples.TimeStamp[i]), step => Assert.Equal(5, step));
+                Assert.All(samples.TimeStamp, t => Assert.Equal(200, t));
             }
             return samples;
         }
