@@ -370,12 +370,14 @@ namespace ABP.Model
                     // The checks run in order and the first failure wins. The pattern accepts only
                     // ASCII-style digit runs, so "-5", "1.5" and " 100" are all rejected before
                     // any conversion. Example: "0100" passes the pattern and converts to 100,
-                    // which is accepted; "99" is rejected.
+                    // which is accepted; "99" is rejected, and so is a number past Int32.
                     if (string.IsNullOrEmpty(Convert.ToString(DefaultFileSize)))
                         pstrMessage = "Default File size is required";
                     else if (!Regex.IsMatch(Convert.ToString(DefaultFileSize), @"^\d+$"))
                         pstrMessage = "Only digits are allowed in Default File size field.";
-                    else if (Convert.ToInt32(DefaultFileSize) < 100)
+                    else if (!int.TryParse(DefaultFileSize, out int fileSize))
+                        pstrMessage = "Default File size is too large.";
+                    else if (fileSize < 100)
                         pstrMessage = "Default File size should be greater than or equal to 100.";
                     break;
             }

@@ -177,13 +177,14 @@ namespace ABP.DataAccess
             }
             else if (objSelectedSensor.Equals(enumSensorType.HPM))
             {
-                // HPM leaves the pressure flags as they were. GetAllCoefficients and
-                // GetAllDeviceDetails test isRSCSensor before the sensor type, so an earlier RSC
-                // initialize still decides what they return.
+                // GetAllCoefficients and GetAllDeviceDetails test isRSCSensor before the sensor
+                // type, so it is cleared here as in every branch that is not RSC.
+                isRSCSensor = false;
                 return objHPMSensor.Sensor_Initialize(PartNumber);
             }
             else if (objSelectedSensor.Equals(enumSensorType.Force))
             {
+                isRSCSensor = false;
                 if (PartNumber.StartsWith("FSA"))
                 {
                     isFSASensor = true;
@@ -201,6 +202,7 @@ namespace ABP.DataAccess
                 // The airflow driver is set back to the normal data rate on every initialize,
                 // whatever isNormalDataRate holds. The static rate fields reach the driver only in
                 // Sensor_Config and Sensor_Read.
+                isRSCSensor = false;
                 objAirFlow.IsNormalDataRate = true;
                 return objAirFlow.Sensor_Initialize(PartNumber);
             }

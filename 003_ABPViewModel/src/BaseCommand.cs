@@ -60,7 +60,7 @@ namespace ABP.ViewModel
 
         public void Execute(object parameter)
         {
-            if (parameter != null)
+            if (_execute != null)
                 _execute(parameter);
             else
                 _action();

@@ -64,7 +64,7 @@ namespace ABP.ViewModel
                 if (partNumber.Contains("RSC") && (hashCoefficients != null))
                 {
 
-                    FileHeader.Append(DateTime.Now.ToString("dd-MMM-yyyy hh-mm-ss") + " ,");
+                    FileHeader.Append(DateTime.Now.ToString("dd-MMM-yyyy HH-mm-ss") + " ,");
                     FileHeader.Append(" ,");
                     FileHeader.Append("TE03: " + hashCoefficients["offset0"] + " ,");
                     FileHeader.Append("TE02: " + hashCoefficients["offset1"] + " ,");
@@ -73,7 +73,7 @@ namespace ABP.ViewModel
                 }
                 else
                 {
-                    FileHeader.Append(DateTime.Now.ToString("dd-MMM-yyyy hh-mm-ss"));
+                    FileHeader.Append(DateTime.Now.ToString("dd-MMM-yyyy HH-mm-ss"));
                 }
                 FileHeader.AppendLine();
                 //WriteElectricalFrequencyTo CSV            
@@ -457,7 +457,7 @@ namespace ABP.ViewModel
                 setupCmd += Path.Combine(setUpFullPath, setupName);
                 setupCmd += "\" /s /v\"/qn INSTALLDIR=\\\"";
                 setupCmd += setUpFullPath;
-                setupCmd += "\"";
+                setupCmd += "\\\"";
                 setupCmd += "\" /quiet";
                 p.StandardInput.WriteLine(setupCmd);
                 p.StandardInput.Close();

@@ -234,8 +234,7 @@ namespace ABP.ViewModel
 
             // Output type keys are single characters. With eleven rows per port, this list
             // multiplies the per-port count by eleven, more than any other list except the range
-            // and unit lists. Keys 4 and 5 share their description text, yet they give distinct
-            // part numbers because the grouping compares keys only.
+            // and unit lists.
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "A", TextValue = "Analog" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "M", TextValue = "mV" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "S", TextValue = "SPI" });
@@ -243,7 +242,7 @@ namespace ABP.ViewModel
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "1", TextValue = "I2C Address 0x18" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "2", TextValue = "I2C Address 0x28" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "4", TextValue = "I2C Address 0x58" });
+            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "4", TextValue = "I2C Address 0x48" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "5", TextValue = "I2C Address 0x58" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "6", TextValue = "I2C Address 0x68" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "7", TextValue = "I2C Address 0x78" });
@@ -255,7 +254,7 @@ namespace ABP.ViewModel
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "1", TextValue = "I2C Address 0x18" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "2", TextValue = "I2C Address 0x28" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "4", TextValue = "I2C Address 0x58" });
+            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "4", TextValue = "I2C Address 0x48" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "5", TextValue = "I2C Address 0x58" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "6", TextValue = "I2C Address 0x68" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "7", TextValue = "I2C Address 0x78" });
@@ -267,7 +266,7 @@ namespace ABP.ViewModel
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "1", TextValue = "I2C Address 0x18" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "2", TextValue = "I2C Address 0x28" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "4", TextValue = "I2C Address 0x58" });
+            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "4", TextValue = "I2C Address 0x48" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "5", TextValue = "I2C Address 0x58" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "6", TextValue = "I2C Address 0x68" });
             objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "7", TextValue = "I2C Address 0x78" });
@@ -369,6 +368,7 @@ namespace ABP.ViewModel
                                                                     ", Range: " + e.e.e.e.e.objHighRangeList.TextValue +
                                                                     ", Pressure Units: " + e.e.e.e.objUnitList.TextValue +
                                                                     ", Pressure Reference: " + e.e.e.objReferenceList.TextValue +
+                                                                    ", Output Type: " + e.e.objLowRangeList.TextValue +
                                                                     ", Output Circuit: " + e.objCircuiteList.TextValue +
                                                                     ", Transfer Function: " + transferFunction.TextValue,
                                                     ImagePath = "/Images/PartImages/" + e.e.e.e.e.e.objPortList.KeyValue +

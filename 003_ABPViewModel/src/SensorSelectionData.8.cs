@@ -614,7 +614,7 @@ namespace ABP.ViewModel
 			            e.e.objOutputTypeList.KeyValue +
 			            e.objTransferFunctionList.KeyValue +
 			            objSupplyVoltageList.KeyValue,
-			        IsTemperature =(e.objTransferFunctionList.KeyValue.Equals("A")  || e.objTransferFunctionList.KeyValue.Equals("S"))? true: true,
+			        IsTemperature =(e.objTransferFunctionList.KeyValue.Equals("A")  || e.objTransferFunctionList.KeyValue.Equals("C"))? false: true,
 			        DisplayText=e.e.e.objPressureRangeList.TextValue + ", " + e.e.objOutputTypeList.TextValue + ", " + e.objTransferFunctionList.TextValue + ", " + objSupplyVoltageList.TextValue,
 			        ImagePath = "/Images/PartImages/HSC/" + e.e.e.e.e.objpackageList.KeyValue + e.e.e.e.e.objPressurePortList.KeyValue + ".jpg",
 			        IslabelVisible = true,

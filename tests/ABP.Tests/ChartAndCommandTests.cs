@@ -50,7 +50,8 @@ namespace ABP.Tests
 
             Assert.True(command.CanExecute(null));
             command.Execute(null);
-            Assert.Equal(1, runs);
+            command.Execute("from the window");
+            Assert.Equal(2, runs);
         }
 
         [Fact]
@@ -63,6 +64,8 @@ namespace ABP.Tests
             Assert.False(command.CanExecute("stop"));
             command.Execute("go");
             Assert.Equal("go", passed);
+            command.Execute(null);
+            Assert.Null(passed);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace ABP.Tests
         [InlineData("DefaultFileSize", "", "Default File size is required")]
         [InlineData("DefaultFileSize", "1.5", "Only digits are allowed in Default File size field.")]
         [InlineData("DefaultFileSize", "99", "Default File size should be greater than or equal to 100.")]
+        [InlineData("DefaultFileSize", "99999999999", "Default File size is too large.")]
         [InlineData("DefaultFileSize", "0100", "")]
         [InlineData("SerialNumber", null, "")]
         public void ValidationNamesTheFaultAndSetsHasError(string column, string value, string message)

@@ -76,25 +76,38 @@ namespace ABP.Tests
         }
 
         [Theory]
-        [InlineData("ABP", 365568, "ABPDANT005PGAA5")]
-        [InlineData("MPR", 50160, "MPRSS0001PGA0000A")]
-        [InlineData("RSC", 9912, "RSCMRRE150PGSE5")]
-        [InlineData("HSC", 996864, "HSCDANN001PG2A3")]
-        [InlineData("SSC", 996864, "SSCDANN001PG2A3")]
-        [InlineData("HPM", 1, "HPMA115S0-XXX")]
-        [InlineData("HIH6000", 12, "HIH6030-000-001")]
-        [InlineData("HIH6100", 12, "HIH6131-021-001")]
-        [InlineData("HIH7000", 12, "HIH7030-021-001")]
-        [InlineData("HIH8000", 12, "HIH8131-021-001S")]
-        [InlineData("HIH9000", 12, "HIH9120-021-001¹")]
-        public void PartNumberBuilderFillsItsList(string series, int count, string partNumber)
+        [InlineData("ABP", 365568, "ABPDANT005PGAA5", false)]
+        [InlineData("MPR", 50160, "MPRSS0001PGA0000A", true)]
+        [InlineData("RSC", 9912, "RSCMRRE150PGSE5", true)]
+        [InlineData("HSC", 996864, "HSCDANN001PG2A3", false)]
+        [InlineData("SSC", 996864, "SSCDANN001PG2A3", false)]
+        [InlineData("HPM", 1, "HPMA115S0-XXX", true)]
+        [InlineData("HIH6000", 12, "HIH6030-000-001", true)]
+        [InlineData("HIH6100", 12, "HIH6131-021-001", true)]
+        [InlineData("HIH7000", 12, "HIH7030-021-001", true)]
+        [InlineData("HIH8000", 12, "HIH8131-021-001S", true)]
+        [InlineData("HIH9000", 12, "HIH9120-021-001¹", true)]
+        public void PartNumberBuilderFillsItsList(string series, int count, string partNumber, bool isTemperature)
         {
             ObservableCollection<PartMaster> parts = Build(series);
             Assert.Equal(count, parts.Count);
-            Assert.Contains(parts, p => p.PartNumber == partNumber && p.ParentValue == series);
+            Assert.Contains(parts, p => p.PartNumber == partNumber && p.ParentValue == series && p.IsTemperature == isTemperature);
             // The pressure lists are large (HSC and SSC about a million parts each); let them go.
             SensorSelectionData.PressurePartNumberList = SensorSelectionData.PressurePartNumberListMPR = SensorSelectionData.PressurePartNumberListTS24B = null;
             SensorSelectionData.PressurePartNumberListHSC = SensorSelectionData.PressurePartNumberListSSC = null;
+        }
+
+        [Fact]
+        public void PartDescriptionNamesItsRangeAndOutputType()
+        {
+            PartMaster abp = Build("ABP").Single(p => p.PartNumber == "ABPDNNN006KD4D3");
+            Assert.Equal("±6 kPa", abp.PressureUnits);
+            Assert.StartsWith("±6 kPa, I²C, Address 0x48, ", abp.DisplayText);
+
+            var mpr = Build("MPR").Where(p => p.PartNumber.StartsWith("MPRSF0001PG") && p.PartNumber.EndsWith("0000A")).ToList();
+            Assert.Contains(mpr, p => p.PartNumber == "MPRSF0001PGS0000A" && p.DisplayText.Contains(", Output Type: SPI, "));
+            Assert.Equal(mpr.Count, mpr.Select(p => p.DisplayText).Distinct().Count());
+            SensorSelectionData.PressurePartNumberList = SensorSelectionData.PressurePartNumberListMPR = null;
         }
     }
 }
