@@ -1,14 +1,15 @@
 // Stand-in for the USB kit board, for running the drivers in 004_ABPSensorSolteNo on Linux.
-// It runs socat to make a pseudo-terminal linked as /dev/ttyACM0, links
+// It runs socat to make a pseudo-terminal linked as /dev/ttyACM0 (or the PortLink given), links
 // /dev/serial/by-id/usb-Renesas_<name>-if00 to it, and removes both links when it stops.
 // It answers as the drivers expect:
 // - "3A ...": a lone 3A. The command's last byte names the family and so the frame layout.
-// - "3B": the 415-byte info block, built from the part number, serial number, range, offset,
+// - "3B": the 415-byte info block (or InfoLength bytes), built from the part number, serial number, range, offset,
 //   unit, reference and coefficients it is given.
 // - "3C ...": a lone 3C, then a frame "41 <payload> <timestamp> 42" every 200 ms until "3E".
 //   The payload goes out as given, cut or padded with zeros to the family's length, and the
 //   16-bit timestamp is the interval since the frame before in half milliseconds (400), which
-//   the drivers halve into milliseconds.
+//   the drivers halve into milliseconds. With SendsFrames off it streams nothing, and only what
+//   is handed to SendHex goes out.
 // It computes nothing of the drivers' own. The tests start it in their process; a person starts
 // it alone with: mono KitBoard.exe name=ABP payload="20 00 66 60" [part=... serial=... range=...
 // offset=... unit=... reference=... coefficients=c0,c1,...], and stops it with Enter.
@@ -31,12 +32,13 @@ namespace ABP.Stubs
     public class KitBoard : IDisposable
     {
         #region Variable Declaration
-        private const string strPortLink = "/dev/ttyACM0";
         private const string strSerialFolder = "/dev/serial";
         private const string strByIdFolder = "/dev/serial/by-id";
         private const int iFrameInterval = 200;
-        private const int iInfoLength = 415;
 
+        private string strPortLink = "/dev/ttyACM0";
+        private bool isSendingFrames = true;
+        private int infoLength = 415;
         private string name;
         private byte[] payload;
         private string partNumber = string.Empty;
@@ -63,10 +65,16 @@ namespace ABP.Stubs
         public KitBoard(string name, string payload)
         {
             this.name = name;
-            this.payload = payload.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
+            this.payload = HexBytes(payload);
         }
 
         #region Properties
+        /// <summary>The port's link under /dev, /dev/ttyACM0 unless set before Start.</summary>
+        public string PortLink { get { return strPortLink; } set { strPortLink = value; } }
+        /// <summary>Bytes in the info block, 415 unless set longer.</summary>
+        public int InfoLength { get { return infoLength; } set { infoLength = value; } }
+        /// <summary>Whether "3C" starts the frames every 200 ms (the default).</summary>
+        public bool SendsFrames { get { return isSendingFrames; } set { isSendingFrames = value; } }
         /// <summary>Part number in the info block (bytes 0-14).</summary>
         public string PartNumber { get { return partNumber; } set { partNumber = value; } }
         /// <summary>Serial number in the info block (bytes 16-26).</summary>
@@ -193,7 +201,7 @@ namespace ABP.Stubs
                     }
                     Answer(command);
                 }
-                else if (isStreaming)
+                else if (isStreaming && isSendingFrames)
                 {
                     ushort timeStamp = iFrameInterval * 2;
                     byte[] frame = new byte[PayloadLength() + 4];
@@ -253,11 +261,11 @@ namespace ABP.Stubs
         }
 
         /// <summary>
-        /// The 415-byte info block: texts one character a byte, floats 4 bytes little-endian.
+        /// The info block (415 bytes): texts one character a byte, floats 4 bytes little-endian.
         /// </summary>
         private byte[] InfoBlock()
         {
-            byte[] block = new byte[iInfoLength];
+            byte[] block = new byte[infoLength];
             PutText(block, 0, 15, partNumber);
             PutText(block, 16, 11, serialNumber);
             Array.Copy(BitConverter.GetBytes(range), 0, block, 27, 4);
@@ -277,6 +285,19 @@ namespace ABP.Stubs
         {
             byte[] bytes = Encoding.ASCII.GetBytes(text);
             Array.Copy(bytes, 0, block, start, Math.Min(length, bytes.Length));
+        }
+
+        /// <summary>
+        /// Writes hex bytes such as "41 20 00 42" to the driver as they are.
+        /// </summary>
+        public void SendHex(string hex)
+        {
+            Send(HexBytes(hex));
+        }
+
+        private static byte[] HexBytes(string hex)
+        {
+            return hex.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
         }
 
         /// <summary>
@@ -332,7 +353,7 @@ namespace ABP.Stubs
             if (values.TryGetValue("reference", out value)) board.Reference = value;
             if (values.TryGetValue("coefficients", out value)) board.Coefficients = value.Split(',').Select(c => float.Parse(c, CultureInfo.InvariantCulture)).ToArray();
             board.Start();
-            Console.WriteLine("Board " + board.ByIdLink() + " -> " + strPortLink + " is up; Enter stops it.");
+            Console.WriteLine("Board " + board.ByIdLink() + " -> " + board.PortLink + " is up; Enter stops it.");
             Console.ReadLine();
             board.Dispose();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO.Ports;
 using System.IO;
 using System.Management;
@@ -18,8 +19,12 @@ namespace ABPSensor_SolteNo
         private const string stopCommand = "3E";
         const string strSensorCommonFolder = @"\SensorEvalKit002";
         public double dAutoZero = 0;
-        public static int dAutoZeroCount = 0;
+        public int dAutoZeroCount = 0;
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         private PressureRangeData RangeData { get; set; }
         private int LocalArraySize { get; set; }
         private List<int> LocalTemperatureADC { get; set; }
@@ -116,8 +121,13 @@ namespace ABPSensor_SolteNo
                         if (response == 0)
                         {
                             // The range table must be loaded before any Sensor_Read, because the
-                            // pressure conversion depends on it.
+                            // pressure conversion depends on it; a part whose range is not in it
+                            // is refused.
                             GetPressureRange(PartNo);
+                            if (RangeData == null)
+                            {
+                                response = 1;
+                            }
                         }
                     }
                     else
@@ -220,21 +230,19 @@ namespace ABPSensor_SolteNo
                         {
                             for (int strCount = 0; strCount < ports.Count(); strCount++)
                             {
-                                // A caption is matched by containment, so "COM1" also matches a
-                                // caption containing "(COM12)". Ports are tried in GetPortNames
-                                // order.
-                                if (portNameTemp.ToLower().Contains(ports[strCount].ToLower()))
+                                // The caption names its port in brackets, as in "(COM12)", so
+                                // "COM1" does not match it. Ports are tried in GetPortNames order.
+                                if (portNameTemp.ToLower().Contains("(" + ports[strCount].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        // A new SerialPort is always closed, so the IsOpen check
-                                        // below never closes anything. Any earlier comPort
-                                        // instance is replaced without being closed.
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         // Opens at 128000 baud, 8 data bits, 1 stop bit and no
                                         // parity.
                                         comPort.BaudRate = 128000;
@@ -360,6 +368,8 @@ namespace ABPSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 // Splits on the frame marker texts so the acknowledgement can be found among any
                 // sample frames that are already streaming.
                 string[] splitRow = sResponse.Split(new string[] { "41", "42" }, StringSplitOptions.None);
@@ -382,10 +392,8 @@ namespace ABPSensor_SolteNo
         /// <returns></returns>
         private string CreateConfigCommand(int DataRate)
         {
-            // The rate is written as hex text, read back as a decimal Int16 and padded to 2
-            // digits. Example: 20 gives "14", read as 14, giving "14". A rate with hex letters,
-            // such as 10 ("A"), makes Convert throw. Sensor_Config catches that and returns 11.
-            string convertedValue = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A".
+            string convertedValue = DataRate.ToString("X2");
             // convertedValue is already a string, so the "x" format leaves it unchanged.
             string hexValue = String.Format("{0:x}", convertedValue);
             return configCommand + " " + hexValue;
@@ -449,12 +457,12 @@ namespace ABPSensor_SolteNo
             {
 
                 // Reads whatever bytes are waiting right now. A frame split across two calls is
-                // lost from both, because each fragment fails the row checks in AddReadValues.
+                // joined from the part kept at the last read and the rest read now.
                 int length = comPort.BytesToRead;
                 byte[] data = new byte[length];
                 comPort.Read(data, 0, length);
 
-                string sResponse = ByteToHex(data); // convert the byte to hex
+                string sResponse = strPartialFrame + ByteToHex(data); // convert the byte to hex
 
                 AddReadValues(sResponse, isAutoZeroFeature);
                 // If Sensor_Config has not run, these lists are null and ToArray throws. The catch
@@ -490,10 +498,11 @@ namespace ABPSensor_SolteNo
         private void AddReadValues(string result, bool isAutoZeroFeature)
         {
 
-            // Splitting on the text "41" can also split inside a data byte that happens to be
-            // 0x41, or across two adjacent bytes such as "X4 1Y". A cut frame then fails the
-            // 7-token check and is dropped.
-            string[] splitRow = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", six data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] splitRow = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             int rowCount = splitRow.Count();
             for (int rowValue = 0; rowValue < rowCount; rowValue++)
             {
@@ -520,19 +529,16 @@ namespace ABPSensor_SolteNo
 
                         // Auto-zero takes the first valid frame, adds the same frame five times
                         // and divides by 5. That sets the offset to that single frame's pressure,
-                        // and the frame itself is not reported.
+                        // and the frame itself is not reported; the frames after it are.
                         if (isAutoZeroFeature && dAutoZeroCount == 0)
                         {
                             for (int AutoZero = 0; AutoZero < 5; AutoZero++)
                             {
                                 AvgTempPressure(splitvalue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
                             }
-                            // dAutoZeroCount is static, so this calibration state is shared by
-                            // every instance of the class, while dAutoZero belongs to each
-                            // instance.
                             dAutoZero = iSumPressureActual / 5;
                             dAutoZeroCount++;
-                            return;
+                            continue;
                         }
                         else if (!isAutoZeroFeature && dAutoZeroCount == 1)
                         {
@@ -546,27 +552,30 @@ namespace ABPSensor_SolteNo
                         }
                         else
                         { // get avg datas
-                            // Every pass adds the same frame, so the averages below equal that
-                            // frame's own values. Raw values can differ from a single read only
-                            // through Convert.ToInt32 rounding.
-                            for (int avgCounter = 0; avgCounter < iAvgRate; avgCounter++)
-                            { // avg no
-                                AvgTempPressure(splitvalue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitvalue);
+                            if (avgFrames.Count < iAvgRate)
+                            {
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            { // avg no
+                                AvgTempPressure(avgFrame, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
 
                         if (iAvgRate > 0)
                         {
-                            // Divides by iAvgRate only when it is positive. A negative rate adds
-                            // nothing in the loop, so every result becomes 0 and the pressure
-                            // becomes −dAutoZero.
+                            // Divides by iAvgRate only when it is positive; a negative rate
+                            // takes each frame alone.
                             finalPressureRaw = Convert.ToInt32(iSumPressureRaw / iAvgRate);
                             finalPressureActual = (iSumPressureActual / iAvgRate) - dAutoZero;
                             finalTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             finalTemperatureActual = iSumTemperatureActual / iAvgRate;
-                            // iSumTimeStamp / iAvgRate is integer division and truncates before
-                            // Convert.ToInt32 is applied.
-                            finalTimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            finalTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -703,12 +712,16 @@ namespace ABPSensor_SolteNo
                 comPort.Write(ConfigCommandHex, 0, ConfigCommandHex.Length); // Send data to port
                 // The stop opcode is written and the port closed at once, with no wait for a
                 // reply.
-                comPort.Dispose();
-                comPort.Close();
                 ret_val = 0; // success
             }
             catch
             { }
+            finally
+            {
+                // The port is let go even when the stop opcode cannot be written.
+                comPort.Dispose();
+                comPort.Close();
+            }
             return ret_val;
         }
 

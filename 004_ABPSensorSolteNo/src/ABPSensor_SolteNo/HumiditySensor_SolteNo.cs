@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO.Ports;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.IO;
 using System.Security.Principal;
@@ -24,6 +25,10 @@ namespace ABPSensor_SolteNo
         const string strSensorCommonFolder = @"\SensorEvalKit002";
         const double TwoPow14Minus2 = 16382;
         int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         #endregion
         #region private properties
         private int LocalArraySize { get; set; }
@@ -124,8 +129,9 @@ namespace ABPSensor_SolteNo
                     if (portList.Count() > 0)
                     {
                         // Port captions are tried in a fixed vendor order, and the first vendor
-                        // that matches wins. The COM name must then appear inside that caption for
-                        // the port to be opened.
+                        // that matches wins. The COM name must then appear in brackets inside that
+                        // caption, as in "(COM12)", for the port to be opened, so "COM1" does not
+                        // match it.
                         string portName = portList.FirstOrDefault(s => s.ToLower().Contains("renesas"));
                         if (portName == null)
                         {
@@ -143,15 +149,17 @@ namespace ABPSensor_SolteNo
                         {
                             for (int i = 0; i < comPorts.Count(); i++)
                             {
-                                if (portName.ToLower().Contains(comPorts[i].ToLower()))
+                                if (portName.ToLower().Contains("(" + comPorts[i].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         // These are fixed link settings of 128000 baud and 8-N-1,
                                         // which the board has to match.
                                         comPort.BaudRate = 128000;
@@ -195,6 +203,8 @@ namespace ABPSensor_SolteNo
                 LocalHumidityADC = new List<int>();
                 LocalHumidityData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 // The reply is accepted when any piece between frame markers 41 or 42 trims to
                 // exactly "3C", the config command echoed back. The buffers are reset whether or
                 // not the config succeeds.
@@ -239,12 +249,12 @@ namespace ABPSensor_SolteNo
             try
             {
                 // Only bytes already buffered are consumed. A frame cut off at the end of one read
-                // is discarded, and its remainder arrives at the start of the next read.
+                // is kept and joined with its remainder at the start of the next read.
                 int bytesRead = comPort.BytesToRead;
                 byte[] comReadResp = new byte[bytesRead];
                 comPort.Read(comReadResp, 0, bytesRead);
 
-                string strReadResp = ByteToHex(comReadResp);
+                string strReadResp = strPartialFrame + ByteToHex(comReadResp);
                 AddReadValues(strReadResp);
                 TimeStamp = LocalTimeStampData.ToArray();
                 TemperatureADC = LocalTemperatureADC.ToArray();
@@ -273,10 +283,11 @@ namespace ABPSensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // A frame is expected to begin with byte 41 and end with byte 42. The split is done on
-            // the hex text, so a data byte equal to 41 also splits the text, which leaves two
-            // pieces that fail the length check and are dropped.
-            string[] splitResult = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", six data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] splitResult = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             for (int j = 0, listCount = splitResult.Count(); j < listCount; j++)
             {
                 string rowResult = Convert.ToString(splitResult[j]).Trim();
@@ -292,32 +303,36 @@ namespace ABPSensor_SolteNo
                         double iAvgHumidityRaw = 0, iAvgHumidityActual = 0, iAvgTemperatureRaw = 0, iAvgTemperatureActual = 0;
                         int iSumTimeStamp = 0, iAvgTimeStamp = 0;
                         // A rate of zero means one sample per frame with no division. A negative
-                        // rate also leaves the sums at zero, because the loop never runs and the
-                        // divide branch is skipped.
+                        // rate also takes each frame alone, and the divide branch is skipped.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumHumidityRaw, ref iSumHumidityActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
                         }
                         else
                         {
-                            // When the rate is set above zero, the same frame is summed that many
-                            // times and then divided by the rate. The result equals the single
-                            // sample up to rounding, so this is not an average across frames.
-                            for (int i = 0; i < iAvgRate; i++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumHumidityRaw, ref iSumHumidityActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumHumidityRaw, ref iSumHumidityActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
                         if (iAvgRate > 0)
                         {
                             // Convert.ToInt32 rounds to the nearest even number, so raw values can
-                            // differ from the sum by half a count. The timestamp division at this
-                            // point is integer division and truncates before the conversion.
+                            // differ from the sum by half a count. The sample spans all its
+                            // frames, so its interval is their sum.
                             iAvgHumidityRaw = Convert.ToInt32(iSumHumidityRaw / iAvgRate);
                             iAvgHumidityActual = iSumHumidityActual / iAvgRate;
                             iAvgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             iAvgTemperatureActual = iSumTemperatureActual / iAvgRate;
-                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -341,9 +356,8 @@ namespace ABPSensor_SolteNo
 
         private void AvgTempPressure(string[] splitrowValue, ref double iSumHumidityRaw, ref double iSumHumidityActual, ref double iSumTemperatureRaw, ref double iSumTemperatureActual, ref int iSumTimeStamp)
         {
-            // The first two bytes are joined as hex text and parsed whole. No 0x3FFF mask is
-            // applied here, so any status bits set in the top byte raise the raw value and the
-            // percentage.
+            // The first two bytes are joined as hex text and parsed whole, then masked to 14
+            // bits so that status bits in the top byte are dropped.
             int humidityRawData = HumidityAnd3FFF(Convert.ToString(splitrowValue[0]) + Convert.ToString(splitrowValue[1]));
             double humidityActual = FindHumidityPressentage(humidityRawData);
             iSumHumidityRaw += humidityRawData;
@@ -367,7 +381,7 @@ namespace ABPSensor_SolteNo
 
         private int HumidityAnd3FFF(string hexString)
         {
-            return Convert.ToInt32(int.Parse(hexString, NumberStyles.HexNumber));
+            return Convert.ToInt32(int.Parse(hexString, NumberStyles.HexNumber)) & 0x3FFF;
         }
 
         private int TemperatureRightShift(int hexResult)
@@ -396,12 +410,16 @@ namespace ABPSensor_SolteNo
             {
                 byte[] comStopCommand = HexToByte(stopCommand);
                 comPort.Write(comStopCommand, 0, comStopCommand.Length);
-                comPort.Dispose();
-                comPort.Close();
                 iReturnStop = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop command cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return iReturnStop;
         }

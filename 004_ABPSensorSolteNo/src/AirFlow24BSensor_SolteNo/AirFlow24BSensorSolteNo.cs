@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO.Ports;
 using System.Threading;
 using System.Management;
@@ -186,6 +187,10 @@ namespace AirFlow24BSensor_SolteNo
         private List<double> LocalPressureData { get; set; }
         private List<int> LocalTimeStampData { get; set; }
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         private SerialPort comPort = new SerialPort();
 
         #endregion
@@ -208,9 +213,10 @@ namespace AirFlow24BSensor_SolteNo
         /// <returns></returns>
         public int Sensor_Initialize(string PartNo)
         {
-            // Status codes: 2 means no port was opened, 1 means the init command failed, 0 means
-            // started, 3 means the command was echoed back. The port is closed only for 1. A port
-            // stays open for 3 or when an exception was logged.
+            // Status codes: 2 means no port was opened, 1 means the init command failed or its
+            // info reply could not be read, 0 means started, 3 means the command was echoed back.
+            // The port is closed only for 1. A port stays open for 3 or when an exception was
+            // logged before the init reply.
             int Status = 2;
 
             try
@@ -240,6 +246,9 @@ namespace AirFlow24BSensor_SolteNo
             catch (Exception ex)
             {
                 WriteLog(ex, "Sensor_Initialize");
+                // Only the info reply can throw after a 0, and without it there is no calibration.
+                if (Status == 0)
+                    Status = 1;
             }
             if (Status == 1)
             {
@@ -324,6 +333,8 @@ namespace AirFlow24BSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 // The config reply is cut on the 41 and 42 markers. Success needs at least one
                 // piece that trims to exactly "3C".
                 var rowValue = result.Split(new string[] { "41", "42" }, StringSplitOptions.None)
@@ -372,7 +383,7 @@ namespace AirFlow24BSensor_SolteNo
                 int bytesRecd = comPort.BytesToRead;
                 byte[] arrorrBuf = new byte[bytesRecd];
                 comPort.Read(arrorrBuf, 0, bytesRecd);
-                var result = ByteToHex(arrorrBuf);
+                var result = strPartialFrame + ByteToHex(arrorrBuf);
 
                 AddReadValues(result);
 
@@ -391,8 +402,8 @@ namespace AirFlow24BSensor_SolteNo
             }
             finally
             {
-                // Runs on success and failure alike. Each call returns only frames parsed since
-                // the previous call, and a frame split across two reads is lost.
+                // Runs on success and failure alike. Each call returns only samples taken since
+                // the previous call. A frame split across two reads is joined at the second.
                 LocalTemperatureADC = new List<int>();
                 LocalTemperatureData = new List<double>();
                 LocalPressureADC = new List<int>();
@@ -405,14 +416,15 @@ namespace AirFlow24BSensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // Frames are cut on the hex text "41". A payload byte equal to 0x41 also cuts a frame.
-            // The pieces then fail the token-count check below and are dropped.
-            string[] rowArray = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", seven data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){7}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] rowArray = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             for (int cnt = 0, len = rowArray.Count(); cnt < len; cnt++)
             {
                 var rowValue = Convert.ToString(rowArray[cnt]).Trim();
-                // A complete frame ends with the 42 marker. Pieces without it, such as a frame cut
-                // off at the end of the buffer, are skipped.
+                // A complete frame ends with the 42 marker.
                 if (rowValue.EndsWith("42"))
                 {
                     var splitrowValue = rowValue.Split(' ');
@@ -426,20 +438,25 @@ namespace AirFlow24BSensor_SolteNo
                         double iSumTemperatureActual = 0;
                         int iSumTimeStamp = 0;
 
-                        // A rate of zero or less takes exactly one pass. A negative rate skips the
-                        // loop and the else branch below, so every sum stays 0.
+                        // A rate of zero or less takes each frame alone, undivided.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
                         }
                         else
                         {
-                            // Each pass adds the same row again. Dividing by iAvgRate afterwards
-                            // returns the single-row values, apart from rounding.
-                            for (int i = 0; i < iAvgRate; i++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
                         // The compensation below reads the raw counts under the ADC names.
                         iSumPressureADC = iSumPressureActual;
@@ -451,9 +468,8 @@ namespace AirFlow24BSensor_SolteNo
                             iSumPressureActual = iSumPressureActual / iAvgRate;
                             iSumTemperatureADC = Convert.ToInt32(iSumTemperatureADC / iAvgRate);
                             iSumTemperatureActual = iSumTemperatureActual / iAvgRate;
-                            // iSumTimeStamp / iAvgRate is integer division, so it has already
-                            // truncated before Convert.ToInt32. Example: 7 / 2 gives 3.
-                            iSumTimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            iSumTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -478,11 +494,10 @@ namespace AirFlow24BSensor_SolteNo
                             + (fSpanCoeffient1 * iSumTemperatureADC) + fSpanCoeffient0);
                         List<float> Pspline = new List<float>() { fSplineKp_0, fSplineKp_1, fSplineKp_2, fSplineKp_3, fSplineKp_4 };
                         // Picks the greatest of the five spline knots that lies strictly below the
-                        // span-corrected value. If no knot is below it, the filtered sequence is
-                        // empty, Max throws InvalidOperationException, and the batch ends in the
-                        // catch of Sensor_Read with status 12. Example: knots 0, 0.2, 0.4, 0.6,
-                        // 0.8 and a value of 0.5 select 0.4, which is segment index 2.
-                        float Psplinekp = Pspline.Where(x => x < Pspan_corrected).Max();
+                        // span-corrected value. If no knot is below it, the first (lowest) knot is
+                        // taken, so segment 0 also covers such values. Example: knots 0, 0.2, 0.4,
+                        // 0.6, 0.8 and a value of 0.5 select 0.4, which is segment index 2.
+                        float Psplinekp = Pspline.Where(x => x < Pspan_corrected).DefaultIfEmpty(fSplineKp_0).Max();
                         // IndexOf returns the first equal entry, so two knots with the same value
                         // always select the lower-numbered segment's coefficients.
                         int Psplinekpindex = Pspline.IndexOf(Psplinekp);
@@ -537,8 +552,8 @@ namespace AirFlow24BSensor_SolteNo
                         + (PsplineCoeffient1 * Pspline_corrected)
                         + (PsplineCoeffient0);
                         // Same selection rule as the spline step, applied to the shaped value and
-                        // the TCShape knots. An empty match throws here too.
-                        float PTCShapekp = PTCShape.Where(x => x < Pshape_corrected).Max();
+                        // the TCShape knots, with the first knot taken when none is below.
+                        float PTCShapekp = PTCShape.Where(x => x < Pshape_corrected).DefaultIfEmpty(fTCShapeKp_0).Max();
                         int PTCShapekpindex = PTCShape.IndexOf(PTCShapekp);
                         float PTCShapeCoeffient3 = 0;
                         float PTCShapeCoeffient2 = 0;
@@ -590,7 +605,7 @@ namespace AirFlow24BSensor_SolteNo
                            + (PTCShapeCoeffient1 * Pshape_corrected2)
                            + (PTCShapeCoeffient0)));
 
-                        // The five lists receive one entry each per accepted frame. They stay
+                        // The five lists receive one entry each per sample. They stay
                         // index-aligned, and LocalArraySize counts them.
                         LocalPressureADC.Add(Convert.ToInt32(iSumPressureActual));
                         LocalPressureData.Add(P_corrected);
@@ -667,16 +682,17 @@ namespace AirFlow24BSensor_SolteNo
                         {
                             for (int j = 0; j < pcPortarr.Count(); j++)
                             {
-                                // This is a substring match. A caption holding "(COM10)" also
-                                // matches port "COM1", so the port order from GetPortNames
-                                // decides.
-                                if (deviceFound.ToLower().Contains(pcPortarr[j].ToLower()))
+                                // The caption names its port in brackets, as in "(COM10)", so
+                                // "COM1" does not match it. Ports are tried in GetPortNames order.
+                                if (deviceFound.ToLower().Contains("(" + pcPortarr[j].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                             comPort.Close();
+                                        comPort = new SerialPort();
 
                                         // 128000 baud, 8 data bits, no parity, one stop bit. The
                                         // kit must use the same settings.
@@ -941,7 +957,7 @@ namespace AirFlow24BSensor_SolteNo
             // space, 415 received bytes split into 415 tokens plus one empty token. On any other
             // length strSpan stays empty, and UInt32.Parse throws FormatException in
             // HexToFloatConverter. That exception leaves this method and is logged by
-            // Sensor_Initialize, whose status stays 0.
+            // Sensor_Initialize, which then returns 1.
             if (strRange.Length > 32 && strRange.Length == 416)
             {
                 // Bytes 27–30 are joined from highest index to lowest. The most significant byte
@@ -1131,11 +1147,9 @@ namespace AirFlow24BSensor_SolteNo
 
         private string CreateConfigCommand(int sampleDataRate, int sensorDataRate, bool isNormalMode)
         {
-            // Takes the hex digits of the rate as decimal text. Example: 20 gives "14", sent as
-            // byte 0x14. Rates 10–15 give "A"–"F", Convert.ToInt16 throws, and Sensor_Config
-            // returns 11. Rates of 100 and above give more than two digits and shift every
-            // following byte.
-            string a = Convert.ToInt16(sampleDataRate.ToString("X")).ToString("00");
+            // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A". Rates
+            // of 256 and above give more than two digits and shift every following byte.
+            string a = sampleDataRate.ToString("X2");
             string b = String.Format("{0:x}", a);
             var dataratehex = GetDataRateHex(isNormalMode, sensorDataRate);
             // Wire layout: 3C, the sample rate byte, the mode byte (00 normal, 01 otherwise), then
@@ -1548,15 +1562,19 @@ namespace AirFlow24BSensor_SolteNo
             {
 
                 // The stop byte is written before the port is released. If the write throws, the
-                // port stays open and the status stays 11.
+                // status stays 11.
                 byte[] bytes = HexToByte(stopCommand);
                 comPort.Write(bytes, 0, bytes.Length);
-                comPort.Dispose();
-                comPort.Close();
                 Status = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop opcode cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return Status;
         }

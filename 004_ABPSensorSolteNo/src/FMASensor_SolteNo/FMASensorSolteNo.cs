@@ -11,6 +11,7 @@ using System.Management;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 #endregion
@@ -25,6 +26,10 @@ namespace FMASensor_SolteNo
         private const string stopCommand = "3E";
         private const string strSensorCommonFolder = @"\SensorEvalKit002";
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         private string selectedPartNumber;
         private SerialPort comPort = new SerialPort();
         private PressureRangeData RangeData { get; set; }
@@ -57,7 +62,12 @@ namespace FMASensor_SolteNo
                         WriteLog(null, "Part Number: " + PartNo + " Init Command:" + result);
                         if (result == 0)
                         {
+                            // A part whose range is not in the table is refused.
                             GetPressureRange(PartNo);
+                            if (RangeData == null)
+                            {
+                                result = 1;
+                            }
                         }
                     }
                     else
@@ -133,17 +143,19 @@ namespace FMASensor_SolteNo
                         {
                             for (var j = 0; j < ports.Count(); j++)
                             {
-                                // The port name is found by a substring test on the caption, so
-                                // "COM1" also matches a caption holding "(COM12)".
-                                if (portVal.ToLower().Contains(ports[j].ToLower()))
+                                // The caption names its port in brackets, as in "(COM12)", so
+                                // "COM1" does not match it.
+                                if (portVal.ToLower().Contains("(" + ports[j].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         // The link runs at 128000 baud, 8 data bits, one stop bit
                                         // and no parity; the board has to be set to the same
                                         // values.
@@ -270,6 +282,8 @@ namespace FMASensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
 
                 // The reply is split on the frame markers 0x41 and 0x42; the config is taken as
                 // accepted only when one part is exactly the 3C echo.
@@ -288,9 +302,8 @@ namespace FMASensor_SolteNo
 
         private string CreateConfigCommand(int DataRate)
         {
-            // Formats DataRate as hex and then parses that text as a decimal Int16; a rate of 10
-            // gives "A", which throws, and Sensor_Config then returns 11.
-            var datarate = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            // Formats DataRate as 2 hex digits; a rate of 20 gives "14" and 10 gives "0A".
+            var datarate = DataRate.ToString("X2");
             var hexaDataRate = string.Format("{0:x}", datarate);
             return configCommand + " " + hexaDataRate;
         }
@@ -326,11 +339,12 @@ namespace FMASensor_SolteNo
             try
             {
                 // Reads only the bytes already buffered, without waiting; a frame cut at the
-                // buffer boundary does not match the frame check and is lost.
+                // buffer boundary is joined from the part kept at the last read and the rest read
+                // now.
                 var buflen = comPort.BytesToRead;
                 var buffer = new byte[buflen];                
                 comPort.Read(buffer, 0, buflen);
-                var rowValue = ByteToHex(buffer);
+                var rowValue = strPartialFrame + ByteToHex(buffer);
                 AddReadValues(rowValue);
                 TimeStamp = LocalTimeStampData.ToArray();
                 TemperatureADC = LocalTemperatureADC.ToArray();
@@ -359,9 +373,11 @@ namespace FMASensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // Each sample frame starts with byte 0x41 ('A') and ends with 0x42 ('B'); the hex text
-            // is split on "41", so the first element is whatever came before the first frame.
-            var rowValues = result.Split(new string[] { "41" }, StringSplitOptions.None); //Split by 'A'
+            // Each sample frame is byte 0x41 ('A'), nine data bytes and 0x42 ('B'), so a data byte
+            // 0x41 does not cut it. The text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){9}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            var rowValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             var rowValuesCount = rowValues.Count();
             for (var i = 0; i < rowValuesCount; i++)
             {
@@ -370,8 +386,7 @@ namespace FMASensor_SolteNo
                 {
                     var splitrowValue = rowValue.Split(new string[] { " " }, StringSplitOptions.None);
                     // A frame is kept only if it splits into exactly 10 byte tokens after the
-                    // leading 0x41 split and ends with 0x42; a 0x41 byte inside the payload also
-                    // splits the frame, so such a frame is dropped.
+                    // leading 0x41 and ends with 0x42.
                     if (splitrowValue.Count() == 10)
                     {
                         double iSumPressureRaw = 0, iSumPressureActual = 0, iSumTemperatureRaw = 0, iSumTemperatureActual = 0;
@@ -384,23 +399,28 @@ namespace FMASensor_SolteNo
                         }
                         else
                         {
-                            // Every pass parses the same frame again, so the sums hold iAvgRate
-                            // copies of one sample and dividing by iAvgRate gives that sample
-                            // back, apart from rounding.
-                            for (var j = 0; j < iAvgRate; j++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (var avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
-                        // A rate of 0 or below is treated as one pass with no division; a negative
-                        // rate adds nothing, so the row holds zeros.
+                        // A rate of 0 or below takes each frame alone, with no division.
                         if (iAvgRate > 0)
                         {
                             pressureRaw = Convert.ToInt32(iSumPressureRaw / iAvgRate);
                             pessurePer = iSumPressureActual / iAvgRate;
                             temperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             temperaturePer = iSumTemperatureActual / iAvgRate;
-                            timestamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            timestamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -507,12 +527,16 @@ namespace FMASensor_SolteNo
                 var bytesConfig = HexToByte(stopCommand);
 
                 comPort.Write(bytesConfig, 0, bytesConfig.Length);
-                comPort.Dispose();
-                comPort.Close();
                 result = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop command cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return result;
         }

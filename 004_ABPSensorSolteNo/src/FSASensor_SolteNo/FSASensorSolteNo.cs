@@ -6,6 +6,7 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using ABPSensor_SolteNo;
 using System.Management;
@@ -38,6 +39,10 @@ namespace FSASensor_SolteNo
         private TransferFunction TransferFunVals { get; set; }
 
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
 
         public static double dAutoZero = 0;
         public static int dAutoZeroCount = 0;
@@ -79,6 +84,10 @@ namespace FSASensor_SolteNo
                         {
                             GetPressureRange(PartNo);
                             GetTransferFuncRanges(PartNo);
+                            // A part whose range is not in the table, or with no transfer-function
+                            // letter A, B or C, is invalid.
+                            if (RangeData == null || TransferFunVals.Max == 0)
+                            { iResult = 1; }
                         }
                     }
                     else
@@ -105,8 +114,8 @@ namespace FSASensor_SolteNo
 
             TransferFunVals = new TransferFunction();
             // Character 14 of the part number selects the transfer-function percent limits. A part
-            // number shorter than 15 characters throws here after a successful init.
-            var iType = PartNumber.Substring(14, 1);
+            // number shorter than 15 characters has none, like an unknown letter.
+            var iType = PartNumber.Length > 14 ? PartNumber.Substring(14, 1) : string.Empty;
             if (iType == "A")
             {
                 TransferFunVals.Min = 10;
@@ -176,8 +185,8 @@ namespace FSASensor_SolteNo
                     if (portlist.Count() > 0)
                     {
                         // Board ports are chosen by caption, searched in vendor order. Only the
-                        // first caption that matches is tried, and its COM name is matched by
-                        // substring, so "COM1" also matches a caption containing "COM10".
+                        // first caption that matches is tried, and its COM name must appear in
+                        // brackets, as in "(COM10)", so "COM1" does not match it.
                         var arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("renesas"));
                         if (arduino == null)
                         {
@@ -195,17 +204,17 @@ namespace FSASensor_SolteNo
                         {
                             for (int iCounter = 0; iCounter < ports.Count(); iCounter++)
                             {
-                                if (arduino.ToLower().Contains(ports[iCounter].ToLower()))
+                                if (arduino.ToLower().Contains("(" + ports[iCounter].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        // A new instance is never open, so a previously opened
-                                        // comPort is replaced without being closed.
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
                                         comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
@@ -297,6 +306,8 @@ namespace FSASensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 // Looks for an echo of "3C" standing alone between frame markers; any other reply
                 // leaves the result at 11. Sensor_Config also resets the sample lists, so
                 // Sensor_Read needs it to have run first.
@@ -315,11 +326,8 @@ namespace FSASensor_SolteNo
 
         private string CreateConfigCommand(int DataRate)
         {
-            // The data rate is formatted as hex and then reparsed as a decimal short. That only
-            // gives a valid two-digit byte for rates whose hex form has no letters. Example 16
-            // gives "10", which is sent as the byte 0x10; 10 gives "A", and Convert.ToInt16
-            // throws.
-            var strDataRate = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            // The data rate is written as 2 hex digits. Example: 16 gives "10" and 10 gives "0A".
+            var strDataRate = DataRate.ToString("X2");
             string result = string.Format("{0:x}", strDataRate);
 
             return configCommand + " " + result;
@@ -363,14 +371,14 @@ namespace FSASensor_SolteNo
 
 
 
-                // Takes whatever bytes are buffered now. A frame split across two reads is lost,
-                // since nothing carries over between calls.
+                // Takes whatever bytes are buffered now. A frame split across two reads is joined
+                // from the part kept at the last read and the rest read now.
                 var size = comPort.BytesToRead;
                 var buffer = new byte[size];
                 comPort.Read(buffer, 0, size);
 
 
-                string result = ByteToHex(buffer);
+                string result = strPartialFrame + ByteToHex(buffer);
                 AddReadValues(result, isAutoZeroFeature);
                 TimeStamp = LocalTimeStampData.ToArray();
                 TemperatureADC = LocalTemperatureADC.ToArray();
@@ -399,11 +407,12 @@ namespace FSASensor_SolteNo
 
         private void AddReadValues(string result, bool isAutoZeroFeature)
         {
-            // Each frame is delimited by the bytes 41 and 42. Splitting on "41" leaves "xx xx xx
-            // xx xx xx 42", seven tokens. Data bytes that happen to equal 41 split a frame, which
-            // then fails the count check and is dropped, as is any partial frame at the end of a
-            // read.
-            var arrayValues = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", six data bytes and "42", so a data byte 0x41 does not cut it. Each
+            // match leaves "xx xx xx xx xx xx 42", seven tokens. The text after the last whole
+            // frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] arrayValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             var totalResult = Convert.ToInt32(arrayValues.Count());
             for (int k = 0; k < totalResult; k++)
             {
@@ -427,7 +436,8 @@ namespace FSASensor_SolteNo
 
                         #region Auto Zero Condition
                         // Auto-zero is captured from the first complete frame after the feature is
-                        // turned on. That frame becomes the zero reference and is not reported.
+                        // turned on. That frame becomes the zero reference and is not reported;
+                        // the frames after it are.
                         // dAutoZero and dAutoZeroCount are static, so every instance shares them.
                         if (isAutoZeroFeature && dAutoZeroCount == 0)
                         {
@@ -441,9 +451,7 @@ namespace FSASensor_SolteNo
 
                             dAutoZero = (iSumPressureActual / 5);
                             dAutoZeroCount = dAutoZeroCount + 1;
-                            // Returns from the whole method, not just this frame, so every later
-                            // frame in this buffer is discarded.
-                            return;
+                            continue;
                         }
                         else if (!isAutoZeroFeature && dAutoZeroCount == 1)
                         {
@@ -459,13 +467,18 @@ namespace FSASensor_SolteNo
                         }
                         else
                         {
-                            // The loop sums the same frame iAvgRate times and then divides by
-                            // iAvgRate, so the output equals that single frame apart from integer
-                            // rounding. It is not an average over several frames.
-                            for (int avcount = 0; avcount < iAvgRate; avcount++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
 
                         if (iAvgRate > 0)
@@ -474,7 +487,8 @@ namespace FSASensor_SolteNo
                             PressureData = (iSumPressureActual / iAvgRate) - dAutoZero;
                             TemperatureADC = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             TemperatureData = iSumTemperatureActual / iAvgRate;
-                            TimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            TimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -538,8 +552,8 @@ namespace FSASensor_SolteNo
 
 
             // Subtracts the Min% offset before scaling. Example type A on "005W": raw 8192 gives
-            // (8192 - 1638.4)/2621.44 = 2.5. For an unknown type letter, Min and Max are both 0,
-            // the divisor becomes 0 and the double result is infinite or NaN.
+            // (8192 - 1638.4)/2621.44 = 2.5. An unknown type letter fails Sensor_Initialize, so
+            // Min and Max are not both 0 here.
             return (pressureRawData - (TransferFunVals.Min * 0.01 * 16384.0)) / (dSpecPSIInput);
         }
 
@@ -579,15 +593,18 @@ namespace FSASensor_SolteNo
             try
             {
                 var xClose = HexToByte(stopCommand);
-                // The stop command is written before the port is released; a write failure leaves
-                // the port open and returns 11.
+                // The stop command is written before the port is released; a write failure still
+                // releases the port and returns 11.
                 comPort.Write(xClose, 0, xClose.Length);
-                comPort.Dispose();
-                comPort.Close();
                 iResult = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                comPort.Dispose();
+                comPort.Close();
             }
 
             return iResult;

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO.Ports;
 using ABPSensor_SolteNo;
 using System.Management;
@@ -36,10 +37,14 @@ namespace HPMSensor_SolteNo
         private string StrPressureReference { get; set; }
 
         /// <summary>
-        /// 0 means one pass per frame. A positive value is used as the divisor for the sums in
-        /// AddReadValues.
+        /// 0 means one pass per frame. A positive value is the number of frames summed and then
+        /// divided by it in AddReadValues.
         /// </summary>
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         private int SensorDataRate { get; set; }
         public bool IsNormalDataRate { get; set; }
         private float fOffsetCoeffient0 { get; set; }
@@ -130,8 +135,7 @@ namespace HPMSensor_SolteNo
         private List<double> LocalPressureData { get; set; }
         private List<int> LocalTimeStampData { get; set; }
         /// <summary>
-        /// This affects only frames parsed after the call. The averaging itself divides the
-        /// repeated row back to its own value.
+        /// This affects only frames parsed after the call.
         /// </summary>
         public void SetAvgRate(int iAvgRate)
         {
@@ -140,10 +144,10 @@ namespace HPMSensor_SolteNo
 
         public int Sensor_Initialize(string PartNo)
         {
-            // The result codes are: 2 means no port opened, 1 means the command could not be built
-            // or the sensor rejected it twice, 3 means the sensor echoed the command, and 0 means
-            // the sensor was initialized and calibration was read. An exception leaves whatever
-            // value was set last.
+            // The result codes are: 2 means no port opened, 1 means the command could not be built,
+            // the sensor rejected it twice or its calibration reply could not be read, 3 means the
+            // sensor echoed the command, and 0 means the sensor was initialized and calibration
+            // was read. An exception leaves whatever value was set last.
             int result = 2;
 
             try
@@ -161,8 +165,10 @@ namespace HPMSensor_SolteNo
                         if (result == 0)
                         {
                             // The calibration read adds another 4 s wait. Its parse errors end up
-                            // in the catch below, and the result stays 0.
+                            // in the catch below, and the result is then 1.
+                            result = 1;
                             GetAllEPPROMData();
+                            result = 0;
                         }
                     }
                     else
@@ -176,8 +182,8 @@ namespace HPMSensor_SolteNo
                 WriteLog(ex, "Sensor_Initialize");
             }
 
-            // The port is released only on code 1. After 2, 3 or an exception the current comPort
-            // is left as it is.
+            // The port is released only on code 1. After 2, 3 or another exception the current
+            // comPort is left as it is.
             if (result == 1)
             {
                 comPort.Close();
@@ -266,18 +272,19 @@ namespace HPMSensor_SolteNo
                         {
                             for (int intUSB = 0; intUSB < PortNames.Count(); intUSB++)
                             {
-                                // The match is a substring test. "COM1" is also contained in
-                                // "(COM12)", so the first name in GetPortNames order that occurs
-                                // in the caption is opened.
-                                if (portName.ToLower().Contains(PortNames[intUSB].ToLower()))
+                                // The caption names its port in brackets, as in "(COM12)", so
+                                // "COM1" does not match it. Ports are tried in GetPortNames order.
+                                if (portName.ToLower().Contains("(" + PortNames[intUSB].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         // The port is fixed at 128000 baud, 8 data bits, one stop
                                         // bit and no parity. The sensor side must match.
                                         comPort.BaudRate = 128000;
@@ -682,6 +689,8 @@ namespace HPMSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
 
                 // Success requires one piece, after splitting on "41" and "42" and trimming, to
                 // equal "3C". Any other reply, or an exception, leaves the result at 11.
@@ -713,13 +722,13 @@ namespace HPMSensor_SolteNo
             try
             {
                 // Only bytes already buffered are read, so each call returns whatever frames have
-                // arrived since the previous read. A frame split across two reads is lost, because
-                // each half fails the frame checks.
+                // arrived since the previous read. A frame split across two reads is joined from
+                // the part kept at the last read and the rest read now.
                 int iBytesCount = comPort.BytesToRead;
                 byte[] resultBytes = new byte[iBytesCount];
                 comPort.Read(resultBytes, 0, iBytesCount);
 
-                string resultString = ByteToHex(resultBytes);
+                string resultString = strPartialFrame + ByteToHex(resultBytes);
                 AddReadValues(resultString);
 
                 TimeStamp = LocalTimeStampData.ToArray();
@@ -752,10 +761,11 @@ namespace HPMSensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // The reply text is cut at every "41" token, and a sample counts only if its piece
-            // ends in "42" and has exactly 11 tokens. A data byte equal to 0x41 also cuts a frame,
-            // and the shortened pieces then fail the count check and are dropped.
-            string[] valuesResults = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", ten data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){10}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] valuesResults = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             int valuesCount = valuesResults.Count();
             for (int i = 0; i < valuesCount; i++)
             {
@@ -776,20 +786,25 @@ namespace HPMSensor_SolteNo
                         double avgTemperatureRaw = 0;
                         double avgTemperatureActual = 0;
                         int avgTimeStamp = 0;
-                        // With iAvgRate 0 the row is summed once. Otherwise the same row is summed
-                        // iAvgRate times and divided by iAvgRate below, so the stored value equals
-                        // the single row's value. For example, rate 4 with temperature 1000 sums
-                        // to 4000 and divides back to 1000.
+                        // With iAvgRate 0 the row is summed once. Otherwise frames are kept,
+                        // across reads too, until iAvgRate of them are in; then their sums give
+                        // one sample.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
                         }
                         else
                         {
-                            for (int intRate = 0; intRate < iAvgRate; intRate++)
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureActual, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
 
                         if (iAvgRate > 0)
@@ -800,9 +815,8 @@ namespace HPMSensor_SolteNo
 
                             avgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             avgTemperatureActual = (iSumTemperatureActual / iAvgRate);
-                            // This is integer division, so a summed timestamp of 10 with rate 4
-                            // gives 2.
-                            avgTimeStamp = (int)(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            avgTimeStamp = (int)(iSumTimeStamp);
                         }
                         else
                         {
@@ -815,7 +829,7 @@ namespace HPMSensor_SolteNo
                         }
 
                         LocalPressureADC.Add(Convert.ToInt32(avgPressureActual));
-                        LocalPressureData.Add(avgTemperatureActual);
+                        LocalPressureData.Add(avgPressureActual);
                         ConvertToPresentage(Convert.ToInt32(avgPressureActual));
                         LocalTemperatureADC.Add(Convert.ToInt32(avgTemperatureActual));
                         LocalTemperatureData.Add(avgTemperatureActual);
@@ -838,7 +852,7 @@ namespace HPMSensor_SolteNo
             var a3 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[4]), NumberStyles.HexNumber));
 
             int absolutePressureRawValue = a2 * 256 + a3;
-            iSumPressureActual = absolutePressureRawValue;
+            iSumPressureActual = iSumPressureActual + absolutePressureRawValue;
 
             #endregion
 
@@ -849,7 +863,6 @@ namespace HPMSensor_SolteNo
             var b2 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[6]), NumberStyles.HexNumber));
             int temeratureValue = b1 * 256 + b2;
             int iTempValue = temeratureValue;
-            iSumPressureActual = temeratureValue;
 
             iSumTemperatureActual = iSumTemperatureActual + iTempValue;
 
@@ -947,10 +960,8 @@ namespace HPMSensor_SolteNo
 
         private string CreateConfigCommand(int sampleDataRate, int sensorDataRate, bool isNormalMode)
         {
-            // The rate is written as hex digits, and those digits are then reparsed as a decimal
-            // Int16 and padded to two places. 9 gives "09" and 16 gives "10". A rate whose hex
-            // form holds a letter, such as 10 ("A"), throws a FormatException here.
-            string hexSampleDataRate = Convert.ToInt16(sampleDataRate.ToString("X")).ToString("00");
+            // The rate is written as 2 hex digits. 9 gives "09", 16 gives "10" and 10 gives "0A".
+            string hexSampleDataRate = sampleDataRate.ToString("X2");
             // Format "{0:x}" applied to a string argument leaves the text unchanged.
             string hexSampleDataRateString = String.Format("{0:x}", hexSampleDataRate);
             // The command has four tokens: config code, rate, mode (00 for normal, 01 otherwise),
@@ -1427,12 +1438,16 @@ namespace HPMSensor_SolteNo
                 // example from a port that is already closed, leaves the result at 11.
                 byte[] commandByte = HexToByte(stopCommand);
                 comPort.Write(commandByte, 0, commandByte.Length);
-                comPort.Dispose();
-                comPort.Close();
                 result = 0;
             }
             catch
             { }
+            finally
+            {
+                // The port is let go even when the stop command cannot be written.
+                comPort.Dispose();
+                comPort.Close();
+            }
 
             return result;
 

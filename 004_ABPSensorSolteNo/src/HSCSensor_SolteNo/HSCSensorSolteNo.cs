@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO.Ports;
 using System.Management;
 using System.IO;
@@ -22,6 +23,10 @@ namespace HSCSensor_SolteNo
         private const string configCommand = "3C";
         private const string stopCommand = "3E";
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         private const string strSensorCommonFolder = @"\SensorEvalKit002";
 
         #endregion
@@ -126,8 +131,13 @@ namespace HSCSensor_SolteNo
                         if (rValue.Equals(0))
                         {
                             // The range is loaded only after the board accepts the command, and
-                            // Sensor_Read needs it for pressure conversion.
+                            // Sensor_Read needs it for pressure conversion; a part whose range is
+                            // not in the table is refused.
                             GetPressureRange(PartNo);
+                            if (RangeData == null)
+                            {
+                                rValue = 1; // Invalid part number
+                            }
                         }
                     }
                     else
@@ -218,20 +228,19 @@ namespace HSCSensor_SolteNo
                         {
                             for (int portIndex = 0; portIndex < portNames.Count(); portIndex++)
                             {
-                                // The caption contains the port name, for example "(COM3)". This
-                                // is a substring test, so "COM1" also matches a caption that holds
-                                // "COM12".
-                                if (strMatchedName.ToLower().Contains(portNames[portIndex].ToLower()))
+                                // The caption names its port in brackets, for example "(COM3)",
+                                // so "COM1" does not match a caption that holds "(COM12)".
+                                if (strMatchedName.ToLower().Contains("(" + portNames[portIndex].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        // A new SerialPort is created for each attempt, so the
-                                        // IsOpen check below is always false.
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if(comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new SerialPort();
                                         // This baud rate is not one of the common standard values,
                                         // so the board must be configured for exactly 128000.
                                         comPort.BaudRate = 128000;
@@ -363,6 +372,8 @@ namespace HSCSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
 
                 var initCommand = result.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(initCommand))
@@ -378,11 +389,8 @@ namespace HSCSensor_SolteNo
 
         private string CreateConfigCommand(int DataRate)
         {
-            // The rate is turned into hex text and then parsed back as a decimal number. For
-            // example, 10 becomes "A", which throws and returns 11, while 16 becomes "10" and
-            // sends 0x10. Only rates whose hex form has no letters and stays under 100 make a
-            // 2-digit byte.
-            string sResult = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A".
+            string sResult = DataRate.ToString("X2");
 
             string hexString = string.Format("{0:x}", sResult);
 
@@ -395,8 +403,8 @@ namespace HSCSensor_SolteNo
             return rValue;
         }
         /// <summary>
-        /// Each parsed frame is counted this many times during averaging. A value of 0 or less
-        /// means no averaging.
+        /// This many frames are averaged into one sample. A value of 0 or less means no
+        /// averaging.
         /// </summary>
         public void SetAvgRate(int iAvgRate)
         {
@@ -424,7 +432,7 @@ namespace HSCSensor_SolteNo
                 int bytecount = comPort.BytesToRead;
                 byte[] readBuffer = new byte[bytecount];
                 comPort.Read(readBuffer, 0, bytecount);
-                string result = ByteToHex(readBuffer);
+                string result = strPartialFrame + ByteToHex(readBuffer);
 
                 AddReadValues(result);
 
@@ -455,11 +463,12 @@ namespace HSCSensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // The reply is a hex string such as "41 ... 42 ". Splitting on "41" leaves one chunk
-            // per frame, and only chunks that end in "42" with exactly 7 space-separated fields
-            // count as samples. A "41" inside the data bytes also splits a chunk, and such a frame
-            // is then dropped.
-            string[] splitRowValues = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // The reply is a hex string such as "41 ... 42 ". A frame is "41", six data bytes and
+            // "42", so a data byte 0x41 does not cut it. The text after the last whole frame is
+            // kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] splitRowValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             int Count = splitRowValues.Count();
             for (int iCounter = 0; iCounter < Count; iCounter++)
             {
@@ -481,19 +490,24 @@ namespace HSCSensor_SolteNo
                         double iAvgTemperatureData = 0;
                         int iAvgTimeStamp = 0;
 
-                        // The same frame is summed iAvgRate times and then divided by iAvgRate.
-                        // The result is the value of that single frame, apart from integer
-                        // division and rounding of the timestamp.
+                        // Frames are kept, across reads too, until iAvgRate of them are in; then
+                        // their sums are divided by iAvgRate to give one sample.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(rvalue, ref iSumPressureADC, ref iSumPressureData, ref iSumTemperatureADC, ref iSumTemperatureData, ref iSumTimeStamp);
                         }
                         else
                         {
-                            for (int i = 0; i < iAvgRate; i++)
+                            avgFrames.Add(rvalue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(rvalue, ref iSumPressureADC, ref iSumPressureData, ref iSumTemperatureADC, ref iSumTemperatureData, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureADC, ref iSumPressureData, ref iSumTemperatureADC, ref iSumTemperatureData, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
 
                         // A rate of 0 or a negative rate falls through to the single-sample path,
@@ -506,7 +520,8 @@ namespace HSCSensor_SolteNo
                             iAvgTemperatureADC = Convert.ToInt32(iSumTemperatureADC / iAvgRate);
                             iAvgTemperatureData = iSumTemperatureData / iAvgRate;
 
-                            iAvgTimeStamp = Convert.ToInt32((iSumTimeStamp) / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -516,7 +531,7 @@ namespace HSCSensor_SolteNo
                             iAvgTemperatureADC = Convert.ToInt32(iSumTemperatureADC);
                             iAvgTemperatureData = iSumTemperatureData;
 
-                            iAvgTimeStamp = Convert.ToInt32((iSumTimeStamp));
+                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
 
                         LocalPressureADC.Add(iAvgPressureADC);
@@ -635,12 +650,16 @@ namespace HSCSensor_SolteNo
             {
                 byte[] cmdBytes = HexToByte(stopCommand);
                 comPort.Write(cmdBytes, 0, cmdBytes.Length);
-                comPort.Dispose();
-                comPort.Close();
                 rValue = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop command cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return rValue;
         }

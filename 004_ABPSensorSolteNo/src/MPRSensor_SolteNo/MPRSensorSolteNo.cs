@@ -8,6 +8,7 @@ using System.Management;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 using ABPSensor_SolteNo;
@@ -31,6 +32,10 @@ namespace MPRSensor_SolteNo
         public static double dAutoZero;
         public  static int dAutoZeroCount = 0;
         private int iAvgRate { get; set; }
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         public bool isAutoZeroFeature;
 
 
@@ -132,8 +137,14 @@ namespace MPRSensor_SolteNo
                         if (iRetVal == (int)ExitCode.Success)
                         {
                             // The range is looked up only after the board has accepted the init
-                            // command.
+                            // command. A part number whose range code is not in the table, or is
+                            // too short to hold one, is invalid and gives INIT_FAILED.
+                            iRetVal = (int)ExitCode.INIT_FAILED;
                             GetPressureRange(PartNo);
+                            if (RangeData != null)
+                            {
+                                iRetVal = (int)ExitCode.Success;
+                            }
                         }
                     }
                     else
@@ -239,9 +250,10 @@ namespace MPRSensor_SolteNo
                         {
                             for (int iCount = 0; iCount < portnames.Count(); iCount++)
                             {
-                                // The caption has to contain the port name, such as COM3, to tie
-                                // the WMI entry to a port that SerialPort can open.
-                                if (PortName.ToLower().Contains(portnames[iCount].ToLower()))
+                                // The caption has to contain the port name in brackets, such as
+                                // (COM3), to tie the WMI entry to a port that SerialPort can open,
+                                // so "COM1" does not match "(COM12)".
+                                if (PortName.ToLower().Contains("(" + portnames[iCount].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -401,6 +413,8 @@ namespace MPRSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
 
                 // The reply is cut at the frame markers 41 and 42. Config counts as accepted only
                 // if one trimmed piece is exactly the config byte 3C.
@@ -418,9 +432,8 @@ namespace MPRSensor_SolteNo
 
         private string CreateConfigCommand(int DataRate)
         {
-            // DataRate is written in hex and then read back as a decimal number. For example, 16
-            // becomes "10", which becomes 10 and is sent as byte 0x10.
-            string hex = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            // DataRate is written as 2 hex digits. For example, 16 gives "10" and 10 gives "0A".
+            string hex = DataRate.ToString("X2");
             string myString = String.Format("{0:x}", hex);
             return configCommand + " " + myString;
         }
@@ -470,15 +483,15 @@ namespace MPRSensor_SolteNo
             int result = ((int)ExitCode.COMMAND_ERROR);
             try
             {
-                // Only what is already buffered is read. Frames that arrive partly are cut at the
-                // read boundary and fail the 42 or 10-token checks.
+                // Only what is already buffered is read. A frame that arrives partly is joined
+                // from the part kept at the last read and the rest read now.
                 int iResponse = comPort.BytesToRead;
 
                 byte[] bResponseData = new byte[iResponse];
 
                 comPort.Read(bResponseData, (int)ExitCode.Success, iResponse);
 
-                string result1 = ByteToHex(bResponseData);
+                string result1 = strPartialFrame + ByteToHex(bResponseData);
                 AddReadValues(result1, isAutoZeroFeature);
 
                 TimeStamp = LocalTimeStampData.ToArray();
@@ -514,9 +527,11 @@ namespace MPRSensor_SolteNo
         /// <param name="result"></param>
         private void AddReadValues(string result,bool isAutoZeroFeature)
         {
-            // The hex text is split at each 41 start marker. A frame is kept only if it ends with
-            // 42 and holds exactly 10 tokens after trimming.
-            string[] splitValues = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", nine data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){9}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] splitValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 
             int lenaray = splitValues.Count();
             for (int j = 0; j < lenaray; j++)
@@ -538,7 +553,8 @@ namespace MPRSensor_SolteNo
 
                         // On the first frame after auto-zero is switched on, that frame is added
                         // up five times and divided by five. dAutoZero therefore equals that
-                        // frame's scaled pressure. The frame itself is not stored.
+                        // frame's scaled pressure. The frame itself is not stored; the frames
+                        // after it are.
                         if (isAutoZeroFeature && dAutoZeroCount == 0)
                         {
                             for (int iAvg = 0; iAvg < 5; iAvg++)
@@ -549,8 +565,7 @@ namespace MPRSensor_SolteNo
 
                             dAutoZero = iSumPressureActual / 5;
                             dAutoZeroCount++;
-                            // Returning here also skips every later frame in this read.
-                            return;
+                            continue;
                         }
                         // When the feature is switched off after a zero was taken, the offset is
                         // cleared so raw scaled values come back.
@@ -568,13 +583,19 @@ namespace MPRSensor_SolteNo
                         }
                         else
                         {
-                            // The same frame is added iAvgRate times and then divided by iAvgRate.
-                            // The result matches a single pass, apart from rounding.
-                            for (int iAvg = 0; iAvg < iAvgRate; iAvg++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                 AvgTempPressure(splitrowValue, ref dPAvg, ref iSumPressureActual, ref iSumTemperatureRaw, ref dTAvg, ref iSumTimeStamp);
+                                continue;
+                            }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                 AvgTempPressure(avgFrame, ref dPAvg, ref iSumPressureActual, ref iSumTemperatureRaw, ref dTAvg, ref iSumTimeStamp);
 
                             }
+                            avgFrames.Clear();
                         }
 
 
@@ -585,7 +606,8 @@ namespace MPRSensor_SolteNo
                             dPressure = (iSumPressureActual / iAvgRate) -  dAutoZero;
                             lTemperature = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             dTemperature = (dTAvg / iAvgRate);
-                            fTimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate);
+                            // The sample spans all its frames, so its interval is their sum.
+                            fTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -730,13 +752,17 @@ namespace MPRSensor_SolteNo
 
                 comPort.Write(btStop, 0, btStop.Length);
 
-                comPort.Dispose();
-                comPort.Close();
                 result = ((int)ExitCode.Success);
 
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop byte cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return result;
 

@@ -5,6 +5,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Management;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using ABPSensor_SolteNo;
 
@@ -140,8 +141,11 @@ namespace SSCSensor_SolteNo
                         // in Sensor_Read uses it.
                         if (initializeCommandres == 0)
                         {
-                            // Getting Pressure Range
+                            // Getting Pressure Range; a part whose range is not in the table is
+                            // refused.
                             GetPressureRange(PartNo);
+                            if (RangeData == null)
+                                initializeCommandres = 1;
                         }
                     }
                     else
@@ -227,19 +231,20 @@ namespace SSCSensor_SolteNo
                         {
                             for (int iPortNo = 0; iPortNo < comPortList.Count(); iPortNo++)
                             {
-                                // The match is a plain substring test on the caption, so each port
-                                // name is checked in the order GetPortNames returns them, and the
-                                // first name found in the caption is used.
-                                if (chosenCOM.ToLower().Contains(comPortList[iPortNo].ToLower()))
+                                // The caption names its port in brackets, as in "(COM12)", so
+                                // "COM1" does not match it. Port names are checked in the order
+                                // GetPortNames returns them, and the first one found is used.
+                                if (chosenCOM.ToLower().Contains("(" + comPortList[iPortNo].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        // A fresh port object is made for each attempt, so
-                                        // settings left from an earlier failed attempt do not
-                                        // carry over.
-                                        comPort = new SerialPort();
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced. A fresh port object is made for
+                                        // each attempt, so settings left from an earlier failed
+                                        // attempt do not carry over.
                                         if (comPort.IsOpen)
                                             comPort.Close();
+                                        comPort = new SerialPort();
                                         // 128000 baud, 8 data bits, one stop bit and no parity
                                         // must match the board firmware, or the replies will not
                                         // read as the expected hex bytes.
@@ -366,6 +371,8 @@ namespace SSCSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 //Verify Response code 
                 string responseValue = strResult.Split(new[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(responseValue))
@@ -385,7 +392,7 @@ namespace SSCSensor_SolteNo
         /// </summary>
         private string CreateConfigCommand(int DataRate)
         {
-            string dataRate = Convert.ToInt16(DataRate.ToString("X")).ToString("00");
+            string dataRate = DataRate.ToString("X2");
             string strDataRate = String.Format("{0:x}", dataRate);
             return configCommand + " " + strDataRate;
         }
@@ -399,9 +406,13 @@ namespace SSCSensor_SolteNo
         }
 
         private int iAvgRate = 0;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         /// <summary>
-        /// Sets how many times each frame is passed through AvgTempPressure before the sums are
-        /// divided. 0 means one pass with no division.
+        /// Sets how many frames are passed through AvgTempPressure before the sums are divided.
+        /// 0 means one frame with no division.
         /// </summary>
         public void SetAvgRate(int iAvgRate)
         {
@@ -422,13 +433,12 @@ namespace SSCSensor_SolteNo
             int readStatus = 12;
             try
             {
-                // Only bytes already buffered are read, with no wait. If a frame is cut between
-                // two reads, its head lacks the closing "42" and its tail has too few fields, so
-                // both parts are dropped.
+                // Only bytes already buffered are read, with no wait. A frame cut between two reads
+                // is joined from the part kept at the last read and the rest read now.
                 int receivedBytesCount = comPort.BytesToRead;
                 byte[] result = new byte[receivedBytesCount];
                 comPort.Read(result, 0, receivedBytesCount);
-                string strResult = ByteToHex(result);             
+                string strResult = strPartialFrame + ByteToHex(result);             
                 AddReadValues(strResult);
                 TimeStamp = LocalTimeStampData.ToArray();
                 TemperatureADC = LocalTemperatureADC.ToArray();
@@ -456,15 +466,18 @@ namespace SSCSensor_SolteNo
         }
 
         /// <summary>
-        /// Splits the hex text at each "41" start marker and keeps only pieces ending in "42" that
-        /// have exactly 7 tokens: 2 pressure bytes, 2 temperature bytes, 2 timestamp bytes and the
-        /// closing "42". Pieces of any other shape are skipped without error.
+        /// Takes each frame of "41", six data bytes and "42", so a data byte 0x41 does not cut it,
+        /// and keeps its 7 tokens: 2 pressure bytes, 2 temperature bytes, 2 timestamp bytes and the
+        /// closing "42". Text of any other shape is skipped without error; the text after the last
+        /// whole frame is kept for the next read.
         /// </summary>
         private void AddReadValues(string result)
         {
             // 41 [00 46] [00 00] [01 60] [57 10] 42
 
-            string[] splitData = result.Split(new[] { "41" }, StringSplitOptions.None);
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] splitData = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             for (int i = 0, count = splitData.Count(); i < count; i++)
             {
                 string newValue = Convert.ToString(splitData[i]).Trim();
@@ -482,17 +495,24 @@ namespace SSCSensor_SolteNo
                         double tempratureRaw;
 
                         // With iAvgRate at 0 the frame is taken once and the sums are used as they
-                        // are; dividing by zero is avoided in the branch below.
+                        // are; dividing by zero is avoided in the branch below. Otherwise frames
+                        // are kept, across reads too, until iAvgRate of them are in.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
                         }
                         else
                         {
-                            for (int iLoop = 0; iLoop < iAvgRate; iLoop++)
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
                         
                         if (iAvgRate > 0)
@@ -505,7 +525,8 @@ namespace SSCSensor_SolteNo
                             tmpTempratureRaw = Convert.ToInt32(iSumTemperatureRaw/ iAvgRate);
                             tempratureRaw = (iSumTemperatureActual / iAvgRate);
 
-                            tmpTimeStamp = Convert.ToInt32(iSumTimeStamp / iAvgRate); // Avg time stamp
+                            // The sample spans all its frames, so its interval is their sum.
+                            tmpTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -648,12 +669,16 @@ namespace SSCSensor_SolteNo
             {
                 byte[] bytCommand = HexToByte(stopCommand);
                 comPort.Write(bytCommand, 0, bytCommand.Length);
-                comPort.Dispose();
-                comPort.Close();
                 stopCommandRes = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop command cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return stopCommandRes;
         }

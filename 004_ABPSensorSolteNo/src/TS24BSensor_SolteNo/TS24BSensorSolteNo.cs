@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO.Ports;
 using System.Threading;
 using System.Management;
@@ -30,6 +31,10 @@ namespace TS24BSensor_SolteNo
         private const string strSensorCommonFolder = "\\SensorEvalKit002";
 
         private int iAvgRate;
+        // Frames taken so far towards the next average, kept across reads.
+        private List<string[]> avgFrames = new List<string[]>();
+        // The start of a frame that was still arriving at the last read.
+        private string strPartialFrame = string.Empty;
         //EPPROM Category
         private PressureRangeData RangeData { get; set; }
         private Single DRangeData { get; set; }
@@ -151,8 +156,9 @@ namespace TS24BSensor_SolteNo
         /// <returns></returns>
         public int Sensor_Initialize(string PartNo)
         {
-            // 2 means no port could be opened. Only a result of 1 closes the port here. For 3, or
-            // a failed retry result other than 1, the port stays open.
+            // 2 means no port could be opened. Only a result of 1 closes the port here; an info
+            // reply that cannot be read also gives 1. For 3, or a failed retry result other than
+            // 1, the port stays open.
             int iResult = 2;
             try
             {
@@ -182,6 +188,11 @@ namespace TS24BSensor_SolteNo
             catch (Exception ex)
             {
                 WriteLog(ex, "Sensor_Initialize");
+                // Only the info reply can throw after a 0, and without it there is no calibration.
+                if (iResult == 0)
+                {
+                    iResult = 1;
+                }
             }
             if (iResult == 1)
             {
@@ -286,18 +297,19 @@ namespace TS24BSensor_SolteNo
                         {
                             for (int i = 0; i < strPorts.Count(); i++)
                             {
-                                // Matching is by substring. The first name from GetPortNames
-                                // contained in the caption is opened.
-                                if (portName.ToLower().Contains(strPorts[i].ToLower()))
+                                // The caption names its port in brackets, as in "(COM10)", so
+                                // "COM1" does not match it. Ports are tried in GetPortNames order.
+                                if (portName.ToLower().Contains("(" + strPorts[i].ToLower() + ")"))
                                 {
                                     try
                                     {
-                                        comPort = new System.IO.Ports.SerialPort();
-
+                                        // A port left open by an earlier initialize is closed
+                                        // before it is replaced.
                                         if (comPort.IsOpen)
                                         {
                                             comPort.Close();
                                         }
+                                        comPort = new System.IO.Ports.SerialPort();
 
                                         // The kit link is fixed at 128000 baud, 8 data bits, one
                                         // stop bit and no parity.
@@ -548,6 +560,8 @@ namespace TS24BSensor_SolteNo
                 LocalPressureADC = new List<int>();
                 LocalPressureData = new List<double>();
                 LocalTimeStampData = new List<int>();
+                avgFrames.Clear();
+                strPartialFrame = string.Empty;
                 // The reply is cut at the 41 and 42 frame markers. Success needs some piece that
                 // is just the 3C acknowledgement once trimmed. Stray sample frames already in the
                 // buffer do not prevent that.
@@ -614,7 +628,7 @@ namespace TS24BSensor_SolteNo
                     int bytesRead = comPort.BytesToRead;
                     byte[] rxbuffer = new byte[bytesRead];
                     comPort.Read(rxbuffer, 0, bytesRead);
-                    string result = ByteToHex(rxbuffer);
+                    string result = strPartialFrame + ByteToHex(rxbuffer);
                     AddReadValues(result);
                     TimeStamp = LocalTimeStampData.ToArray();
                     TemperatureADC = LocalTemperatureADC.ToArray();
@@ -649,10 +663,11 @@ namespace TS24BSensor_SolteNo
 
         private void AddReadValues(string result)
         {
-            // The stream is cut at every "41" token, so each piece is one frame body that should
-            // end with the "42" terminator. A frame split across two reads fails the checks below
-            // and is dropped.
-            var rows = result.Split(new string[] { "41" }, StringSplitOptions.None);
+            // A frame is "41", seven data bytes and "42", so a data byte 0x41 does not cut it. The
+            // text after the last whole frame is kept for the next read.
+            MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){7}42)");
+            strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
+            string[] rows = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             var count = rows.Count();
             for (int LoopCounter = 0; LoopCounter < count; LoopCounter++)
             {
@@ -677,17 +692,25 @@ namespace TS24BSensor_SolteNo
                         Double fTempratueActual = 0;
                         int fTimeStamp = 0;
                         // An average rate of 0 takes one sample with no division. A negative rate
-                        // runs no samples and takes the undivided branch, so it appends zeros.
+                        // takes each frame alone, undivided.
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
                         }
                         else
                         {
-                            for (int i = 0; i < iAvgRate; i++)
+                            // Frames are kept, across reads too, until iAvgRate of them are in;
+                            // then their sums give one sample.
+                            avgFrames.Add(splitrowValue);
+                            if (avgFrames.Count < iAvgRate)
                             {
-                                AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                                continue;
                             }
+                            foreach (string[] avgFrame in avgFrames)
+                            {
+                                AvgTempPressure(avgFrame, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
+                            }
+                            avgFrames.Clear();
                         }
                         // Division happens only for a positive rate, which also keeps zero out of
                         // the divisor.
@@ -697,9 +720,8 @@ namespace TS24BSensor_SolteNo
                             fPressureActual = (iSumPressureActual / iAvgRate);
                             fTempratueRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             fTempratueActual = (iSumTemperatureActual / iAvgRate);
-                            // The timestamp sum is integer, so this division truncates before the
-                            // conversion.
-                            fTimeStamp = Convert.ToInt32((iSumTimeStamp / iAvgRate));
+                            // The sample spans all its frames, so its interval is their sum.
+                            fTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
@@ -714,7 +736,7 @@ namespace TS24BSensor_SolteNo
                         LocalTemperatureADC.Add(fTempratueRaw);
                         LocalTemperatureData.Add(fTempratueActual);
                         LocalTimeStampData.Add(fTimeStamp);
-                        // Counts only accepted frames, so it matches the length of every list
+                        // Counts only the samples added, so it matches the length of every list
                         // above.
                         LocalArraySize = LocalArraySize + 1;
                     }
@@ -1041,7 +1063,7 @@ namespace TS24BSensor_SolteNo
         /// <returns></returns>
         public int Sensor_Close()
         {
-            // A failure to write or release the port returns 11. Otherwise the result is 0.
+            // A failure to write the stop command returns 11. Otherwise the result is 0.
             int iResult = 11;
 
             try
@@ -1050,12 +1072,16 @@ namespace TS24BSensor_SolteNo
                 // reply wait.
                 byte[] writeBuffer = HexToByte(stopCommand);
                 comPort.Write(writeBuffer, 0, writeBuffer.Length);
-                comPort.Dispose();
-                comPort.Close();
                 iResult = 0;
             }
             catch
             {
+            }
+            finally
+            {
+                // The port is let go even when the stop opcode cannot be written.
+                comPort.Dispose();
+                comPort.Close();
             }
             return iResult;
         }
