@@ -44,9 +44,7 @@ namespace ABP.Tests
         {
             using (StartBoard(new KitBoard(part.Substring(0, 3), payload)))
             {
-                DeviceInterface.SelecteSensor(sensor);
-                Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
-                Assert.Equal(0, DeviceInterface.Sensor_Config(10));
+                Configure(sensor, part);
                 Samples samples = Read();
                 Assert.Equal(0, DeviceInterface.Sensor_Close());
 
@@ -138,9 +136,7 @@ namespace ABP.Tests
         {
             using (StartBoard(new KitBoard("ABP", "20 00 66 60")))
             {
-                DeviceInterface.SelecteSensor("PRESSURE");
-                Assert.Equal(0, DeviceInterface.Sensor_Initialize("ABPDANN005PGAA5"));
-                Assert.Equal(0, DeviceInterface.Sensor_Config(1));
+                Configure("PRESSURE", "ABPDANN005PGAA5");
                 DeviceInterface.isAutoZeroFeature = true;
                 try
                 {
@@ -173,9 +169,7 @@ namespace ABP.Tests
             KitBoard board = new KitBoard(part.Substring(0, 3), "00") { SendsFrames = false };
             using (StartBoard(board))
             {
-                DeviceInterface.SelecteSensor(sensor);
-                Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
-                Assert.Equal(0, DeviceInterface.Sensor_Config(10));
+                Configure(sensor, part);
                 string frameB = "41 " + payloadB + " 01 90 42";
                 board.SendHex("41 " + payloadA + " 01 90 42 " + frameB.Substring(0, 9));
                 Samples first = Read(false);
@@ -199,9 +193,7 @@ namespace ABP.Tests
             KitBoard board = new KitBoard(part.Substring(0, 3), "00") { SendsFrames = false };
             using (StartBoard(board))
             {
-                DeviceInterface.SelecteSensor(sensor);
-                Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
-                Assert.Equal(0, DeviceInterface.Sensor_Config(10));
+                Configure(sensor, part);
                 DeviceInterface.iAvgRate = 2;
                 try
                 {
@@ -250,6 +242,16 @@ namespace ABP.Tests
                 Thread.Sleep(100);
             }
             return board;
+        }
+
+        /// <summary>
+        /// Selects the sensor, then initializes and configures the part as the program does.
+        /// </summary>
+        private static void Configure(string sensor, string part)
+        {
+            DeviceInterface.SelecteSensor(sensor);
+            Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
+            Assert.Equal(0, DeviceInterface.Sensor_Config(10));
         }
 
         /// <summary>

@@ -827,7 +827,7 @@ namespace ABPSensor_SolteNo
                      new PressureRangeData() { RangeValue = "150PG", OutputMin = 0.0, OutputMax = 150.0 },
                 };
 
-            // If no entry matches, RangeData stays null and the first pressure conversion throws.
+            // If no entry matches, RangeData stays null and Sensor_Initialize refuses the part.
             RangeData = objValues.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
         }
     }

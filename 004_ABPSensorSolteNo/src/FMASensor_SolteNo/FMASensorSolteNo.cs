@@ -485,8 +485,8 @@ namespace FMASensor_SolteNo
             }
             // Scales the raw count into the part's force range: offset by sensorMin, then divided
             // by the span (sensorMax - sensorMin). For a 0–5 N part with type 'A', a raw 1,677,722
-            // gives 0, and 8,388,608 gives 2.5 N. RangeData is null when the part number's range
-            // code is not in the table, which throws here.
+            // gives 0, and 8,388,608 gives 2.5 N. A part whose range code is not in the table is
+            // refused by Sensor_Initialize, so RangeData is set here.
             return Math.Round(((pressureRawData - sensorMin) * (RangeData.OutputMax - RangeData.OutputMin)) / (sensorMax - sensorMin) + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
         }
 

@@ -546,8 +546,7 @@ namespace FSASensor_SolteNo
             // Counts per unit of output: (Max% - Min%) of the 14-bit span 16384 divided by the
             // range width. Example type A on "005W": (0.9*16384 - 0.1*16384)/5 = 13107.2/5 =
             // 2621.44 counts per unit. Both TransferFunVals and RangeData must be set by
-            // Sensor_Initialize first; an unmatched range code leaves RangeData null and this line
-            // throws.
+            // Sensor_Initialize first, which refuses a part whose range code is not in the table.
             double dSpecPSIInput = ((TransferFunVals.Max * 0.01 * 16384.0) - (TransferFunVals.Min * 0.01 * 16384.0)) / (RangeData.OutputMax - RangeData.OutputMin);
 
 

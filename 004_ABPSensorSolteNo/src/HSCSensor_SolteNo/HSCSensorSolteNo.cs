@@ -877,7 +877,7 @@ namespace HSCSensor_SolteNo
             PressureRange.Add(new PressureRangeData { RangeValue = "150PG", OutputMin = 0f, OutputMax = 150f });
             // The first entry whose RangeValue matches is taken, so duplicate keys later in the
             // list are never reached. A key with no entry leaves RangeData null, and
-            // FindPressurePressentage then throws on every sample.
+            // Sensor_Initialize then refuses the part.
             RangeData = PressureRange.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
         }
     }
