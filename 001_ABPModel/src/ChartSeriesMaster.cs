@@ -6,13 +6,13 @@ namespace ABP.Model
     /// </summary>
     public class ChartSeriesMaster
     {
-        double plotSerier;
+        double plotSeries;
         
         double time;
-        public double PlotSerier
+        public double PlotSeries
         {
-            get { return plotSerier; }
-            set { plotSerier = value; }
+            get { return plotSeries; }
+            set { plotSeries = value; }
         }
         public double Time
         {

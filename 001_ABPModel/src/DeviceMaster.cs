@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
 
@@ -89,12 +88,12 @@ namespace ABP.Model
             set { dataRateSPSText = value; }
         }
 
-        string conectedDeviceText;
+        string connectedDeviceText;
 
-        public string ConectedDeviceText
+        public string ConnectedDeviceText
         {
-            get { return conectedDeviceText; }
-            set { conectedDeviceText = value; OnPropertyChanged("ConectedDeviceText"); }
+            get { return connectedDeviceText; }
+            set { connectedDeviceText = value; OnPropertyChanged("ConnectedDeviceText"); }
         }
         string runningTime;
 
@@ -279,12 +278,12 @@ namespace ABP.Model
             set { versionNumber = value; OnPropertyChanged("VersionNumber"); }
         }
 
-        int processBarValue;
+        int progressBarValue;
 
-        public int ProcessBarValue
+        public int ProgressBarValue
         {
-            get { return processBarValue; }
-            set { processBarValue = value; OnPropertyChanged("ProcessBarValue"); }
+            get { return progressBarValue; }
+            set { progressBarValue = value; OnPropertyChanged("ProgressBarValue"); }
         }
 
         int helpItemValue;
@@ -371,9 +370,9 @@ namespace ABP.Model
                     // ASCII-style digit runs, so "-5", "1.5" and " 100" are all rejected before
                     // any conversion. Example: "0100" passes the pattern and converts to 100,
                     // which is accepted; "99" is rejected, and so is a number past Int32.
-                    if (string.IsNullOrEmpty(Convert.ToString(DefaultFileSize)))
+                    if (string.IsNullOrEmpty(DefaultFileSize))
                         pstrMessage = "Default File size is required";
-                    else if (!Regex.IsMatch(Convert.ToString(DefaultFileSize), @"^\d+$"))
+                    else if (!Regex.IsMatch(DefaultFileSize, @"^\d+$"))
                         pstrMessage = "Only digits are allowed in Default File size field.";
                     else if (!int.TryParse(DefaultFileSize, out int fileSize))
                         pstrMessage = "Default File size is too large.";

@@ -3,7 +3,7 @@ using System.Windows;
 namespace ABP.Model
 {
     /// <summary>
-    /// One entry in the file clip list. IsVisble holds a WPF Visibility value rather than a bool,
+    /// One entry in the file clip list. IsVisible holds a WPF Visibility value rather than a bool,
     /// so it can bind straight to an element's Visibility.
     /// </summary>
     public class FileClipsMaster : BaseModel
@@ -15,12 +15,12 @@ namespace ABP.Model
             get { return fileName; }
             set { fileName = value; OnPropertyChanged("FileName"); }
         }
-        Visibility isVisble;
+        Visibility isVisible;
 
-        public Visibility IsVisble
+        public Visibility IsVisible
         {
-            get { return isVisble; }
-            set { isVisble = value; OnPropertyChanged("IsVisble"); }
+            get { return isVisible; }
+            set { isVisible = value; OnPropertyChanged("IsVisible"); }
         }
     }
 }
