@@ -32,7 +32,7 @@ namespace ABP.DataAccess
 
     /// <summary>
     /// Static front end for all sensor drivers. All state lives in static fields, so a process
-    /// works with one selected sensor at a time. SelecteSensor must run before Sensor_Initialize,
+    /// works with one selected sensor at a time. SelectSensor must run before Sensor_Initialize,
     /// and Sensor_Initialize sets the family flags that Sensor_Config, Sensor_Read and Sensor_Close
     /// use to pick a driver.
     /// </summary>
@@ -83,29 +83,29 @@ namespace ABP.DataAccess
         /// <summary>
         /// To Identify the Selected Sensor
         /// </summary>
-        /// <param name="SelectedSenor"></param>
-        public static void SelecteSensor(string SelectedSenor)
+        /// <param name="SelectedSensor"></param>
+        public static void SelectSensor(string SelectedSensor)
         {
             // The comparisons are ordinal and case-sensitive, so "pressure" falls through to
             // Others. Others is routed to the humidity driver by the later calls. A null argument
             // throws NullReferenceException.
-            if (SelectedSenor.Equals("PRESSURE"))
+            if (SelectedSensor.Equals("PRESSURE"))
             {
                 objSelectedSensor = enumSensorType.Pressure;
             }
-            else if (SelectedSenor.Equals("HUMIDITY"))
+            else if (SelectedSensor.Equals("HUMIDITY"))
             {
                 objSelectedSensor = enumSensorType.Humidity;
             }
-            else if (SelectedSenor.Equals("AIRFLOW"))
+            else if (SelectedSensor.Equals("AIRFLOW"))
             {
                 objSelectedSensor = enumSensorType.AirFlow;
             }
-            else if (SelectedSenor.Equals("HPM"))
+            else if (SelectedSensor.Equals("HPM"))
             {
                 objSelectedSensor = enumSensorType.HPM;
             }
-            else if (SelectedSenor.Equals("FORCE"))
+            else if (SelectedSensor.Equals("FORCE"))
             {
                 objSelectedSensor = enumSensorType.Force;
             }
@@ -115,7 +115,7 @@ namespace ABP.DataAccess
             }
         }
 
-        #region Varibales
+        #region Variables
         private const string strSensorCommonFolder = "\\SensorEvalKit002";
         #endregion
 
@@ -291,8 +291,7 @@ namespace ABP.DataAccess
         /// </summary>
         public static Hashtable ReadEPPROMData()
         {
-            Hashtable objHashTable= new Hashtable();
-            return objHashTable;
+            return new Hashtable();
         }
         /// <summary>
         /// Read the sensor data from the device
@@ -439,6 +438,7 @@ namespace ABP.DataAccess
                 {
                     return objMPRSensor.Sensor_Close();
                 }
+                else
                 {
                     return objSensor.Sensor_Close();
                 }
@@ -501,11 +501,11 @@ namespace ABP.DataAccess
                     // creates the folder. This lets other accounts on the machine write their logs
                     // there. A folder that already exists keeps its current access rules.
                     DirectoryInfo objDirInfo = Directory.CreateDirectory(FolderPath);
-                    DirectorySecurity objDirSecuirty = objDirInfo.GetAccessControl();
+                    DirectorySecurity objDirSecurity = objDirInfo.GetAccessControl();
                     FileSystemAccessRule objFSAR = new FileSystemAccessRule(sid, FileSystemRights.Modify, AccessControlType.Allow);
                     bool IfCreated;
-                    objDirSecuirty.ModifyAccessRule(AccessControlModification.Add, objFSAR, out IfCreated);
-                    objDirInfo.SetAccessControl(objDirSecuirty);
+                    objDirSecurity.ModifyAccessRule(AccessControlModification.Add, objFSAR, out IfCreated);
+                    objDirInfo.SetAccessControl(objDirSecurity);
                 }
 
                 //Create File If not EXIST and CLOSE IT

@@ -69,7 +69,7 @@ namespace ABP.Tests
             };
             using (StartBoard(board))
             {
-                DeviceInterface.SelecteSensor("PRESSURE");
+                DeviceInterface.SelectSensor("PRESSURE");
                 Assert.Equal(0, DeviceInterface.Sensor_Initialize("RSCDRRM100MDSE3"));
                 Hashtable coefficients = DeviceInterface.GetAllCoefficients();
                 Hashtable details = DeviceInterface.GetAllDeviceDetails();
@@ -82,7 +82,7 @@ namespace ABP.Tests
                 Assert.All(samples.PressureData, v => Assert.Equal(25.0, v, 3));
                 Assert.All(samples.TemperatureData, v => Assert.Equal(25.0, v, 3));
             }
-            DeviceInterface.SelecteSensor("HPM");
+            DeviceInterface.SelectSensor("HPM");
             Assert.Equal(2, DeviceInterface.Sensor_Initialize("HPMA115S0-XXX"));
             Assert.Null(DeviceInterface.GetAllCoefficients());
         }
@@ -113,7 +113,7 @@ namespace ABP.Tests
             };
             using (StartBoard(board))
             {
-                DeviceInterface.SelecteSensor("AIRFLOW");
+                DeviceInterface.SelectSensor("AIRFLOW");
                 Assert.Equal(0, DeviceInterface.Sensor_Initialize("AFS0200SCCM4AX5"));
                 Hashtable allCoefficients = DeviceInterface.GetAllCoefficients();
                 Hashtable details = DeviceInterface.GetAllDeviceDetails();
@@ -222,7 +222,7 @@ namespace ABP.Tests
             // The board's info block is a byte too long, which the RSC and airflow drivers refuse.
             using (isBoardAttached ? StartBoard(new KitBoard("FORCE", "00") { InfoLength = 416 }) : null)
             {
-                DeviceInterface.SelecteSensor(sensor);
+                DeviceInterface.SelectSensor(sensor);
                 Assert.Equal(expected, DeviceInterface.Sensor_Initialize(part));
             }
         }
@@ -249,7 +249,7 @@ namespace ABP.Tests
         /// </summary>
         private static void Configure(string sensor, string part)
         {
-            DeviceInterface.SelecteSensor(sensor);
+            DeviceInterface.SelectSensor(sensor);
             Assert.Equal(0, DeviceInterface.Sensor_Initialize(part));
             Assert.Equal(0, DeviceInterface.Sensor_Config(10));
         }

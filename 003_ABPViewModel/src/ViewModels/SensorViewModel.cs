@@ -204,7 +204,7 @@ namespace ABP.ViewModel.ViewModels
                 using (new WaitCursor())
                 {
                     deviceDetails.DisplayMessage = string.Empty;
-                    DeviceInterface.SelecteSensor(selectedSensorType.KeyValue);
+                    DeviceInterface.SelectSensor(selectedSensorType.KeyValue);
                     DeviceInterface.iAvgRate = selectedAvgRate.AvgForRecords;
                     int result = DeviceInterface.Sensor_Initialize(selectedPart.PartNumber);
                     if (result != 0)
