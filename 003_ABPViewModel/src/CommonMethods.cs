@@ -82,7 +82,7 @@ namespace ABP.ViewModel
                 if (partNumber.Contains("RSC") && (hashCoefficients != null))
                 {
 
-                    FileHeader.Append(objDeviceDetails.SamplingRateTest + " ,");
+                    FileHeader.Append(objDeviceDetails.SamplingRateText + " ,");
                     FileHeader.Append(" ,");
                     FileHeader.Append("TES3: " + hashCoefficients["span0"] + " ,");
                     FileHeader.Append("TES2: " + hashCoefficients["span1"] + " ,");
@@ -91,7 +91,7 @@ namespace ABP.ViewModel
                 }
                 else
                 {
-                    FileHeader.Append(objDeviceDetails.SamplingRateTest);
+                    FileHeader.Append(objDeviceDetails.SamplingRateText);
                 }
                 FileHeader.AppendLine();
 

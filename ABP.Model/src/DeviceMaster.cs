@@ -23,10 +23,10 @@ namespace ABP.Model
             set { avgingRate = value; OnPropertyChanged("AvgingRate"); }
         }
 
-        public string SamplingRateTest
+        public string SamplingRateText
         {
-            get { return samplingRateTest; }
-            set { samplingRateTest = value; OnPropertyChanged("SamplingRateTest"); }
+            get { return samplingRateText; }
+            set { samplingRateText = value; OnPropertyChanged("SamplingRateText"); }
         }
 
         public string SerialNumber
@@ -187,7 +187,7 @@ namespace ABP.Model
         string softwareVersion;
         int samplingRate;
         int avgingRate;
-        string samplingRateTest;
+        string samplingRateText;
         string releaseDate;
 
         public string ReleaseDate

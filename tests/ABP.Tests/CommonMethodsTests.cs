@@ -40,7 +40,7 @@ namespace ABP.Tests
                 DataLogFolder = logFolder,
                 FileName = "log",
                 DefaultFileSize = "1",
-                SamplingRateTest = "100",
+                SamplingRateText = "100",
                 SerialNumber = "SN1",
                 FirstAxisTitle = "PRESSURE",
                 DataPressureUnits = "(psi)"

@@ -213,7 +213,7 @@ namespace ABP.ViewModel.ViewModels
                         return;
                     }
                     deviceDetails.SamplingRate = Convert.ToInt32(selectedSamplingRate.TextValue);
-                    deviceDetails.SamplingRateTest = selectedSamplingRate.TextValue;
+                    deviceDetails.SamplingRateText = selectedSamplingRate.TextValue;
                     result = DeviceInterface.Sensor_Config(deviceDetails.SamplingRate);
                     if (result != 0)
                     {
