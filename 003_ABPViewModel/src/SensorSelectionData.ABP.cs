@@ -338,8 +338,7 @@ namespace ABP.ViewModel
             // equality. Rows come out in join order: port list order first, then option, range,
             // output type, transfer function and supply order.
             PressurePartNumberList = new ObservableCollection<PartMaster>(
-                new ObservableCollection<PartMaster>(
-                                                        from objPressurePortList in pressurePortList
+                                                        (from objPressurePortList in pressurePortList
                                                         join objpackageList in packageList
                                                         on objPressurePortList.ParentValue equals objpackageList.KeyValue
 

@@ -535,9 +535,9 @@ namespace ABP.ViewModel
             // port with the package whose KeyValue equals the port's ParentValue. All joins here
             // are inner joins: a port whose ParentValue matches no package key is dropped without
             // notice, and a package with no entries in some list yields no parts at all.
-            var joinPressurePressurePortandEvelation = from objPressurePortList in PressurePortList
-                                                       join objpackageList in PackageList on objPressurePortList.ParentValue equals objpackageList.KeyValue
-                                                       select new { objPressurePortList, objpackageList };
+            var joinPortPackage = from objPressurePortList in PressurePortList
+                                  join objpackageList in PackageList on objPressurePortList.ParentValue equals objpackageList.KeyValue
+                                  select new { objPressurePortList, objpackageList };
 
 
             // Options, and every list joined after them, match on the package key, not on the
@@ -545,9 +545,9 @@ namespace ABP.ViewModel
             // package, and nothing here excludes a pairing. A repeated entry with the same
             // ParentValue and KeyValue repeats every combination it takes part in. Row counts
             // after this step: D has 8 ports × 4 options = 32, M also 32, and S has 17 × 4 = 68.
-            var joinPressurePressurePortandEvelationandOption = from e in joinPressurePressurePortandEvelation
-                                                                join objOptionList in OptionList on e.objpackageList.KeyValue equals objOptionList.ParentValue
-                                                                select new { e, objOptionList };
+            var joinPortPackageOption = from e in joinPortPackage
+                                        join objOptionList in OptionList on e.objpackageList.KeyValue equals objOptionList.ParentValue
+                                        select new { e, objOptionList };
 
 
 
@@ -555,23 +555,23 @@ namespace ABP.ViewModel
 
             // Each package has 118 ranges, so the rows grow from 32 to 3,776 for D and M and from
             // 68 to 8,024 for S.
-            var joinPressurePressurePortandEvelationandOptionandPRange = from e in joinPressurePressurePortandEvelationandOption
-                                                                         join objPressureRangeList in PressureRangeList on e.e.objpackageList.KeyValue equals objPressureRangeList.ParentValue
-                                                                         select new { e, objPressureRangeList };
+            var joinPortPackageOptionRange = from e in joinPortPackageOption
+                                             join objPressureRangeList in PressureRangeList on e.e.objpackageList.KeyValue equals objPressureRangeList.ParentValue
+                                             select new { e, objPressureRangeList };
 
 
             // Eight output types per package multiply the rows to 30,208 for D and M and 64,192
             // for S.
-            var joinPressurePressurePortandEvelationandOptionandPRangeandOUT = from e in joinPressurePressurePortandEvelationandOptionandPRange
-                                                                               join objOutputTypeList in OutputTypeList on e.e.e.objpackageList.KeyValue equals objOutputTypeList.ParentValue
-                                                                               select new { e, objOutputTypeList };
+            var joinPortPackageOptionRangeOutput = from e in joinPortPackageOptionRange
+                                                   join objOutputTypeList in OutputTypeList on e.e.e.objpackageList.KeyValue equals objOutputTypeList.ParentValue
+                                                   select new { e, objOutputTypeList };
 
 
             // Four transfer functions per package bring the rows to 120,832 for D and M and
             // 256,768 for S.
-            var joinPressurePressurePortandEvelationandOptionandPRangeandOUTandTRANS = from e in joinPressurePressurePortandEvelationandOptionandPRangeandOUT
-                                                                                      join objTransferFunctionList in TransferFunctionList on e.e.e.e.objpackageList.KeyValue equals objTransferFunctionList.ParentValue
-                                                                                      select new { e, objTransferFunctionList };
+            var joinPortPackageOptionRangeOutputTransfer = from e in joinPortPackageOptionRangeOutput
+                                                           join objTransferFunctionList in TransferFunctionList on e.e.e.e.objpackageList.KeyValue equals objTransferFunctionList.ParentValue
+                                                           select new { e, objTransferFunctionList };
 
 
             // The part number joins the keys in a fixed order: series, package, port, option,
@@ -585,18 +585,18 @@ namespace ABP.ViewModel
             // e.e.e.e.e.objpackageList and objPressurePortList five. Adding or removing a join
             // changes every one of these depths. Within a package this step doubles the rows, one
             // for each voltage: D goes from 120,832 to 241,664 and S from 256,768 to 513,536.
-            var joinPressurePressurePortandEvelationandOptionandPRangeandOUTandTRANSandSUPPLYVOLTAGE = from e in joinPressurePressurePortandEvelationandOptionandPRangeandOUTandTRANS
-                                                                                                      join objSupplyVoltageList in SupplyVoltageList on e.e.e.e.e.objpackageList.KeyValue equals objSupplyVoltageList.ParentValue
-                                                                                                      select new
-                                                                                                      {
-                                                                                                          package = e.e.e.e.e.objpackageList.ParentValue,
-                                                                                                          PartFamily = e.e.e.e.e.objpackageList.ParentValue + e.e.e.e.e.objpackageList.KeyValue + e.e.e.e.e.objPressurePortList.KeyValue + e.e.e.e.objOptionList.KeyValue + e.e.e.objPressureRangeList.KeyValue + e.e.objOutputTypeList.KeyValue + e.objTransferFunctionList.KeyValue + objSupplyVoltageList.KeyValue,
-                                                                                                          IsTemperature = (e.objTransferFunctionList.KeyValue.Equals("A") || e.objTransferFunctionList.KeyValue.Equals("C")) ? false : true,
-                                                                                                          DisplayText = e.e.e.objPressureRangeList.TextValue + ", " + e.e.objOutputTypeList.TextValue + ", " + e.objTransferFunctionList.TextValue + ", " + objSupplyVoltageList.TextValue,
-                                                                                                          ImagePath = "/Images/PartImages/HSC/" + e.e.e.e.e.objpackageList.KeyValue + e.e.e.e.e.objPressurePortList.KeyValue + ".jpg",
-                                                                                                          IslabelVisible = true,
-                                                                                                          PressureUnits = e.e.e.objPressureRangeList.TextValue
-                                                                                                      };
+            var joinPortPackageOptionRangeOutputTransferSupply = from e in joinPortPackageOptionRangeOutputTransfer
+                                                                 join objSupplyVoltageList in SupplyVoltageList on e.e.e.e.e.objpackageList.KeyValue equals objSupplyVoltageList.ParentValue
+                                                                 select new
+                                                                 {
+                                                                     series = e.e.e.e.e.objpackageList.ParentValue,
+                                                                     PartNumber = e.e.e.e.e.objpackageList.ParentValue + e.e.e.e.e.objpackageList.KeyValue + e.e.e.e.e.objPressurePortList.KeyValue + e.e.e.e.objOptionList.KeyValue + e.e.e.objPressureRangeList.KeyValue + e.e.objOutputTypeList.KeyValue + e.objTransferFunctionList.KeyValue + objSupplyVoltageList.KeyValue,
+                                                                     IsTemperature = (e.objTransferFunctionList.KeyValue.Equals("A") || e.objTransferFunctionList.KeyValue.Equals("C")) ? false : true,
+                                                                     DisplayText = e.e.e.objPressureRangeList.TextValue + ", " + e.e.objOutputTypeList.TextValue + ", " + e.objTransferFunctionList.TextValue + ", " + objSupplyVoltageList.TextValue,
+                                                                     ImagePath = "/Images/PartImages/HSC/" + e.e.e.e.e.objpackageList.KeyValue + e.e.e.e.e.objPressurePortList.KeyValue + ".jpg",
+                                                                     IslabelVisible = true,
+                                                                     PressureUnits = e.e.e.objPressureRangeList.TextValue
+                                                                 };
 
 
 
@@ -608,17 +608,16 @@ namespace ABP.ViewModel
             // replaces whatever PressurePartNumberListHSC held before, so anything still holding
             // the previous instance keeps its old contents. Distinct runs on the PartMaster
             // objects, so PartMaster's own equality decides what counts as a duplicate.
-            PressurePartNumberListHSC = new ObservableCollection<PartMaster>((from pressure in joinPressurePressurePortandEvelationandOptionandPRangeandOUTandTRANSandSUPPLYVOLTAGE
+            PressurePartNumberListHSC = new ObservableCollection<PartMaster>((from pressure in joinPortPackageOptionRangeOutputTransferSupply
 
                                                                               select new PartMaster
                                                                               {
-                                                                                  // The package field holds the package entry's
-                                                                                  // ParentValue, which is "HSC" on every row. So this
-                                                                                  // is the series, not the package letter D, M or S;
-                                                                                  // the package letter appears only inside PartNumber
-                                                                                  // and ImagePath.
-                                                                                  ParentValue = pressure.package,
-                                                                                  PartNumber = pressure.PartFamily,
+                                                                                  // The series field holds the package entry's
+                                                                                  // ParentValue, which is "HSC" on every row, not the
+                                                                                  // package letter D, M or S; the package letter
+                                                                                  // appears only inside PartNumber and ImagePath.
+                                                                                  ParentValue = pressure.series,
+                                                                                  PartNumber = pressure.PartNumber,
                                                                                   IsTemperature = pressure.IsTemperature,
                                                                                   DisplayText = pressure.DisplayText,
                                                                                   ImagePath = pressure.ImagePath,

@@ -54,7 +54,7 @@ namespace ABP.ViewModel
             objPressureOptionList.Add(new ComboMaster { ParentValue = "N", KeyValue = "N", TextValue = "Food grade gel" });
 
             //Add Pressure Range List
-            List<ComboMaster> objHighRangeList = new List<ComboMaster>();
+            List<ComboMaster> objPressureRangeList = new List<ComboMaster>();
 
             // Every range key is exactly four characters, counting the decimal point. This keeps
             // each part number fixed width, so two different key combinations can never
@@ -62,114 +62,114 @@ namespace ABP.ViewModel
             // grouping below could merge distinct parts. Several keys repeat under the same port;
             // each repeat makes identical part numbers that the grouping collapses, leaving 19
             // distinct ranges from 35 rows per port.
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0300", TextValue = "0300" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0400", TextValue = "0400" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0600", TextValue = "0600" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0300", TextValue = "0300" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0400", TextValue = "0400" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0600", TextValue = "0600" });
             // From here the S range list starts over with keys already listed above. These rows
             // add to the join size but not to the final part count, which the grouping caps at 19
             // distinct ranges per port.
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0004", TextValue = "0004" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0006", TextValue = "0006" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0010", TextValue = "0010" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0016", TextValue = "0016" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0030", TextValue = "0030" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0005", TextValue = "0005" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0030", TextValue = "0030" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0300", TextValue = "0300" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0400", TextValue = "0400" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0600", TextValue = "0600" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0004", TextValue = "0004" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0006", TextValue = "0006" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0010", TextValue = "0010" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0016", TextValue = "0016" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0030", TextValue = "0030" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0005", TextValue = "0005" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0030", TextValue = "0030" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0400", TextValue = "0400" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0600", TextValue = "0600" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "01.6", TextValue = "01.6" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "02.5", TextValue = "02.5" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0300", TextValue = "0300" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0004", TextValue = "0004" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0006", TextValue = "0006" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0010", TextValue = "0010" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0016", TextValue = "0016" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0040", TextValue = "0040" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0060", TextValue = "0060" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0025", TextValue = "0025" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0030", TextValue = "0030" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0005", TextValue = "0005" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0015", TextValue = "0015" });
-            objHighRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0004", TextValue = "0004" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0006", TextValue = "0006" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0010", TextValue = "0010" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0016", TextValue = "0016" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0005", TextValue = "0005" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0300", TextValue = "0300" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0400", TextValue = "0400" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0600", TextValue = "0600" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0004", TextValue = "0004" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0006", TextValue = "0006" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0010", TextValue = "0010" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0016", TextValue = "0016" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0005", TextValue = "0005" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0400", TextValue = "0400" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0600", TextValue = "0600" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "01.6", TextValue = "01.6" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "02.5", TextValue = "02.5" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0300", TextValue = "0300" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0004", TextValue = "0004" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0006", TextValue = "0006" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0010", TextValue = "0010" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0016", TextValue = "0016" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0040", TextValue = "0040" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0060", TextValue = "0060" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0100", TextValue = "0100" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0160", TextValue = "0160" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0250", TextValue = "0250" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0025", TextValue = "0025" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0030", TextValue = "0030" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0001", TextValue = "0001" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0005", TextValue = "0005" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0015", TextValue = "0015" });
+            objPressureRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0030", TextValue = "0030" });
 
             //add pressure unit list
             ObservableCollection<ComboMaster> objUnitList = new ObservableCollection<ComboMaster>();
@@ -230,46 +230,46 @@ namespace ABP.ViewModel
             objCircuiteList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0000", TextValue = "" });
 
             //Output type List
-            List<ComboMaster> objLowRangeList = new List<ComboMaster>();
+            List<ComboMaster> objOutputTypeList = new List<ComboMaster>();
 
             // Output type keys are single characters. With eleven rows per port, this list
             // multiplies the per-port count by eleven, more than any other list except the range
             // and unit lists.
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "A", TextValue = "Analog" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "M", TextValue = "mV" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "S", TextValue = "SPI" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0", TextValue = "I2C Address 0x08" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "1", TextValue = "I2C Address 0x18" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "2", TextValue = "I2C Address 0x28" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "4", TextValue = "I2C Address 0x48" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "5", TextValue = "I2C Address 0x58" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "6", TextValue = "I2C Address 0x68" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "7", TextValue = "I2C Address 0x78" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "A", TextValue = "Analog" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "M", TextValue = "mV" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "S", TextValue = "SPI" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "0", TextValue = "I2C Address 0x08" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "1", TextValue = "I2C Address 0x18" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "2", TextValue = "I2C Address 0x28" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "3", TextValue = "I2C Address 0x38" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "4", TextValue = "I2C Address 0x48" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "5", TextValue = "I2C Address 0x58" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "6", TextValue = "I2C Address 0x68" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "S", KeyValue = "7", TextValue = "I2C Address 0x78" });
 
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "A", TextValue = "Analog" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "M", TextValue = "mV" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "S", TextValue = "SPI" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0", TextValue = "I2C Address 0x08" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "1", TextValue = "I2C Address 0x18" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "2", TextValue = "I2C Address 0x28" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "4", TextValue = "I2C Address 0x48" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "5", TextValue = "I2C Address 0x58" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "6", TextValue = "I2C Address 0x68" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "7", TextValue = "I2C Address 0x78" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "A", TextValue = "Analog" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "M", TextValue = "mV" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "S", TextValue = "SPI" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "0", TextValue = "I2C Address 0x08" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "1", TextValue = "I2C Address 0x18" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "2", TextValue = "I2C Address 0x28" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "3", TextValue = "I2C Address 0x38" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "4", TextValue = "I2C Address 0x48" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "5", TextValue = "I2C Address 0x58" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "6", TextValue = "I2C Address 0x68" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "L", KeyValue = "7", TextValue = "I2C Address 0x78" });
 
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "A", TextValue = "Analog" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "M", TextValue = "mV" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "S", TextValue = "SPI" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0", TextValue = "I2C Address 0x08" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "1", TextValue = "I2C Address 0x18" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "2", TextValue = "I2C Address 0x28" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "3", TextValue = "I2C Address 0x38" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "4", TextValue = "I2C Address 0x48" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "5", TextValue = "I2C Address 0x58" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "6", TextValue = "I2C Address 0x68" });
-            objLowRangeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "7", TextValue = "I2C Address 0x78" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "A", TextValue = "Analog" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "M", TextValue = "mV" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "S", TextValue = "SPI" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "0", TextValue = "I2C Address 0x08" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "1", TextValue = "I2C Address 0x18" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "2", TextValue = "I2C Address 0x28" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "3", TextValue = "I2C Address 0x38" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "4", TextValue = "I2C Address 0x48" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "5", TextValue = "I2C Address 0x58" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "6", TextValue = "I2C Address 0x68" });
+            objOutputTypeList.Add(new ComboMaster { ParentValue = "N", KeyValue = "7", TextValue = "I2C Address 0x78" });
 
             //transfer function List
             List<ComboMaster> objTransferFunctionList = new List<ComboMaster>();
@@ -286,7 +286,7 @@ namespace ABP.ViewModel
             //join and select
             #endregion Lists
             //Micro
-            var microGelPortList = objPressureOptionList.Join(objPortList,
+            var microPartList = objPressureOptionList.Join(objPortList,
                                                     option => option.ParentValue,
                                                     port => port.KeyValue,
                                                     (option, port) =>
@@ -296,14 +296,14 @@ namespace ABP.ViewModel
                                                             objPressureOptionList = option
                                                         }
                                              )
-                                    .Join(objHighRangeList,
+                                    .Join(objPressureRangeList,
                                             e => e.objPortList.KeyValue,
                                             range => range.ParentValue,
                                             (e, range) =>
                                                 new
                                                 {
                                                     e,
-                                                    objHighRangeList = range
+                                                    objPressureRangeList = range
                                                 }
                                          )
                                     .Join(objUnitList,
@@ -326,14 +326,14 @@ namespace ABP.ViewModel
                                                     objReferenceList = reference
                                                 }
                                          )
-                                    .Join(objLowRangeList,
+                                    .Join(objOutputTypeList,
                                             e => e.e.e.e.objPortList.KeyValue,
-                                            lowRange => lowRange.ParentValue,
-                                            (e, lowRange) =>
+                                            outputType => outputType.ParentValue,
+                                            (e, outputType) =>
                                                 new
                                                 {
                                                     e,
-                                                    objLowRangeList = lowRange
+                                                    objOutputTypeList = outputType
                                                 }
                                          )
                                     .Join(objCircuiteList,
@@ -356,19 +356,19 @@ namespace ABP.ViewModel
                                                     PartNumber = e.e.e.e.e.e.objPortList.ParentValue +
                                                                     e.e.e.e.e.e.objPortList.KeyValue +
                                                                     e.e.e.e.e.e.objPressureOptionList.KeyValue +
-                                                                    e.e.e.e.e.objHighRangeList.KeyValue +
+                                                                    e.e.e.e.e.objPressureRangeList.KeyValue +
                                                                     e.e.e.e.objUnitList.KeyValue +
                                                                     e.e.e.objReferenceList.KeyValue +
-                                                                    e.e.objLowRangeList.KeyValue +
+                                                                    e.e.objOutputTypeList.KeyValue +
                                                                     e.objCircuiteList.KeyValue +
                                                                     transferFunction.KeyValue,
                                                     IsTemperature = true,
                                                     DisplayText = "Pressure port: " + e.e.e.e.e.e.objPortList.TextValue +
                                                                     ", Option: " + e.e.e.e.e.e.objPressureOptionList.TextValue +
-                                                                    ", Range: " + e.e.e.e.e.objHighRangeList.TextValue +
+                                                                    ", Range: " + e.e.e.e.e.objPressureRangeList.TextValue +
                                                                     ", Pressure Units: " + e.e.e.e.objUnitList.TextValue +
                                                                     ", Pressure Reference: " + e.e.e.objReferenceList.TextValue +
-                                                                    ", Output Type: " + e.e.objLowRangeList.TextValue +
+                                                                    ", Output Type: " + e.e.objOutputTypeList.TextValue +
                                                                     ", Output Circuit: " + e.objCircuiteList.TextValue +
                                                                     ", Transfer Function: " + transferFunction.TextValue,
                                                     ImagePath = "/Images/PartImages/" + e.e.e.e.e.e.objPortList.KeyValue +
@@ -383,14 +383,14 @@ namespace ABP.ViewModel
             // 11 output types × 1 circuit × 2 transfer functions = 49,280 rows. Grouping brings
             // that down to 4 × 19 × 5 × 2 × 11 × 2 = 16,720 part numbers. Across the three ports
             // that is 147,840 rows and 50,160 parts, all held in memory while grouping.
-            var duplicates = from x in microGelPortList
-                             group x by x.PartNumber into g
-                             select g.First();
+            var distinctParts = from x in microPartList
+                                group x by x.PartNumber into g
+                                select g.First();
             // Building the collection enumerates the deferred query, so the joins and the grouping
             // run here, not where they are declared. Each call assigns a new collection instance
             // to the static property rather than refilling the old one. Anything still holding the
             // earlier instance keeps its old contents.
-            PressurePartNumberListMPR = new ObservableCollection<PartMaster>(duplicates);
+            PressurePartNumberListMPR = new ObservableCollection<PartMaster>(distinctParts);
         }
     }
 }

@@ -27,10 +27,6 @@ namespace ABP.ViewModel
                 new Model.ComboMaster {ParentValue = "RSC", KeyValue = "M", TextValue = "SMT Package"}
             };
 
-            // This refers to the same list instance as packageList, not a copy, so the joins see
-            // any change made through either name.
-            List<Model.ComboMaster> objpackageList = packageList;
-
             // Each port appears once per package, so a port added under only one ParentValue is
             // offered only with that package. The port key is two characters and also forms part
             // of the image file name.
@@ -347,35 +343,35 @@ namespace ABP.ViewModel
             // catalogue entirely, and an empty list leaves the catalogue empty. The match is
             // ordinal string equality, so ParentValue must equal the package KeyValue exactly,
             // case included.
-            var pressurePressRangeOption = from port in objPressurePortList
-                                           join package in objpackageList on port.ParentValue equals package.KeyValue
-                                           select new { objPressurePortList = port, objpackageList = package };
+            var packagePorts = from port in objPressurePortList
+                               join package in packageList on port.ParentValue equals package.KeyValue
+                               select new { objPressurePortList = port, objpackageList = package };
 
             // From here on, every join keys on the package reached through the chain rather than
             // on the previous list. The options, ranges, output types, transfer functions and
             // voltages therefore depend only on the package, not on the port or on each other.
-            var pressurePressRangeOptionOption = from e in pressurePressRangeOption
-                                                 join option in objOptionList on e.objpackageList.KeyValue equals option.ParentValue
-                                                 select new { e, objOptionList = option };
+            var packagePortOptions = from e in packagePorts
+                                     join option in objOptionList on e.objpackageList.KeyValue equals option.ParentValue
+                                     select new { e, objOptionList = option };
 
             // This is the largest multiplier: each package, port and option combination is paired
             // with all 118 ranges of its package, so 21 combinations per package become 2,478.
-            var pressurePressRangeOptionOptionPress = from e in pressurePressRangeOptionOption
-                                                      join range in objPressureRangeList on e.e.objpackageList.KeyValue equals range.ParentValue
-                                                      select new { e, objPressureRangeList = range };
+            var packagePortOptionRanges = from e in packagePortOptions
+                                          join range in objPressureRangeList on e.e.objpackageList.KeyValue equals range.ParentValue
+                                          select new { e, objPressureRangeList = range };
 
 
             // With one output type per package, this join keeps the row count and only carries the
             // "S" key forward.
-            var pressurePressRangeOptionOptionPressOutput = from e in pressurePressRangeOptionOptionPress
-                                                            join output in objOutputTypeList on e.e.e.objpackageList.KeyValue equals output.ParentValue
-                                                            select new { e, objOutputTypeList = output };
+            var packagePortOptionRangeOutputs = from e in packagePortOptionRanges
+                                                join output in objOutputTypeList on e.e.e.objpackageList.KeyValue equals output.ParentValue
+                                                select new { e, objOutputTypeList = output };
 
             // This works the same way for the transfer function: the row count is unchanged, and
             // the key "E" and its text are carried forward.
-            var pressurePressRangeOptionOptionPressOutputTransfer = from e in pressurePressRangeOptionOptionPressOutput
-                                                                    join transfer in objTransferFunctionList on e.e.e.e.objpackageList.KeyValue equals transfer.ParentValue
-                                                                    select new { e, objTransferFunctionList = transfer };
+            var packagePortOptionRangeOutputTransfers = from e in packagePortOptionRangeOutputs
+                                                        join transfer in objTransferFunctionList on e.e.e.e.objpackageList.KeyValue equals transfer.ParentValue
+                                                        select new { e, objTransferFunctionList = transfer };
 
 
             // Each join wraps the previous result in a new anonymous object named "e", so every
@@ -385,7 +381,7 @@ namespace ABP.ViewModel
             // these paths in this select. Enumerable.Join keeps the outer order and then the inner
             // order, so the catalogue is ordered by port list position (all D ports, then all M
             // ports), then option, range, output type, transfer function and supply voltage.
-            var pressurePartList = from e in pressurePressRangeOptionOptionPressOutputTransfer
+            var pressurePartList = from e in packagePortOptionRangeOutputTransfers
                                    join supply in objSupplyVoltageList on e.e.e.e.e.objpackageList.KeyValue equals supply.ParentValue
                                    select new Model.PartMaster
                                    {
@@ -411,7 +407,7 @@ namespace ABP.ViewModel
             // one, so anything still holding the earlier instance keeps the earlier list. Distinct
             // compares PartMaster values with whatever equality that type defines. Each row from
             // the select is a newly created object.
-            PressurePartNumberListTS24B = new ObservableCollection<Model.PartMaster>(new ObservableCollection<Model.PartMaster>(pressurePartList).Distinct());
+            PressurePartNumberListTS24B = new ObservableCollection<Model.PartMaster>(pressurePartList.Distinct());
         }
     }
 }

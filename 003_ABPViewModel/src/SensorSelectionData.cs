@@ -41,9 +41,9 @@ namespace ABP.ViewModel
         private static ObservableCollection<PartMaster> pressurePartNumberListSSC;
 
         /// <summary>
-        /// HPMPartNumbers
+        /// HPMPartNumbersList.
         /// </summary>
-        private static ObservableCollection<PartMaster> hPMPartNumbers;
+        private static ObservableCollection<PartMaster> hPMPartNumbersList;
 
         /// <summary>
         /// HumidityPartNumberList6000.
@@ -178,16 +178,14 @@ namespace ABP.ViewModel
         /// </summary>
         public static ObservableCollection<PartMaster> HPMPartNumbersList
         {
-            // The property name ends in "List" but the field it reads is hPMPartNumbers. Search
-            // for both names when tracing uses.
             get
             {
-                return hPMPartNumbers;
+                return hPMPartNumbersList;
             }
 
             set
             {
-                hPMPartNumbers = value;
+                hPMPartNumbersList = value;
             }
         }
 
