@@ -79,7 +79,7 @@ namespace ABP.ViewModel
                     sr.Close();
                 }
             }
-                catch(Exception oEx)
+                catch(Exception)
             {
 
             }

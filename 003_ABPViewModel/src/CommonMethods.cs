@@ -23,7 +23,7 @@ namespace ABP.ViewModel
         public const string strSensorCommonFolder = "\\SensorEvalKit002";
 
         #region Private Variables
-        private static int startVal = 0;
+        private static int elapsedMilliseconds = 0;
         #endregion
 
         #region Public Methods
@@ -31,21 +31,21 @@ namespace ABP.ViewModel
         /// This method returns string containing Report folder's local path.
         /// </summary>
         /// <returns></returns>
-        public static string CreateRepotFolder()
+        public static string CreateReportFolder()
         {
-            string repotFolder = string.Empty;
+            string reportFolder = string.Empty;
             try
             {
-                repotFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder + "\\" + ReportFolder;
-                if (!Directory.Exists(repotFolder))
+                reportFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder + "\\" + ReportFolder;
+                if (!Directory.Exists(reportFolder))
                 {
-                    Directory.CreateDirectory(repotFolder);
+                    Directory.CreateDirectory(reportFolder);
                 }
-                return repotFolder;
+                return reportFolder;
             }
             catch (IOException)
             {
-                return repotFolder;
+                return reportFolder;
             }
         }
 
@@ -145,7 +145,7 @@ namespace ABP.ViewModel
                 writer.WriteLine(FileHeader.ToString());
                 writer.Flush();
             }
-            startVal = 0;
+            elapsedMilliseconds = 0;
         }
 
         /// <summary>
@@ -186,12 +186,12 @@ namespace ABP.ViewModel
                 StringBuilder FileAppendData = new StringBuilder();
                 for (int i = 0; i < arraySize; i++)
                 {
-                  int initialSeconds=  Convert.ToInt32(TimeSpan.FromMilliseconds(startVal).TotalSeconds);
+                  int initialSeconds=  Convert.ToInt32(TimeSpan.FromMilliseconds(elapsedMilliseconds).TotalSeconds);
                     bool isTimeChanged = true;
-                    startVal += objTime[i];
+                    elapsedMilliseconds += objTime[i];
                     if (partNumber.Contains("HPM"))
                     {
-                        if (initialSeconds == Convert.ToInt32(TimeSpan.FromMilliseconds(startVal).TotalSeconds))
+                        if (initialSeconds == Convert.ToInt32(TimeSpan.FromMilliseconds(elapsedMilliseconds).TotalSeconds))
                         {
                             isTimeChanged = false;
                         }
@@ -199,7 +199,7 @@ namespace ABP.ViewModel
                     if (isTimeChanged)
                     {
 
-                        FileAppendData.Append(new TimeSpan(0, 0, 0, Convert.ToInt32(TimeSpan.FromMilliseconds(startVal).TotalSeconds)));
+                        FileAppendData.Append(new TimeSpan(0, 0, 0, Convert.ToInt32(TimeSpan.FromMilliseconds(elapsedMilliseconds).TotalSeconds)));
                         FileAppendData.Append(",");
 
                         if (!partNumber.Contains("MPR"))
@@ -217,7 +217,7 @@ namespace ABP.ViewModel
                             }
                             else
                             {
-                                FileAppendData.Append(objDeviceDetails.IsFahrenheitSelected ? ABP.ViewModel.CommonMethods.ConvertCelsiusToFahrenheit(TemperatureData[i]) : TemperatureData[i]);
+                                FileAppendData.Append(objDeviceDetails.IsFahrenheitSelected ? ConvertCelsiusToFahrenheit(TemperatureData[i]) : TemperatureData[i]);
                             }
                         }
                         FileAppendData.Append(",");
@@ -255,7 +255,7 @@ namespace ABP.ViewModel
             try
             {
                 Rfc2898DeriveBytes deriveBytes = new Rfc2898DeriveBytes("ENCRYPTION_KEY_PLACEHOLDER", Encoding.ASCII.GetBytes("SALT_PLACEHOLDER"));
-                var encryptedBytes = Encoding.Unicode.GetBytes(strOriginal);
+                var plainBytes = Encoding.Unicode.GetBytes(strOriginal);
                 using (var aes = System.Security.Cryptography.Aes.Create())
                 {
                     aes.Key = deriveBytes.GetBytes(32);
@@ -263,7 +263,7 @@ namespace ABP.ViewModel
                     using (var ms = new MemoryStream())
                     {
                         using (var cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                        { cs.Write(encryptedBytes, 0, encryptedBytes.Length); cs.Close(); } strOriginal = Convert.ToBase64String(ms.ToArray());
+                        { cs.Write(plainBytes, 0, plainBytes.Length); cs.Close(); } strOriginal = Convert.ToBase64String(ms.ToArray());
                     }
                 }
                 return strOriginal;
@@ -278,14 +278,14 @@ namespace ABP.ViewModel
         /// <summary>
         /// This method decrypts the provided encrypted string with a secret key.
         /// </summary>
-        /// <param name="strDecrypted"></param>
+        /// <param name="strEncrypted"></param>
         /// <returns></returns>
-        public static string DecryptData(string strDecrypted)
+        public static string DecryptData(string strEncrypted)
         {
             try
             {
                 Rfc2898DeriveBytes deriveBytes = new Rfc2898DeriveBytes("ENCRYPTION_KEY_PLACEHOLDER", Encoding.ASCII.GetBytes("SALT_PLACEHOLDER"));
-                var encryptedBytes = Convert.FromBase64String(strDecrypted);
+                var encryptedBytes = Convert.FromBase64String(strEncrypted);
                 using (var aes = System.Security.Cryptography.Aes.Create())
                 {
                     aes.Key = deriveBytes.GetBytes(32);
@@ -293,10 +293,10 @@ namespace ABP.ViewModel
                     using (var ms = new MemoryStream())
                     {
                         using (var cs = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Write))
-                        { cs.Write(encryptedBytes, 0, encryptedBytes.Length); cs.Close(); } strDecrypted = Encoding.Unicode.GetString(ms.ToArray());
+                        { cs.Write(encryptedBytes, 0, encryptedBytes.Length); cs.Close(); } strEncrypted = Encoding.Unicode.GetString(ms.ToArray());
                     }
                 }
-                return strDecrypted;
+                return strEncrypted;
             }
             catch (Exception)
             {
@@ -416,9 +416,9 @@ namespace ABP.ViewModel
                            select new Tuple<string, string>(version.Element("Name").Value, version.Element("Number").Value);
             if (versions.Count() > 0)
             {
-                Version currentVersion = new Version(Convert.ToString(ConfigurationManager.AppSettings["VersionNumber"]));
+                Version currentVersion = new Version(ConfigurationManager.AppSettings["VersionNumber"]);
                 Tuple<string, string> latestversion = versions.ToList()[0];
-                string appSetupName = Convert.ToString(ConfigurationManager.AppSettings["SetupName"]);
+                string appSetupName = ConfigurationManager.AppSettings["SetupName"];
                 Version webVersion = new Version(latestversion.Item2);
                 int result = webVersion.CompareTo(currentVersion);
                 if (latestversion.Item1.Equals(appSetupName) && result > 0)
@@ -452,7 +452,7 @@ namespace ABP.ViewModel
             {
                 string setUpFullPath = Directory.GetCurrentDirectory();
 
-                string setupName = Convert.ToString(ConfigurationManager.AppSettings["SetupName"]);
+                string setupName = ConfigurationManager.AppSettings["SetupName"];
                 string setupCmd = "\"";
                 setupCmd += Path.Combine(setUpFullPath, setupName);
                 setupCmd += "\" /s /v\"/qn INSTALLDIR=\\\"";

@@ -59,12 +59,12 @@ namespace ABP.ViewModel
             return pYAxis;
         }
 
-        public static LinearAxis GenerateTemperatureAxis(AxisPosition objPosition, bool title)
+        public static LinearAxis GenerateTemperatureAxis(AxisPosition objPosition, bool isFahrenheit)
         {
             LinearAxis tYAxis = new LinearAxis();
             tYAxis.Position = objPosition;
             tYAxis.Key = "yTemperature";
-            tYAxis.Title = "TEMPERATURE" + "   " + "(" + (title ? "°F" : "°C") + ")";
+            tYAxis.Title = "TEMPERATURE" + "   " + "(" + (isFahrenheit ? "°F" : "°C") + ")";
             tYAxis.IsZoomEnabled = true;
             tYAxis.Selectable = false;
             tYAxis.FontSize = fontSize;

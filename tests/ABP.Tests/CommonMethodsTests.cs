@@ -134,7 +134,7 @@ namespace ABP.Tests
         [Fact]
         public void ReportFolderIsMadeInTheCommonFolder()
         {
-            string folder = CommonMethods.CreateRepotFolder();
+            string folder = CommonMethods.CreateReportFolder();
 
             Assert.EndsWith("\\SensorEvalKit002\\Report", folder);
             Assert.True(Directory.Exists(Path.Combine(commonFolder, "Report")));

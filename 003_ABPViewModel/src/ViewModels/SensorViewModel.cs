@@ -46,7 +46,7 @@ namespace ABP.ViewModel.ViewModels
         {
             // AppendSensorDetails starts a new file once the current one reaches DefaultFileSize
             // KB, so it needs a value from the start; 100 is the least the validation accepts.
-            deviceDetails = new DeviceMaster() { DataLogFolder = CommonMethods.CreateRepotFolder(), DefaultFileSize = "100" };
+            deviceDetails = new DeviceMaster() { DataLogFolder = CommonMethods.CreateReportFolder(), DefaultFileSize = "100" };
             ConnectCommand = new BaseCommand(Connect);
             StopCommand = new BaseCommand(Stop);
             chartModel = CreateChart();
