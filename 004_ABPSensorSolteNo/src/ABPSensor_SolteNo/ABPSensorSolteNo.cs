@@ -112,11 +112,11 @@ namespace ABPSensor_SolteNo
                 if (OpenPort())
                 {
                     WriteLog(null, "Port open");
-                    string initCommand = CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + initCommand.ToString() );
-                    if (!string.IsNullOrEmpty(initCommand))
+                    string strInitCommand = CreateInitializeCommand(PartNo);
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + strInitCommand );
+                    if (!string.IsNullOrEmpty(strInitCommand))
                     {
-                        response = writeInitializeCommand(0, initCommand);
+                        response = writeInitializeCommand(0, strInitCommand);
                         WriteLog(null, "Part Number: " + PartNo + " Init Command:" + response.ToString());
                         if (response == 0)
                         {
@@ -151,14 +151,14 @@ namespace ABPSensor_SolteNo
         /// <summary>
         /// Write Init Command, check response and returns success or failure
         /// </summary>
-        /// <param name="isFirst"></param>
+        /// <param name="iRetry"></param>
         /// <param name="strCommand">init command</param>
         /// <returns></returns>
-        private int writeInitializeCommand(int isFirst, string strCommand) // returns 0 - Success, 1 - Failed, 3 - Command echoed.
+        private int writeInitializeCommand(int iRetry, string strCommand) // returns 0 - Success, 1 - Failed, 3 - Command echoed.
         {
-            byte[] intCommandHex = HexToByte(strCommand); // create byte array for hex string
+            byte[] bytCommand = HexToByte(strCommand); // create byte array for hex string
 
-            comPort.Write(intCommandHex, 0, intCommandHex.Length); // Send data to port
+            comPort.Write(bytCommand, 0, bytCommand.Length); // Send data to port
             // The reply is read in one go after a fixed 2 s wait. Bytes that arrive later are left
             // in the buffer for the next read.
             System.Threading.Thread.Sleep(2000); // wait some time respond
@@ -172,8 +172,7 @@ namespace ABPSensor_SolteNo
 
             string sResponse = ByteToHex(data).Trim(); // convert the byte to hex
             // Success means the kit answered with exactly the init opcode "3A", which is the class
-            // constant. The local initCommand in Sensor_Initialize hides that constant only inside
-            // that method.
+            // constant.
             if (sResponse.Trim().Equals(initCommand))
             {
                 return 0;
@@ -182,7 +181,7 @@ namespace ABPSensor_SolteNo
             {
                 return 3;
             }
-            else if (isFirst == 0)
+            else if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -206,33 +205,32 @@ namespace ABPSensor_SolteNo
                 // carries its port name for the match below.
                 using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    var portnames = SerialPort.GetPortNames();
-                    var ports1 = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
-                    if (ports1.Count() > 0)
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    if (portCaptions.Count() > 0)
                     {
                         // Vendor text is searched in this order, and the first match wins when
                         // several kits are attached.
-                        string portNameTemp = ports1.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (portNameTemp == null)
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            portNameTemp = ports1.FirstOrDefault(s => s.ToLower().Contains("arduino")); // to support old kit
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino")); // to support old kit
                         }
-                        if (portNameTemp == null)
+                        if (strPortCaption == null)
                         {
-                            portNameTemp = ports1.FirstOrDefault(s => s.ToLower().Contains("silicon")); // to support old kit
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon")); // to support old kit
                         }
-                        if (portNameTemp == null)
+                        if (strPortCaption == null)
                         {
-                            portNameTemp = ports1.FirstOrDefault(s => s.ToLower().Contains("genuino")); // to support old kit
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino")); // to support old kit
                         }
 
-                        if (!string.IsNullOrEmpty(portNameTemp))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
-                            for (int strCount = 0; strCount < ports.Count(); strCount++)
+                            for (int iPort = 0; iPort < ports.Count(); iPort++)
                             {
                                 // The caption names its port in brackets, as in "(COM12)", so
                                 // "COM1" does not match it. Ports are tried in GetPortNames order.
-                                if (portNameTemp.ToLower().Contains("(" + ports[strCount].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + ports[iPort].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -247,9 +245,9 @@ namespace ABPSensor_SolteNo
                                         // parity.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One"); // 1 as string
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None"); // None as string
-                                        comPort.PortName = Convert.ToString(ports[strCount]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = ports[iPort];
                                         comPort.Open();
                                         return true;
                                     }
@@ -373,7 +371,7 @@ namespace ABPSensor_SolteNo
                 // Splits on the frame marker texts so the acknowledgement can be found among any
                 // sample frames that are already streaming.
                 string[] splitRow = sResponse.Split(new string[] { "41", "42" }, StringSplitOptions.None);
-                string strRow = splitRow.FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                string strRow = splitRow.FirstOrDefault(s => s.Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(strRow))
                 {
                     ret_val = 0; // success
@@ -394,9 +392,7 @@ namespace ABPSensor_SolteNo
         {
             // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A".
             string convertedValue = DataRate.ToString("X2");
-            // convertedValue is already a string, so the "x" format leaves it unchanged.
-            string hexValue = String.Format("{0:x}", convertedValue);
-            return configCommand + " " + hexValue;
+            return configCommand + " " + convertedValue;
         }
 
         /// <summary>
@@ -506,7 +502,7 @@ namespace ABPSensor_SolteNo
             int rowCount = splitRow.Count();
             for (int rowValue = 0; rowValue < rowCount; rowValue++)
             {
-                string splitrowValue = Convert.ToString(splitRow[rowValue]).Trim();
+                string splitrowValue = splitRow[rowValue].Trim();
                 if (splitrowValue.EndsWith("42"))
                 {
                     string[] splitvalue = splitrowValue.Split(new string[] { " " }, StringSplitOptions.None);
@@ -575,7 +571,7 @@ namespace ABPSensor_SolteNo
                             finalTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             finalTemperatureActual = iSumTemperatureActual / iAvgRate;
                             // The sample spans all its frames, so its interval is their sum.
-                            finalTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            finalTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -583,7 +579,7 @@ namespace ABPSensor_SolteNo
                             finalPressureActual = iSumPressureActual - dAutoZero;
                             finalTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw);
                             finalTemperatureActual = iSumTemperatureActual;
-                            finalTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            finalTimeStamp = iSumTimeStamp;
                         }
                         LocalPressureADC.Add(finalPressureRaw);
                         LocalPressureData.Add(finalPressureActual);
@@ -609,23 +605,23 @@ namespace ABPSensor_SolteNo
             // Keeps only the low 6 bits of the first byte and appends the second, giving a 14-bit
             // count from 0 to 16383. Example: bytes "C6 66" become "6" + "66", which is 0x666 =
             // 1638.
-            int pressureCombine = Convert.ToInt32(UInt64.Parse(PressureAnd3F(Convert.ToString(splitrowValue[0])) + Convert.ToString(splitrowValue[1]), System.Globalization.NumberStyles.HexNumber));
+            int pressureCombine = Convert.ToInt32(UInt64.Parse(PressureAnd3F(splitrowValue[0]) + splitrowValue[1], System.Globalization.NumberStyles.HexNumber));
             double pressureRawData = ConvertToPresentage(pressureCombine);
-            double pressurePressentage = FindPressurePressentage(pressureCombine);
+            double pressureActual = FindPressureValue(pressureCombine);
 
             iSumPressureRaw += pressureCombine;
-            iSumPressureActual += pressurePressentage;
+            iSumPressureActual += pressureActual;
 
-            string tempcombine = Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]);
+            string tempcombine = splitrowValue[2] + splitrowValue[3];
             int tempRawData = TemperatureRightShift(tempcombine);
-            double tempPressentage = FindTemperaturePressentage(tempRawData);
+            double temperatureActual = FindTemperatureValue(tempRawData);
 
             iSumTemperatureRaw += tempRawData;
-            iSumTemperatureActual += tempPressentage;
+            iSumTemperatureActual += temperatureActual;
 
             // The 16-bit value from bytes 5 and 6 is halved, and Convert.ToInt32 rounds the .5 to
             // even. Example: 0x0003 gives 1.5, which becomes 2.
-            int timeStamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            int timeStamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(splitrowValue[4] + splitrowValue[5], System.Globalization.NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp += timeStamp;
         }
 
@@ -638,8 +634,7 @@ namespace ABPSensor_SolteNo
         {
             // Scales a raw count into percent of the 13107-count span, so 13107 gives 80. Its
             // result is summed nowhere; only the count and the ranged pressure feed the totals.
-            double dblPressPercent = ((pressureRaw) * 80) / 13107.0;
-            return dblPressPercent;
+            return ((pressureRaw) * 80) / 13107.0;
         }
 
         /// <summary>
@@ -649,11 +644,10 @@ namespace ABPSensor_SolteNo
         /// <returns>Value </returns>
         private int TemperatureRightShift(string hexString)
         {
-            int hexValue = Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            int hexValue = Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
             // Drops the 5 low bits of the 16-bit word, so the two bytes give an 11-bit temperature
             // count.
-            int resultValue = hexValue >> 5;
-            return resultValue;
+            return hexValue >> 5;
         }
 
         /// <summary>
@@ -663,17 +657,17 @@ namespace ABPSensor_SolteNo
         /// <returns>And value</returns>
         private string PressureAnd3F(string hexString)
         {
-            int hexValue = Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            int hexValue = Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
             int result = hexValue & 63;
             return String.Format("{0:X}", result);
         }
 
         /// <summary>
-        /// To find the Pressure Pressentage
+        /// To find the Pressure Value
         /// </summary>
         /// <param name="pressureRawData">Raw Count</param>
         /// <returns>Value after conversation</returns>
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             // Maps the count linearly onto the part's range: 1638 gives OutputMin, and 1638 +
             // 13107 = 14745 gives OutputMax. Example on a ±1 range: 8192 gives (6554 × 2 / 13107)
@@ -687,11 +681,11 @@ namespace ABPSensor_SolteNo
         }
 
         /// <summary>
-        /// To find the Temperature Pressentage
+        /// To find the Temperature Value
         /// </summary>
         /// <param name="tempratureRawData">Temperature Raw Count</param>
         /// <returns>Value after Conversion</returns>
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
 
             // Maps an 11-bit count (0 to 2047) onto −50 to +150. Example: 1023 gives (1023 / 2047
@@ -708,8 +702,8 @@ namespace ABPSensor_SolteNo
             int ret_val = 11;
             try
             {
-                byte[] ConfigCommandHex = HexToByte(stopCommand);
-                comPort.Write(ConfigCommandHex, 0, ConfigCommandHex.Length); // Send data to port
+                byte[] bytStopCommand = HexToByte(stopCommand);
+                comPort.Write(bytStopCommand, 0, bytStopCommand.Length); // Send data to port
                 // The stop opcode is written and the port closed at once, with no wait for a
                 // reply.
                 ret_val = 0; // success
@@ -738,7 +732,7 @@ namespace ABPSensor_SolteNo
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
             {
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             }
             return comBuffer;
         }

@@ -86,7 +86,7 @@ namespace ABPSensor_SolteNo
             }
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             byte[] comInitCommand = HexToByte(strCommand);
             comPort.Write(comInitCommand, 0, comInitCommand.Length);
@@ -106,7 +106,7 @@ namespace ABPSensor_SolteNo
             {
                 return 3; 
             }
-            else if (isFirst == 0)
+            else if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -123,33 +123,32 @@ namespace ABPSensor_SolteNo
             {
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    var portnames = SerialPort.GetPortNames();
-                    var portList = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
 
-                    if (portList.Count() > 0)
+                    if (portCaptions.Count() > 0)
                     {
                         // Port captions are tried in a fixed vendor order, and the first vendor
                         // that matches wins. The COM name must then appear in brackets inside that
                         // caption, as in "(COM12)", for the port to be opened, so "COM1" does not
                         // match it.
-                        string portName = portList.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (portName == null)
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            portName = portList.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = portList.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = portList.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
-                        if (!string.IsNullOrEmpty(portName))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int i = 0; i < comPorts.Count(); i++)
                             {
-                                if (portName.ToLower().Contains("(" + comPorts[i].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + comPorts[i].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -164,9 +163,9 @@ namespace ABPSensor_SolteNo
                                         // which the board has to match.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(comPorts[i]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = comPorts[i];
                                         comPort.Open();
                                         return true;
                                     }
@@ -208,7 +207,7 @@ namespace ABPSensor_SolteNo
                 // The reply is accepted when any piece between frame markers 41 or 42 trims to
                 // exactly "3C", the config command echoed back. The buffers are reset whether or
                 // not the config succeeds.
-                if (!string.IsNullOrEmpty(strConfgResp.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand))))
+                if (!string.IsNullOrEmpty(strConfgResp.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand))))
                 {
                     iReturnConfg = 0;
                 }
@@ -221,7 +220,7 @@ namespace ABPSensor_SolteNo
         private string CreateConfigCommand(int DataRate)
         {
             // The data rate is ignored, and the configure command is always the same.
-            return "3C00";
+            return configCommand + "00";
         }
         public int Sensor_GetInfo(string SerialNo, int len)
         {
@@ -290,7 +289,7 @@ namespace ABPSensor_SolteNo
             string[] splitResult = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             for (int j = 0, listCount = splitResult.Count(); j < listCount; j++)
             {
-                string rowResult = Convert.ToString(splitResult[j]).Trim();
+                string rowResult = splitResult[j].Trim();
                 if (rowResult.EndsWith("42"))
                 {
                     string[] splitrowValue = rowResult.Split(new string[] { " " }, StringSplitOptions.None);
@@ -332,7 +331,7 @@ namespace ABPSensor_SolteNo
                             iAvgHumidityActual = iSumHumidityActual / iAvgRate;
                             iAvgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             iAvgTemperatureActual = iSumTemperatureActual / iAvgRate;
-                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            iAvgTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -340,13 +339,13 @@ namespace ABPSensor_SolteNo
                             iAvgHumidityActual = iSumHumidityActual;
                             iAvgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw);
                             iAvgTemperatureActual = iSumTemperatureActual;
-                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            iAvgTimeStamp = iSumTimeStamp;
                         }
                         LocalHumidityADC.Add(Convert.ToInt32(iAvgHumidityRaw));
                         LocalHumidityData.Add(iAvgHumidityActual);
                         LocalTemperatureADC.Add(Convert.ToInt32(iAvgTemperatureRaw));
                         LocalTemperatureData.Add(iAvgTemperatureActual);
-                        LocalTimeStampData.Add(Convert.ToInt32(iAvgTimeStamp));
+                        LocalTimeStampData.Add(iAvgTimeStamp);
                         LocalArraySize++;
 
                     }
@@ -358,30 +357,30 @@ namespace ABPSensor_SolteNo
         {
             // The first two bytes are joined as hex text and parsed whole, then masked to 14
             // bits so that status bits in the top byte are dropped.
-            int humidityRawData = HumidityAnd3FFF(Convert.ToString(splitrowValue[0]) + Convert.ToString(splitrowValue[1]));
+            int humidityRawData = HumidityAnd3FFF(splitrowValue[0] + splitrowValue[1]);
             double humidityActual = FindHumidityPressentage(humidityRawData);
             iSumHumidityRaw += humidityRawData;
             iSumHumidityActual += humidityActual;
             // Temperature is a 14-bit value built from two bytes: the first byte supplies bits 6
             // to 13 and the top six bits of the second byte supply bits 0 to 5. For example, "66"
             // and "80" give 0x66<<6 | 0x80>>2 = 6528 | 32 = 6560.
-            int hexResultTemp = Convert.ToInt32(int.Parse(splitrowValue[2], NumberStyles.HexNumber)) << 6;
-            int rightshiftResultTemp = Convert.ToInt32(int.Parse(splitrowValue[3], NumberStyles.HexNumber)) >> 2;
+            int hexResultTemp = int.Parse(splitrowValue[2], NumberStyles.HexNumber) << 6;
+            int rightshiftResultTemp = int.Parse(splitrowValue[3], NumberStyles.HexNumber) >> 2;
             int tempratureRawData = (hexResultTemp) | (rightshiftResultTemp);
-            double tempratureActual = FindTemperaturePressentage(tempratureRawData);
+            double tempratureActual = FindTemperatureValue(tempratureRawData);
             iSumTemperatureRaw += tempratureRawData;
             iSumTemperatureActual += tempratureActual;
 
             // The two timestamp bytes form a 16-bit count, and each step is halved. For example,
             // "00 0A" gives 10 * 0.5 = 5.
-            int timeStamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]), NumberStyles.HexNumber)) * 0.5);
+            int timeStamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(splitrowValue[4] + splitrowValue[5], NumberStyles.HexNumber)) * 0.5);
             
             iSumTimeStamp += timeStamp;
         }
 
         private int HumidityAnd3FFF(string hexString)
         {
-            return Convert.ToInt32(int.Parse(hexString, NumberStyles.HexNumber)) & 0x3FFF;
+            return int.Parse(hexString, NumberStyles.HexNumber) & 0x3FFF;
         }
 
         private int TemperatureRightShift(int hexResult)
@@ -396,7 +395,7 @@ namespace ABPSensor_SolteNo
             return ((humidityRawData / TwoPow14Minus2) * 100);
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // This maps 0 to 16382 onto -40 to 125 degrees Celsius. For example, a raw value of
             // 6560 gives 6560/16382*165-40, which is about 26.07.
@@ -430,7 +429,7 @@ namespace ABPSensor_SolteNo
             // odd count, the last Substring throws.
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
 
@@ -456,13 +455,13 @@ namespace ABPSensor_SolteNo
                 if (!Directory.Exists(strFolderPath))
                 {
 
-                    var dInfo = Directory.CreateDirectory(strFolderPath);
-                    DirectorySecurity dSecurity = dInfo.GetAccessControl();
-                    AccessRule dAccessRule = new FileSystemAccessRule(sid, FileSystemRights.Modify, AccessControlType.Allow);
+                    var dirInfo = Directory.CreateDirectory(strFolderPath);
+                    DirectorySecurity dirSecurity = dirInfo.GetAccessControl();
+                    AccessRule accessRule = new FileSystemAccessRule(sid, FileSystemRights.Modify, AccessControlType.Allow);
 
                     bool isModified;
-                    dSecurity.ModifyAccessRule(AccessControlModification.Add, dAccessRule, out isModified);
-                    dInfo.SetAccessControl(dSecurity);
+                    dirSecurity.ModifyAccessRule(AccessControlModification.Add, accessRule, out isModified);
+                    dirInfo.SetAccessControl(dirSecurity);
                 }
                 if (!File.Exists(strFilePath))
                 {

@@ -227,7 +227,7 @@ namespace AirFlow24BSensor_SolteNo
                     WriteLog(null, "Port open");
 
                     string command = CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + command.ToString());
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + command);
                     if (!string.IsNullOrEmpty(command))
                     {
                         // Command issued
@@ -258,7 +258,7 @@ namespace AirFlow24BSensor_SolteNo
             return Status;
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             byte[] bytes = HexToByte(strCommand);
             comPort.Write(bytes, 0, bytes.Length);
@@ -266,11 +266,11 @@ namespace AirFlow24BSensor_SolteNo
             // that arrive later stay in the driver buffer and show up in the next read.
             Thread.Sleep(4000);
             int bytesRecd = comPort.BytesToRead;
-            byte[] arrorrBuf = new byte[bytesRecd];
-            comPort.Read(arrorrBuf, 0, bytesRecd);
-            var result = ByteToHex(arrorrBuf);
+            byte[] readBuffer = new byte[bytesRecd];
+            comPort.Read(readBuffer, 0, bytesRecd);
+            var result = ByteToHex(readBuffer);
             // Reply "3A" alone means the sensor started and returns 0. An echo of the whole
-            // command returns 3. Anything else gets one retry, marked with isFirst 1, and a second
+            // command returns 3. Anything else gets one retry, marked with iRetry 1, and a second
             // mismatch returns 1.
             if (result.Trim().Equals(initCommand))
             {
@@ -281,7 +281,7 @@ namespace AirFlow24BSensor_SolteNo
                 // Ack handler
                 return 3;
             }
-            else if (isFirst == 0)
+            else if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -299,10 +299,9 @@ namespace AirFlow24BSensor_SolteNo
             // short and fails the 416-token check.
             Thread.Sleep(4000);
             int bytesRecd = comPort.BytesToRead;
-            byte[] arrorrBuf = new byte[bytesRecd];
-            comPort.Read(arrorrBuf, 0, bytesRecd);
-            var result = ByteToHex(arrorrBuf).ToString().Split(' ');
-            return result;
+            byte[] readBuffer = new byte[bytesRecd];
+            comPort.Read(readBuffer, 0, bytesRecd);
+            return ByteToHex(readBuffer).Split(' ');
         }
 
         /// <summary>
@@ -322,9 +321,9 @@ namespace AirFlow24BSensor_SolteNo
                 Thread.Sleep(5000);
                 int bytesRecd = comPort.BytesToRead;
 
-                byte[] arrorrBuf = new byte[bytesRecd];
-                comPort.Read(arrorrBuf, 0, bytesRecd);
-                var result = ByteToHex(arrorrBuf);
+                byte[] readBuffer = new byte[bytesRecd];
+                comPort.Read(readBuffer, 0, bytesRecd);
+                var result = ByteToHex(readBuffer);
 
                 // These lists are created here. A Sensor_Read before any Sensor_Config hits null
                 // lists, returns 12, and its finally block then creates them.
@@ -338,7 +337,7 @@ namespace AirFlow24BSensor_SolteNo
                 // The config reply is cut on the 41 and 42 markers. Success needs at least one
                 // piece that trims to exactly "3C".
                 var rowValue = result.Split(new string[] { "41", "42" }, StringSplitOptions.None)
-                    .FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                    .FirstOrDefault(s => s.Trim().Equals(configCommand));
 
                 if (!string.IsNullOrEmpty(rowValue))
                 {
@@ -381,9 +380,9 @@ namespace AirFlow24BSensor_SolteNo
                 // Reads whatever is buffered without waiting. An empty buffer yields empty arrays
                 // and status 0.
                 int bytesRecd = comPort.BytesToRead;
-                byte[] arrorrBuf = new byte[bytesRecd];
-                comPort.Read(arrorrBuf, 0, bytesRecd);
-                var result = strPartialFrame + ByteToHex(arrorrBuf);
+                byte[] readBuffer = new byte[bytesRecd];
+                comPort.Read(readBuffer, 0, bytesRecd);
+                var result = strPartialFrame + ByteToHex(readBuffer);
 
                 AddReadValues(result);
 
@@ -423,7 +422,7 @@ namespace AirFlow24BSensor_SolteNo
             string[] rowArray = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             for (int cnt = 0, len = rowArray.Count(); cnt < len; cnt++)
             {
-                var rowValue = Convert.ToString(rowArray[cnt]).Trim();
+                var rowValue = rowArray[cnt].Trim();
                 // A complete frame ends with the 42 marker.
                 if (rowValue.EndsWith("42"))
                 {
@@ -468,17 +467,12 @@ namespace AirFlow24BSensor_SolteNo
                             iSumPressureActual = iSumPressureActual / iAvgRate;
                             iSumTemperatureADC = Convert.ToInt32(iSumTemperatureADC / iAvgRate);
                             iSumTemperatureActual = iSumTemperatureActual / iAvgRate;
-                            // The sample spans all its frames, so its interval is their sum.
-                            iSumTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
                         else
                         {
                             // Average
                             iSumPressureADC = Convert.ToInt32(iSumPressureADC);
-                            iSumPressureActual = iSumPressureActual;
                             iSumTemperatureADC = Convert.ToInt32(iSumTemperatureADC);
-                            iSumTemperatureActual = iSumTemperatureActual;
-                            iSumTimeStamp = Convert.ToInt32(iSumTimeStamp);
                         }
 
                         // Read Calc Here
@@ -623,26 +617,25 @@ namespace AirFlow24BSensor_SolteNo
         private void AvgTempPressure(string[] splitrowValue, ref double iSumPressureActual, ref double iSumTemperatureActual, ref int iSumTimeStamp)
         {
             // Convert the pressure sum adc value
-            string hexPressure = Convert.ToString(splitrowValue[0]) + Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]);
+            string hexPressure = splitrowValue[0] + splitrowValue[1] + splitrowValue[2];
 
-            int iPressureADC = Convert.ToInt32(PressureRawDataFromEPPROM(hexPressure));
+            int iPressureADC = Convert.ToInt32(SignExtendPressure(hexPressure));
             iSumPressureActual = iSumPressureActual + iPressureADC;
 
             //Convert the temperature sum adc value
-            string hexTemperature = Convert.ToString(splitrowValue[3]) + Convert.ToString(splitrowValue[4]);
-            int iTemperatureADC = TemperatureRightShift(hexTemperature);
+            string hexTemperature = splitrowValue[3] + splitrowValue[4];
+            int iTemperatureADC = SignExtendTemperature(hexTemperature);
             iSumTemperatureActual = iSumTemperatureActual + iTemperatureADC;
 
             //Timestamp
-            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[5]) + Convert.ToString(splitrowValue[6]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(splitrowValue[5] + splitrowValue[6], System.Globalization.NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp = iSumTimeStamp + timestamp;
         }
 
         private double ConvertToPresentage(int pressureRaw)
         {
             // Example: a raw value of 13107 gives 80, and 0 gives 0.
-            double mergePressure = (pressureRaw * 80) / 13107.0000;
-            return mergePressure;
+            return (pressureRaw * 80) / 13107.0000;
         }
 
         #endregion
@@ -651,40 +644,39 @@ namespace AirFlow24BSensor_SolteNo
 
         private bool OpenPort()
         {
-            var pcPortarr = SerialPort.GetPortNames();
-            if (pcPortarr.Count() > 0)
+            var portNames = SerialPort.GetPortNames();
+            if (portNames.Count() > 0)
             {
                 using (var searcher =
                     new ManagementObjectSearcher
                         ("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    string[] portnames = SerialPort.GetPortNames();
                     var devices = searcher.Get().Cast<ManagementBaseObject>().ToList();
 
-                    var comboslist = devices.Select(p => p["Caption"].ToString());
-                    if (comboslist.Count() > 0)
+                    var portCaptions = devices.Select(p => p["Caption"].ToString());
+                    if (portCaptions.Count() > 0)
                     {
                         // Captions are tried in a fixed order of name fragments. The first caption
                         // that matches the earliest fragment wins, even when a later fragment
                         // matches a port that opens.
-                        string deviceFound = comboslist.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
 
-                        if (deviceFound == null)
-                            deviceFound = comboslist.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
 
-                        if (deviceFound == null)
-                            deviceFound = comboslist.FirstOrDefault(s => s.ToLower().Contains("gen"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("gen"));
 
-                        if (deviceFound == null)
-                            deviceFound = comboslist.FirstOrDefault(s => s.ToLower().Contains("fabula"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("fabula"));
 
-                        if (!string.IsNullOrEmpty(deviceFound))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
-                            for (int j = 0; j < pcPortarr.Count(); j++)
+                            for (int j = 0; j < portNames.Count(); j++)
                             {
                                 // The caption names its port in brackets, as in "(COM10)", so
                                 // "COM1" does not match it. Ports are tried in GetPortNames order.
-                                if (deviceFound.ToLower().Contains("(" + pcPortarr[j].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + portNames[j].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -698,9 +690,9 @@ namespace AirFlow24BSensor_SolteNo
                                         // kit must use the same settings.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(pcPortarr[j]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = portNames[j];
                                         comPort.Open();
                                         return true;
                                     }
@@ -725,7 +717,7 @@ namespace AirFlow24BSensor_SolteNo
         {
             try
             {
-                return "3A 00 00 00 00 01";
+                return initCommand + " 00 00 00 00 01";
             }
             catch (Exception ex)
             {
@@ -745,7 +737,7 @@ namespace AirFlow24BSensor_SolteNo
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
             {
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             }
             return comBuffer;
         }
@@ -1083,54 +1075,54 @@ namespace AirFlow24BSensor_SolteNo
             for (int i = start; i <= (end - 1); i++)
             {
                 // Each token is read as a character code, so one byte becomes one character.
-                sb.Append(Convert.ToString(Convert.ToChar(int.Parse(hexString[i], System.Globalization.NumberStyles.HexNumber))));
+                sb.Append(Convert.ToChar(int.Parse(hexString[i], System.Globalization.NumberStyles.HexNumber)));
             }
 
             return sb.ToString();
         }
 
-        //Temperature Right Shifted
-        private int TemperatureRightShift(string hexString)
+        //Temperature Sign Extended
+        private int SignExtendTemperature(string hexString)
         {
-            int result = Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            int result = Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
 
-            int rightShiftTempValue = 0;
+            int iSignedTemperature = 0;
 
             // Sign-extends a 14-bit reading. Example: 3FFF (16383) becomes -1. 2000 (8192) is not
             // greater than 8192, so it stays positive.
             if (result > (Math.Pow(2, 14) / 2))
             {
-                rightShiftTempValue = result - (Convert.ToInt32(Math.Pow(2, 14)));
+                iSignedTemperature = result - (Convert.ToInt32(Math.Pow(2, 14)));
             }
             else
             {
-                rightShiftTempValue = result;
+                iSignedTemperature = result;
             }
 
-            return rightShiftTempValue;
+            return iSignedTemperature;
         }
 
-        private double PressureRawDataFromEPPROM(string hexString)
+        private double SignExtendPressure(string hexString)
         {
-            int result = Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            int result = Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
 
-            double rightShiftPressureValue = 0.0;
+            double dSignedPressure = 0.0;
 
             // Sign-extends a 24-bit two's-complement reading. Example: FFFFFF (16777215) becomes
             // -1. 800000 (8388608) is not greater than half of 2^24, so it stays +8388608.
             if (result > (Math.Pow(2, 24) / 2))
             {
-                rightShiftPressureValue = result - Math.Pow(2, 24);
+                dSignedPressure = result - Math.Pow(2, 24);
             }
             else
             {
-                rightShiftPressureValue = result;
+                dSignedPressure = result;
             }
 
-            return rightShiftPressureValue;
+            return dSignedPressure;
         }
 
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             // Example: a raw value of 1638 gives exactly DRangeData, and each further 13107 counts
             // adds one more DRangeData.
@@ -1138,10 +1130,10 @@ namespace AirFlow24BSensor_SolteNo
             return Math.Round(((resultValue / 13107.0)) + DRangeData, 3, MidpointRounding.AwayFromZero);
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // Example: 0 gives -50 and 2047 gives 150, rounded to 2 places.
-            return Math.Round(((double)tempratureRawData / 2047.0) * 200 - 50,
+            return Math.Round((tempratureRawData / 2047.0) * 200 - 50,
                  2, MidpointRounding.AwayFromZero);
         }
 
@@ -1149,12 +1141,11 @@ namespace AirFlow24BSensor_SolteNo
         {
             // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A". Rates
             // of 256 and above give more than two digits and shift every following byte.
-            string a = sampleDataRate.ToString("X2");
-            string b = String.Format("{0:x}", a);
+            string hexSampleDataRate = sampleDataRate.ToString("X2");
             var dataratehex = GetDataRateHex(isNormalMode, sensorDataRate);
             // Wire layout: 3C, the sample rate byte, the mode byte (00 normal, 01 otherwise), then
             // the sensor rate byte.
-            return configCommand + " " + b + " " + (isNormalMode ? "00" : "01") + " " + dataratehex;
+            return configCommand + " " + hexSampleDataRate + " " + (isNormalMode ? "00" : "01") + " " + dataratehex;
         }
 
         private string GetDataRateHex(bool isNormalMode, int sensorDataRate)
@@ -1601,12 +1592,12 @@ namespace AirFlow24BSensor_SolteNo
                 string strPathSensorEvalKitError = strSensorEvalKitFolder + "\\" + strErrorLogFile;
                 // BuiltinUsers gets Modify only when this call creates the folder. An existing
                 // folder keeps its permissions.
-                SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                SecurityIdentifier usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
                 if (!Directory.Exists(strSensorEvalKitFolder))
                 {
                     DirectoryInfo dirInfo = Directory.CreateDirectory(strSensorEvalKitFolder);
                     DirectorySecurity dirSecurityInfo = dirInfo.GetAccessControl();
-                    AccessRule accessRule = new FileSystemAccessRule(everyone, FileSystemRights.Modify, AccessControlType.Allow);
+                    AccessRule accessRule = new FileSystemAccessRule(usersSid, FileSystemRights.Modify, AccessControlType.Allow);
                     bool result;
                     dirSecurityInfo.ModifyAccessRule(AccessControlModification.Add, accessRule, out result);
                     dirInfo.SetAccessControl(dirSecurityInfo);

@@ -90,27 +90,27 @@ namespace FMASensor_SolteNo
             return result;
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
-            var writebyte = HexToByte(strCommand);
-            comPort.Write(writebyte, 0, writebyte.Length);
+            var bytCommand = HexToByte(strCommand);
+            comPort.Write(bytCommand, 0, bytCommand.Length);
             // Waits two seconds for the reply, then reads only what is buffered at that point.
             Thread.Sleep(2000);
             var buflen = comPort.BytesToRead;
             var buffer = new byte[buflen];
             comPort.Read(buffer, 0, buflen);
-            string receivecommand = ByteToHex(buffer);
+            string strResponse = ByteToHex(buffer);
             // A lone 3A reply is the acknowledgement and gives 0; an echo of the whole command
             // gives 3; anything else is retried once, then gives 1.
-            if (receivecommand.Trim().Equals(initCommand))
+            if (strResponse.Trim().Equals(initCommand))
             {
                 return 0;
             }
-            if (receivecommand.Trim().Equals(strCommand))
+            if (strResponse.Trim().Equals(strCommand))
             {
                 return 3;
             }
-            return (isFirst == 0 ? writeInitializeCommand(1, strCommand) : 1);
+            return (iRetry == 0 ? writeInitializeCommand(1, strCommand) : 1);
         }
 
         private bool OpenPort()
@@ -120,32 +120,31 @@ namespace FMASensor_SolteNo
             {
                 using (var wmi = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    var portnames = SerialPort.GetPortNames();
                     // Captions of serial devices are matched by vendor text in the order renesas,
                     // arduino, silicon, genuino, and only the first match of that order is tried.
-                    var portNameValues = from p in wmi.Get().Cast<ManagementBaseObject>().ToList() select p["Caption"].ToString();
-                    if (portNameValues.Count() > 0)
+                    var portCaptions = from p in wmi.Get().Cast<ManagementBaseObject>().ToList() select p["Caption"].ToString();
+                    if (portCaptions.Count() > 0)
                     {
-                        var portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (portVal == null)
+                        var strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (portVal == null)
+                        if (strPortCaption == null)
                         {
-                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
                         }
-                        if (portVal == null)
+                        if (strPortCaption == null)
                         {
-                            portVal = portNameValues.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
-                        if (!string.IsNullOrEmpty(portVal))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (var j = 0; j < ports.Count(); j++)
                             {
                                 // The caption names its port in brackets, as in "(COM12)", so
                                 // "COM1" does not match it.
-                                if (portVal.ToLower().Contains("(" + ports[j].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + ports[j].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -161,9 +160,9 @@ namespace FMASensor_SolteNo
                                         // values.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(ports[j]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = ports[j];
                                         comPort.Open();
                                         return true;
                                     }
@@ -288,7 +287,7 @@ namespace FMASensor_SolteNo
                 // The reply is split on the frame markers 0x41 and 0x42; the config is taken as
                 // accepted only when one part is exactly the 3C echo.
                 var configResponse = response.Split(new string[] { "41", "42" }, StringSplitOptions.None)
-                    .FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                    .FirstOrDefault(s => s.Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(configResponse))
                 {
                     result = 0;
@@ -304,8 +303,7 @@ namespace FMASensor_SolteNo
         {
             // Formats DataRate as 2 hex digits; a rate of 20 gives "14" and 10 gives "0A".
             var datarate = DataRate.ToString("X2");
-            var hexaDataRate = string.Format("{0:x}", datarate);
-            return configCommand + " " + hexaDataRate;
+            return configCommand + " " + datarate;
         }
 
         //Information Command
@@ -381,7 +379,7 @@ namespace FMASensor_SolteNo
             var rowValuesCount = rowValues.Count();
             for (var i = 0; i < rowValuesCount; i++)
             {
-                var rowValue = Convert.ToString(rowValues[i]).Trim();
+                var rowValue = rowValues[i].Trim();
                 if (rowValue.EndsWith("42")) //Split by 'B'
                 {
                     var splitrowValue = rowValue.Split(new string[] { " " }, StringSplitOptions.None);
@@ -392,7 +390,7 @@ namespace FMASensor_SolteNo
                         double iSumPressureRaw = 0, iSumPressureActual = 0, iSumTemperatureRaw = 0, iSumTemperatureActual = 0;
                         var iSumTimeStamp = 0;
                         int pressureRaw = 0, temperatureRaw = 0, timestamp = 0;
-                        double pessurePer = 0.0, temperaturePer = 0.0;
+                        double pressureActual = 0.0, temperatureActual = 0.0;
                         if (iAvgRate == 0)
                         {
                             AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
@@ -416,24 +414,24 @@ namespace FMASensor_SolteNo
                         if (iAvgRate > 0)
                         {
                             pressureRaw = Convert.ToInt32(iSumPressureRaw / iAvgRate);
-                            pessurePer = iSumPressureActual / iAvgRate;
+                            pressureActual = iSumPressureActual / iAvgRate;
                             temperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
-                            temperaturePer = iSumTemperatureActual / iAvgRate;
+                            temperatureActual = iSumTemperatureActual / iAvgRate;
                             // The sample spans all its frames, so its interval is their sum.
-                            timestamp = Convert.ToInt32(iSumTimeStamp);
+                            timestamp = iSumTimeStamp;
                         }
                         else
                         {
                             pressureRaw = Convert.ToInt32(iSumPressureRaw);
-                            pessurePer = iSumPressureActual;
+                            pressureActual = iSumPressureActual;
                             temperatureRaw = Convert.ToInt32(iSumTemperatureRaw);
-                            temperaturePer = iSumTemperatureActual;
-                            timestamp = Convert.ToInt32(iSumTimeStamp);
+                            temperatureActual = iSumTemperatureActual;
+                            timestamp = iSumTimeStamp;
                         }
                         LocalPressureADC.Add(pressureRaw);
-                        LocalPressureData.Add(pessurePer);
+                        LocalPressureData.Add(pressureActual);
                         LocalTemperatureADC.Add(temperatureRaw);
-                        LocalTemperatureData.Add(temperaturePer);
+                        LocalTemperatureData.Add(temperatureActual);
                         LocalTimeStampData.Add(timestamp);
                         LocalArraySize++;                        
                     }
@@ -445,26 +443,25 @@ namespace FMASensor_SolteNo
         {
             // Bytes 1 to 3 of a frame form a 24-bit pressure count, so the value always fits an
             // int; byte 0 is not read.
-            var pressureRaw = Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]), NumberStyles.HexNumber));
-            var pressurePercentage = FindPressurePressentage(pressureRaw);
+            var pressureRaw = Convert.ToInt32(ulong.Parse(splitrowValue[1] + splitrowValue[2] + splitrowValue[3], NumberStyles.HexNumber));
+            var pressureActual = FindPressureValue(pressureRaw);
             iSumPressureRaw = (iSumPressureRaw + pressureRaw);
-            iSumPressureActual = (iSumPressureActual + pressurePercentage);
+            iSumPressureActual = (iSumPressureActual + pressureActual);
 
-            // Bytes 4 to 6 form a 24-bit temperature count; TemperatureRightShift only parses the
-            // hex and does no shift.
-            var tempHexValue = Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]) + Convert.ToString(splitrowValue[6]);
-            var tempRowValue = TemperatureRightShift(tempHexValue);
-            var temperaturePercentage = FindTemperaturePressentage(tempRowValue);
-            iSumTemperatureRaw = (iSumTemperatureRaw + tempRowValue);
-            iSumTemperatureActual = (iSumTemperatureActual + temperaturePercentage);
+            // Bytes 4 to 6 form a 24-bit temperature count.
+            var tempHexValue = splitrowValue[4] + splitrowValue[5] + splitrowValue[6];
+            var temperatureRaw = HexToInt(tempHexValue);
+            var temperatureActual = FindTemperatureValue(temperatureRaw);
+            iSumTemperatureRaw = (iSumTemperatureRaw + temperatureRaw);
+            iSumTemperatureActual = (iSumTemperatureActual + temperatureActual);
 
             // The two timestamp bytes are read as one 16-bit count and halved, with the result
             // rounded by Convert.ToInt32; for "00 0A" the stored value is 5.
-            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[7]) + Convert.ToString(splitrowValue[8]), NumberStyles.HexNumber)) * 0.5);
+            var timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(splitrowValue[7] + splitrowValue[8], NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp = (iSumTimeStamp + timestamp);
         }
         
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             double sensorMin = 0;
             double sensorMax = 0;
@@ -495,18 +492,18 @@ namespace FMASensor_SolteNo
             return pressureRaw * 80 / 13107d;
         }
 
-        private int TemperatureRightShift(string hexString)
+        private int HexToInt(string hexString)
         {
-            return Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+            return Int32.Parse(hexString, NumberStyles.HexNumber);
         }
 
         private string PressureAnd3F(string hexString)
         {
-            var temp = Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+            var temp = Int32.Parse(hexString, NumberStyles.HexNumber);
             return string.Format("{0:X}", temp & (0x3F));
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             double sensorMin = 0;
             double sensorMax = 1.6777216e+7;
@@ -524,9 +521,9 @@ namespace FMASensor_SolteNo
             int result = 11;
             try
             {
-                var bytesConfig = HexToByte(stopCommand);
+                var bytStopCommand = HexToByte(stopCommand);
 
-                comPort.Write(bytesConfig, 0, bytesConfig.Length);
+                comPort.Write(bytStopCommand, 0, bytStopCommand.Length);
                 result = 0;
             }
             catch
@@ -548,7 +545,7 @@ namespace FMASensor_SolteNo
             // Substring throws on the last digit.
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
 
@@ -565,7 +562,7 @@ namespace FMASensor_SolteNo
             // Characters 3 to 6 of the part number select the full-scale force; a code not in the
             // table leaves RangeData null.
             var RangeValues = PartNumber.Substring(3, 4);
-            var RangeData1 = new List<PressureRangeData> {
+            var rangeTable = new List<PressureRangeData> {
                 
                 new PressureRangeData {RangeValue="005N", OutputMin=0,OutputMax=5},
                 new PressureRangeData {RangeValue="010N", OutputMin=0,OutputMax=10},
@@ -573,7 +570,7 @@ namespace FMASensor_SolteNo
                 new PressureRangeData {RangeValue="020N", OutputMin=0,OutputMax=20},
                 new PressureRangeData {RangeValue="025N", OutputMin=0,OutputMax=25}
             };
-            RangeData = RangeData1.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
+            RangeData = rangeTable.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
         }
 
         protected void WriteLog(Exception ex, string methodName)

@@ -139,11 +139,11 @@ namespace FSASensor_SolteNo
 
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
            
-            var xData = HexToByte(strCommand);
-            comPort.Write(xData, 0, xData.Length);
+            var bytCommand = HexToByte(strCommand);
+            comPort.Write(bytCommand, 0, bytCommand.Length);
             // A fixed wait lets the board answer before the buffer is read. Whatever has arrived
             // by then counts as the whole response.
             Thread.Sleep(2000);
@@ -163,7 +163,7 @@ namespace FSASensor_SolteNo
             {
                 return 3;
             }
-            else if (isFirst == 0)
+            else if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -181,30 +181,30 @@ namespace FSASensor_SolteNo
                 using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
                     var portnames = from p in searcher.Get().Cast<ManagementBaseObject>().ToList() select p["Caption"].ToString();
-                    var portlist = portnames.ToList();
-                    if (portlist.Count() > 0)
+                    var portCaptions = portnames.ToList();
+                    if (portCaptions.Count() > 0)
                     {
                         // Board ports are chosen by caption, searched in vendor order. Only the
                         // first caption that matches is tried, and its COM name must appear in
                         // brackets, as in "(COM10)", so "COM1" does not match it.
-                        var arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (arduino == null)
+                        var strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (arduino == null)
+                        if (strPortCaption == null)
                         {
-                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
                         }
-                        if (arduino == null)
+                        if (strPortCaption == null)
                         {
-                            arduino = portlist.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
-                        if (!string.IsNullOrEmpty(arduino))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int iCounter = 0; iCounter < ports.Count(); iCounter++)
                             {
-                                if (arduino.ToLower().Contains("(" + ports[iCounter].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + ports[iCounter].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -217,10 +217,10 @@ namespace FSASensor_SolteNo
                                         comPort = new SerialPort();
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
 
-                                        comPort.PortName = Convert.ToString(ports[iCounter]);
+                                        comPort.PortName = ports[iCounter];
                                         comPort.Open();
                                         return true;
                                     }
@@ -243,7 +243,7 @@ namespace FSASensor_SolteNo
         {
             try
             {
-                string result = "3A ";
+                string result = initCommand + " ";
 
                 // Character 13 selects the init payload. For any other character, only "3A" is
                 // sent.
@@ -293,14 +293,14 @@ namespace FSASensor_SolteNo
             int iResult = 11;
             try
             {
-                var xData = HexToByte(CreateConfigCommand(DataRate));
-                comPort.Write(xData, 0, xData.Length);
+                var bytCommand = HexToByte(CreateConfigCommand(DataRate));
+                comPort.Write(bytCommand, 0, bytCommand.Length);
                 // Config gets a longer fixed wait than init before its reply is read.
                 Thread.Sleep(4000);
                 var size = comPort.BytesToRead;
                 var buffer = new byte[size];
                 comPort.Read(buffer, 0, size);
-                string result = ByteToHex(buffer);
+                string strResponse = ByteToHex(buffer);
                 LocalTemperatureADC = new List<int>();
                 LocalTemperatureData = new List<double>();
                 LocalPressureADC = new List<int>();
@@ -311,7 +311,7 @@ namespace FSASensor_SolteNo
                 // Looks for an echo of "3C" standing alone between frame markers; any other reply
                 // leaves the result at 11. Sensor_Config also resets the sample lists, so
                 // Sensor_Read needs it to have run first.
-                if (!string.IsNullOrEmpty(result.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand))))
+                if (!string.IsNullOrEmpty(strResponse.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand))))
                 {
                     iResult = 0;
                 }
@@ -328,9 +328,8 @@ namespace FSASensor_SolteNo
         {
             // The data rate is written as 2 hex digits. Example: 16 gives "10" and 10 gives "0A".
             var strDataRate = DataRate.ToString("X2");
-            string result = string.Format("{0:x}", strDataRate);
 
-            return configCommand + " " + result;
+            return configCommand + " " + strDataRate;
         }
 
         #endregion
@@ -413,14 +412,14 @@ namespace FSASensor_SolteNo
             MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
             strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
             string[] arrayValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-            var totalResult = Convert.ToInt32(arrayValues.Count());
-            for (int k = 0; k < totalResult; k++)
+            var iFrameCount = arrayValues.Count();
+            for (int k = 0; k < iFrameCount; k++)
             {
-                string rowvalue = Convert.ToString(arrayValues[k]).Trim();
+                string rowvalue = arrayValues[k].Trim();
                 if (rowvalue.EndsWith("42"))
                 {
                     string[] splitrowValue = rowvalue.Split(new string[] { " " }, StringSplitOptions.None);
-                    if(Convert.ToInt32(splitrowValue.Count()) == 7)
+                    if(splitrowValue.Count() == 7)
                     {
                         double iSumPressureRaw = 0;
                         double iSumPressureActual = 0;
@@ -444,7 +443,7 @@ namespace FSASensor_SolteNo
 
                             // The same frame is summed five times, so dAutoZero equals that one
                             // frame's pressure.
-                            for (int acount = 0; acount < 5; acount++)
+                            for (int iAutoZero = 0; iAutoZero < 5; iAutoZero++)
                             {
                                 AvgTempPressure(splitrowValue, ref iSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref iSumTemperatureActual, ref iSumTimeStamp);
                             }
@@ -488,7 +487,7 @@ namespace FSASensor_SolteNo
                             TemperatureADC = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             TemperatureData = iSumTemperatureActual / iAvgRate;
                             // The sample spans all its frames, so its interval is their sum.
-                            TimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            TimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -496,7 +495,7 @@ namespace FSASensor_SolteNo
                             PressureData = (iSumPressureActual - dAutoZero);
                             TemperatureADC = Convert.ToInt32(iSumTemperatureRaw);
                             TemperatureData = iSumTemperatureActual;
-                            TimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            TimeStamp = iSumTimeStamp;
                         }
 
                         LocalPressureADC.Add(PressureADC);
@@ -521,57 +520,57 @@ namespace FSASensor_SolteNo
             // leaving a 14-bit count. Example "C1 00" becomes "1" + "00" = 0x100 = 256.
             // PressureAnd3F drops the leading zero, but that is harmless because the low byte
             // always stays two hex digits.
-            int iPress = (Convert.ToInt32(ulong.Parse((PressureAnd3F(Convert.ToString(splitrowValue[0])) + Convert.ToString(splitrowValue[1])), System.Globalization.NumberStyles.HexNumber)));
+            int iPress = (Convert.ToInt32(ulong.Parse((PressureAnd3F(splitrowValue[0]) + splitrowValue[1]), System.Globalization.NumberStyles.HexNumber)));
 
-            double dActualP = FindPressurePressentage(iPress);
+            double dActualP = FindPressureValue(iPress);
 
             iSumPressureRaw = iSumPressureRaw + iPress;
             iSumPressureActual = iSumPressureActual + dActualP;
 
-            var strUpdatedHexValue = Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]);
-            int convertToRightShift = TemperatureRightShift(strUpdatedHexValue);
-            var dTemperature = FindTemperaturePressentage(convertToRightShift);
-            iSumTemperatureRaw = iSumTemperatureRaw + convertToRightShift;
+            var strTemperatureHex = splitrowValue[2] + splitrowValue[3];
+            int iTemperatureRaw = TemperatureRightShift(strTemperatureHex);
+            var dTemperature = FindTemperatureValue(iTemperatureRaw);
+            iSumTemperatureRaw = iSumTemperatureRaw + iTemperatureRaw;
             iSumTemperatureActual = iSumTemperatureActual + dTemperature;
 
             // The timestamp word is halved before it is summed. Example "00 64" = 100 becomes 50;
             // a half count is rounded by Convert.ToInt32 (101 gives 50.5, which rounds to 50).
-            int iTimestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse((Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5])), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            int iTimestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse((splitrowValue[4] + splitrowValue[5]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp = iSumTimeStamp + iTimestamp;
         }
 
         #region SENSOR CALCULATION
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             // Counts per unit of output: (Max% - Min%) of the 14-bit span 16384 divided by the
             // range width. Example type A on "005W": (0.9*16384 - 0.1*16384)/5 = 13107.2/5 =
             // 2621.44 counts per unit. Both TransferFunVals and RangeData must be set by
             // Sensor_Initialize first, which refuses a part whose range code is not in the table.
-            double dSpecPSIInput = ((TransferFunVals.Max * 0.01 * 16384.0) - (TransferFunVals.Min * 0.01 * 16384.0)) / (RangeData.OutputMax - RangeData.OutputMin);
+            double dCountsPerUnit = ((TransferFunVals.Max * 0.01 * 16384.0) - (TransferFunVals.Min * 0.01 * 16384.0)) / (RangeData.OutputMax - RangeData.OutputMin);
 
 
             // Subtracts the Min% offset before scaling. Example type A on "005W": raw 8192 gives
             // (8192 - 1638.4)/2621.44 = 2.5. An unknown type letter fails Sensor_Initialize, so
             // Min and Max are not both 0 here.
-            return (pressureRawData - (TransferFunVals.Min * 0.01 * 16384.0)) / (dSpecPSIInput);
+            return (pressureRawData - (TransferFunVals.Min * 0.01 * 16384.0)) / (dCountsPerUnit);
         }
 
 
         private int TemperatureRightShift(string hexString)
         {
             // Temperature is the upper 11 bits of a 16-bit word. Example 0x8000 >> 5 = 1024.
-            return Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber)) >> 5;
+            return int.Parse(hexString, System.Globalization.NumberStyles.HexNumber) >> 5;
 
         }
 
         private string PressureAnd3F(string hexString)
         {
-            int intValue = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            int intValue = int.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
 
             return String.Format("{0:X}", (intValue & 0x3F));
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // Maps 0..2047 onto -50..150. Example 1024 gives 1024/2047*200 - 50 = 50.05, rounded
             // to two places.
@@ -591,10 +590,10 @@ namespace FSASensor_SolteNo
             int iResult = 11;
             try
             {
-                var xClose = HexToByte(stopCommand);
+                var bytStopCommand = HexToByte(stopCommand);
                 // The stop command is written before the port is released; a write failure still
                 // releases the port and returns 11.
-                comPort.Write(xClose, 0, xClose.Length);
+                comPort.Write(bytStopCommand, 0, bytStopCommand.Length);
                 iResult = 0;
             }
             catch
@@ -616,19 +615,19 @@ namespace FSASensor_SolteNo
             {
                 // One folder is shared under common application data. When it is first created,
                 // built-in Users get Modify rights so that every account can append to the log.
-                string result = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
+                string strFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
                 // One file per user per day, in ddMMyy form.
-                string logText = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
-                string strLogPath = result + "\\" + logText;
+                string strFileName = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
+                string strLogPath = strFolderPath + "\\" + strFileName;
 
-                if (!Directory.Exists(result))
+                if (!Directory.Exists(strFolderPath))
                 {
-                    var di = Directory.CreateDirectory(result);
-                    var ds = di.GetAccessControl();
+                    var dirInfo = Directory.CreateDirectory(strFolderPath);
+                    var dirSecurity = dirInfo.GetAccessControl();
                     var rule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify, AccessControlType.Allow);
                     bool isSuccess;
-                    ds.ModifyAccessRule(AccessControlModification.Add, rule, out isSuccess);
-                    di.SetAccessControl(ds);
+                    dirSecurity.ModifyAccessRule(AccessControlModification.Add, rule, out isSuccess);
+                    dirInfo.SetAccessControl(dirSecurity);
                 }
 
                 if (!File.Exists(strLogPath))
@@ -665,7 +664,7 @@ namespace FSASensor_SolteNo
             msg = msg.Replace(" ", "");
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
 

@@ -156,7 +156,7 @@ namespace HPMSensor_SolteNo
                 {
                     WriteLog(null, "Port open");
                     string CMDInit = CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + CMDInit.ToString());
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + CMDInit);
 
                     if (!string.IsNullOrEmpty(CMDInit))
                     {
@@ -192,7 +192,7 @@ namespace HPMSensor_SolteNo
             return result;
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             byte[] commandByte = HexToByte(strCommand);
             comPort.Write(commandByte, 0, commandByte.Length);
@@ -215,7 +215,7 @@ namespace HPMSensor_SolteNo
             {
                 return 3;
             }
-            else if (isFirst == 0)
+            else if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -236,45 +236,44 @@ namespace HPMSensor_SolteNo
             // n received bytes produce n + 1 elements here, because of the trailing space that
             // ByteToHex adds. The length checks of 416 therefore mean a reply of exactly 415
             // bytes. An empty reply gives a one-element array holding "".
-            return ByteToHex(resultByte).ToString().Split(' ');
+            return ByteToHex(resultByte).Split(' ');
         }
 
         private bool OpenPort()
         {
-            String[] PortNames = SerialPort.GetPortNames();
-            if (PortNames.Count() > 0)
+            String[] portNames = SerialPort.GetPortNames();
+            if (portNames.Count() > 0)
             {
                 // WMI lists serial devices whose caption contains "(COM". The caption is needed
                 // because GetPortNames returns bare names without a device description.
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    string[] portNames = SerialPort.GetPortNames();
-                    var ports = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
-                    if (ports.Count() > 0)
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    if (portCaptions.Count() > 0)
                     {
                         // Captions are matched against four keywords in a fixed priority order.
                         // The first keyword with any match decides the device, even if a later
                         // keyword would also match another port.
-                        string portName = ports.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (portName == null)
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            portName = ports.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = ports.FirstOrDefault(s => s.ToLower().Contains("gen"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("gen"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = ports.FirstOrDefault(s => s.ToLower().Contains("fabula"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("fabula"));
                         }
-                        if (!string.IsNullOrEmpty(portName))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
-                            for (int intUSB = 0; intUSB < PortNames.Count(); intUSB++)
+                            for (int iPort = 0; iPort < portNames.Count(); iPort++)
                             {
                                 // The caption names its port in brackets, as in "(COM12)", so
                                 // "COM1" does not match it. Ports are tried in GetPortNames order.
-                                if (portName.ToLower().Contains("(" + PortNames[intUSB].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + portNames[iPort].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -289,9 +288,9 @@ namespace HPMSensor_SolteNo
                                         // bit and no parity. The sensor side must match.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(PortNames[intUSB]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = portNames[iPort];
                                         comPort.Open();
                                         return true;
                                     }
@@ -334,7 +333,7 @@ namespace HPMSensor_SolteNo
             // makes the last Substring throw.
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
 
@@ -454,8 +453,7 @@ namespace HPMSensor_SolteNo
             // The hex text is parsed as a uint, and its bytes are then reinterpreted as an
             // IEEE-754 single. For example, "3F800000" gives 1.0f and "C0000000" gives -2.0f. The
             // input must be 1 to 8 hex digits; an empty string throws.
-            var dVal = BitConverter.ToSingle(BitConverter.GetBytes(uint.Parse(hexString, System.Globalization.NumberStyles.AllowHexSpecifier)), 0);
-            return dVal;
+            return BitConverter.ToSingle(BitConverter.GetBytes(uint.Parse(hexString, System.Globalization.NumberStyles.AllowHexSpecifier)), 0);
         }
 
         private void GetSerialNumberFromEPPROM()
@@ -694,7 +692,7 @@ namespace HPMSensor_SolteNo
 
                 // Success requires one piece, after splitting on "41" and "42" and trimming, to
                 // equal "3C". Any other reply, or an exception, leaves the result at 11.
-                if (!string.IsNullOrEmpty(resultString.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand))))
+                if (!string.IsNullOrEmpty(resultString.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand))))
                 {
                     result = 0; //Configured successfully!
                 }
@@ -765,14 +763,14 @@ namespace HPMSensor_SolteNo
             // text after the last whole frame is kept for the next read.
             MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){10}42)");
             strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
-            string[] valuesResults = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-            int valuesCount = valuesResults.Count();
+            string[] strFrames = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            int valuesCount = strFrames.Count();
             for (int i = 0; i < valuesCount; i++)
             {
-                string values = Convert.ToString(valuesResults[i]).Trim();
-                if (values.EndsWith("42"))
+                string strFrame = strFrames[i].Trim();
+                if (strFrame.EndsWith("42"))
                 {
-                    string[] splitrowValue = values.Split(' ');
+                    string[] splitrowValue = strFrame.Split(' ');
                     if (splitrowValue.Count() == 11)
                     {
                         double iSumPressureRaw = 0;
@@ -785,7 +783,7 @@ namespace HPMSensor_SolteNo
                         double avgPressureActual = 0;
                         double avgTemperatureRaw = 0;
                         double avgTemperatureActual = 0;
-                        int avgTimeStamp = 0;
+                        int iTimeStamp = 0;
                         // With iAvgRate 0 the row is summed once. Otherwise frames are kept,
                         // across reads too, until iAvgRate of them are in; then their sums give
                         // one sample.
@@ -816,7 +814,7 @@ namespace HPMSensor_SolteNo
                             avgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             avgTemperatureActual = (iSumTemperatureActual / iAvgRate);
                             // The sample spans all its frames, so its interval is their sum.
-                            avgTimeStamp = (int)(iSumTimeStamp);
+                            iTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -825,7 +823,7 @@ namespace HPMSensor_SolteNo
 
                             avgTemperatureRaw = Convert.ToInt32(iSumTemperatureRaw);
                             avgTemperatureActual = (iSumTemperatureActual);
-                            avgTimeStamp = (int)(iSumTimeStamp);
+                            iTimeStamp = iSumTimeStamp;
                         }
 
                         LocalPressureADC.Add(Convert.ToInt32(avgPressureActual));
@@ -833,7 +831,7 @@ namespace HPMSensor_SolteNo
                         ConvertToPresentage(Convert.ToInt32(avgPressureActual));
                         LocalTemperatureADC.Add(Convert.ToInt32(avgTemperatureActual));
                         LocalTemperatureData.Add(avgTemperatureActual);
-                        LocalTimeStampData.Add(Convert.ToInt32(avgTimeStamp));
+                        LocalTimeStampData.Add(iTimeStamp);
                         // LocalArraySize counts the accepted frames and is returned as text in
                         // Sensor_Read's ArraySize.
                         LocalArraySize++;
@@ -848,10 +846,10 @@ namespace HPMSensor_SolteNo
 
             // Tokens 3 and 4 form a big-endian 16-bit value. For example, 12 34 gives 0x12 * 256 +
             // 0x34 = 4660.
-            var a2 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[3]), NumberStyles.HexNumber));
-            var a3 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[4]), NumberStyles.HexNumber));
+            var iPressureHigh = int.Parse(splitrowValue[3], NumberStyles.HexNumber);
+            var iPressureLow = int.Parse(splitrowValue[4], NumberStyles.HexNumber);
 
-            int absolutePressureRawValue = a2 * 256 + a3;
+            int absolutePressureRawValue = iPressureHigh * 256 + iPressureLow;
             iSumPressureActual = iSumPressureActual + absolutePressureRawValue;
 
             #endregion
@@ -859,10 +857,9 @@ namespace HPMSensor_SolteNo
             #region Temperature Calculation
 
             // Tokens 5 and 6 form the temperature the same way. 07 FF gives 2047.
-            var b1 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[5]), NumberStyles.HexNumber));
-            var b2 = Convert.ToInt32(int.Parse(Convert.ToString(splitrowValue[6]), NumberStyles.HexNumber));
-            int temeratureValue = b1 * 256 + b2;
-            int iTempValue = temeratureValue;
+            var iTemperatureHigh = int.Parse(splitrowValue[5], NumberStyles.HexNumber);
+            var iTemperatureLow = int.Parse(splitrowValue[6], NumberStyles.HexNumber);
+            int iTempValue = iTemperatureHigh * 256 + iTemperatureLow;
 
             iSumTemperatureActual = iSumTemperatureActual + iTempValue;
 
@@ -872,7 +869,7 @@ namespace HPMSensor_SolteNo
 
             // Tokens 8 and 9 are joined as hex text and then halved. For example, 00 10 gives 16,
             // and 16 * 0.5 = 8. Convert.ToInt32 rounds halves to even, so 1 gives 0 and 3 gives 2.
-            int timestamp = Convert.ToInt32((double)Convert.ToInt32(UInt64.Parse(Convert.ToString(splitrowValue[8]) + Convert.ToString(splitrowValue[9]), NumberStyles.HexNumber)) * 0.5); // Sampling time = 0.5s so multiply with 0.5
+            int timestamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(splitrowValue[8] + splitrowValue[9], NumberStyles.HexNumber)) * 0.5); // Sampling time = 0.5s so multiply with 0.5
 
             iSumTimeStamp = iSumTimeStamp + timestamp;
 
@@ -882,8 +879,7 @@ namespace HPMSensor_SolteNo
         private double ConvertToPresentage(int pressureRaw)
         {
             // Raw 13107 maps to 80 and raw 0 maps to 0. The value grows linearly in between.
-            double cal2 = ((pressureRaw) * 80) / (13107d);
-            return cal2;
+            return ((pressureRaw) * 80) / (13107d);
         }
 
         /// <summary>
@@ -895,14 +891,14 @@ namespace HPMSensor_SolteNo
             StringBuilder sb = new StringBuilder();
             for (int i = start; i <= (end - 1); i++)
             {
-                sb.Append(Convert.ToString(Convert.ToChar(int.Parse(hexString[i], System.Globalization.NumberStyles.HexNumber))));
+                sb.Append(Convert.ToChar(int.Parse(hexString[i], System.Globalization.NumberStyles.HexNumber)));
             }
             return sb.ToString();
         }
 
-        private int TemperatureRightShift(string hexString)
+        private int SignExtendTemperature(string hexString)
         {
-            var iDecimalData = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            var iDecimalData = int.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
             double result = 0;
 
             // This interprets the value as a 14-bit two's-complement number. Values above 8192 are
@@ -920,16 +916,16 @@ namespace HPMSensor_SolteNo
             return (int)result;
         }
 
-        private double PressureRawDataFromEPPROM(string hexString)
+        private double SignExtendPressure(string hexString)
         {
-            var intValue = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            var intValue = int.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
             double result = 0;
 
             // This interprets the value as a 24-bit two's-complement number. Values above 8388608
             // lose 16777216, so 0xFFFFFE gives -2.
             if (intValue > Math.Pow(2, 24) / 2)
             {
-                result = (double)(intValue - Math.Pow(2, 24));
+                result = intValue - Math.Pow(2, 24);
             }
             else
             {
@@ -939,7 +935,7 @@ namespace HPMSensor_SolteNo
             return result;
         }
 
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             // Raw 1638 gives DRangeData, and raw 14745 (1638 + 13107) gives twice DRangeData. The
             // result is rounded to 3 decimals with halves rounded away from zero.
@@ -950,11 +946,11 @@ namespace HPMSensor_SolteNo
             return (Math.Round(finalResult, 3, MidpointRounding.AwayFromZero));
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // Raw 0 gives -50 and raw 2047 gives 150. The result is rounded to 2 decimals with
             // halves rounded away from zero.
-            var finalResult = (double)(tempratureRawData / 2047d * 200 - 50);
+            var finalResult = tempratureRawData / 2047d * 200 - 50;
             return (Math.Round(finalResult, 2, MidpointRounding.AwayFromZero));
         }
 
@@ -962,12 +958,9 @@ namespace HPMSensor_SolteNo
         {
             // The rate is written as 2 hex digits. 9 gives "09", 16 gives "10" and 10 gives "0A".
             string hexSampleDataRate = sampleDataRate.ToString("X2");
-            // Format "{0:x}" applied to a string argument leaves the text unchanged.
-            string hexSampleDataRateString = String.Format("{0:x}", hexSampleDataRate);
             // The command has four tokens: config code, rate, mode (00 for normal, 01 otherwise),
             // and sensor rate. For example: "3C 09 00 03".
-            string dataRateCommand = configCommand + " " + hexSampleDataRateString + " " + (isNormalMode ? "00" : "01") + " " + GetDataRateHex(isNormalMode, sensorDataRate);
-            return dataRateCommand;
+            return configCommand + " " + hexSampleDataRate + " " + (isNormalMode ? "00" : "01") + " " + GetDataRateHex(isNormalMode, sensorDataRate);
         }
 
         /// <summary>
@@ -1478,12 +1471,12 @@ namespace HPMSensor_SolteNo
                 // The built-in Users group is given Modify on the folder only when this call
                 // creates it. That lets other accounts append to their own log in the shared
                 // folder. An existing folder keeps its current rules.
-                SecurityIdentifier everyone = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                SecurityIdentifier usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
                 if (!Directory.Exists(folder))
                 {
                     DirectoryInfo directoryInfo = Directory.CreateDirectory(folder);
                     DirectorySecurity security = directoryInfo.GetAccessControl();
-                    FileSystemAccessRule accessRule = new FileSystemAccessRule(everyone, FileSystemRights.Modify, AccessControlType.Allow);
+                    FileSystemAccessRule accessRule = new FileSystemAccessRule(usersSid, FileSystemRights.Modify, AccessControlType.Allow);
                     bool result;
                     security.ModifyAccessRule(AccessControlModification.Add, accessRule, out result);
                     directoryInfo.SetAccessControl(security);

@@ -52,14 +52,14 @@ namespace HSCSensor_SolteNo
                 // The log goes to a shared ProgramData folder. When the folder is first created,
                 // the Users group is given Modify rights so that other accounts can append to the
                 // same logs.
-                string COMF = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
+                string strFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
                 // There is one file per user per day. For example, the file name is
                 // ErrorLog_<user>_DDMMYY.txt.
                 String logname = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
-                String path = COMF + "\\" + logname;
-                if (!Directory.Exists(COMF))
+                String path = strFolderPath + "\\" + logname;
+                if (!Directory.Exists(strFolderPath))
                 {
-                    DirectoryInfo di = Directory.CreateDirectory(COMF);
+                    DirectoryInfo di = Directory.CreateDirectory(strFolderPath);
                     DirectorySecurity ds = di.GetAccessControl();
 
                     SecurityIdentifier sid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
@@ -119,14 +119,14 @@ namespace HSCSensor_SolteNo
                 if (OpenPort())
                 {
                     WriteLog(null, "Port open");
-                    string initCommand = CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + initCommand.ToString());
+                    string strInitCommand = CreateInitializeCommand(PartNo);
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + strInitCommand);
 
                     // The command always begins with "3A", so it is empty only when
                     // CreateInitializeCommand caught an exception.
-                    if (!string.IsNullOrEmpty(initCommand))
+                    if (!string.IsNullOrEmpty(strInitCommand))
                     {
-                        rValue = writeInitializeCommand(0, initCommand);
+                        rValue = writeInitializeCommand(0, strInitCommand);
                         WriteLog(null, "Part Number: " + PartNo + " Init Command:" + rValue.ToString());
                         if (rValue.Equals(0))
                         {
@@ -163,7 +163,7 @@ namespace HSCSensor_SolteNo
         /// command returns 3. Any other reply is retried once and then returns 1. The 4-second
         /// sleep is the only wait for the reply, and it adds up to 8 seconds with the retry.
         /// </summary>
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             byte[] cmdBytes = HexToByte(strCommand);
             comPort.Write(cmdBytes, 0, cmdBytes.Length);
@@ -185,7 +185,7 @@ namespace HSCSensor_SolteNo
             }
             else
             {
-                if (isFirst == 0)
+                if (iRetry == 0)
                 {
                     return writeInitializeCommand(1, strCommand);
                 }
@@ -206,31 +206,31 @@ namespace HSCSensor_SolteNo
                 // in a fixed order, and the first caption that matches wins.
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    var portCapType = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
 
-                    if (portCapType.Count() > 0)
+                    if (portCaptions.Count() > 0)
                     {
-                        string strMatchedName = portCapType.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (strMatchedName == null)
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            strMatchedName = portCapType.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (strMatchedName == null)
+                        if (strPortCaption == null)
                         {
-                            strMatchedName = portCapType.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
                         }
-                        if (strMatchedName == null)
+                        if (strPortCaption == null)
                         {
-                            strMatchedName = portCapType.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
                         
-                        if (!string.IsNullOrEmpty(strMatchedName))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int portIndex = 0; portIndex < portNames.Count(); portIndex++)
                             {
                                 // The caption names its port in brackets, for example "(COM3)",
                                 // so "COM1" does not match a caption that holds "(COM12)".
-                                if (strMatchedName.ToLower().Contains("(" + portNames[portIndex].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + portNames[portIndex].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -245,9 +245,9 @@ namespace HSCSensor_SolteNo
                                         // so the board must be configured for exactly 128000.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(portNames[portIndex]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = portNames[portIndex];
                                         comPort.Open();
                                         return true;
                                     }
@@ -279,41 +279,41 @@ namespace HSCSensor_SolteNo
                 string rValue = initCommand;
                 char[] partNo = partNumber.ToArray();
                 //Setting index 
-                char zeroIndex = partNo[partNo.Length - 3];
-                if (zeroIndex.Equals('S'))
+                char chSetting = partNo[partNo.Length - 3];
+                if (chSetting.Equals('S'))
                 {
                     rValue = rValue + " 02 00";
                 }
-                else if (Char.IsNumber(zeroIndex))
+                else if (Char.IsNumber(chSetting))
                 {
                     // This condition is always true, because every value is at least 0. Any digit
                     // yields " 01 " followed by the digit and "8".
-                    if (Convert.ToInt32(zeroIndex) >= 0 || Convert.ToInt32(zeroIndex) <= 9)
+                    if (Convert.ToInt32(chSetting) >= 0 || Convert.ToInt32(chSetting) <= 9)
                     {
-                        rValue = rValue + " 01 " + Convert.ToString(zeroIndex) + "8";
+                        rValue = rValue + " 01 " + Convert.ToString(chSetting) + "8";
                     }
                 }
-                else if (zeroIndex.Equals('A'))
+                else if (chSetting.Equals('A'))
                 {
                     rValue = rValue + " 03 00";
                 }
                 //setting output index
-                char firstIndex = partNo[partNo.Length - 2];
+                char chOutput = partNo[partNo.Length - 2];
                 // The two if-chains both test the same character. D, T, A and S append two bytes,
                 // and any other letter appends only " 00 00".
-                if (firstIndex.Equals('D') || firstIndex.Equals('T'))
+                if (chOutput.Equals('D') || chOutput.Equals('T'))
                 {
                     rValue = rValue + " 01";
                 }
-                else if (firstIndex.Equals('A') || firstIndex.Equals('S'))
+                else if (chOutput.Equals('A') || chOutput.Equals('S'))
                 {
                     rValue = rValue + " 02";
                 }
-                if (firstIndex.Equals('D') || firstIndex.Equals('S'))
+                if (chOutput.Equals('D') || chOutput.Equals('S'))
                 {
                     rValue = rValue + " 01";
                 }
-                else if (firstIndex.Equals('A') || firstIndex.Equals('T'))
+                else if (chOutput.Equals('A') || chOutput.Equals('T'))
                 {
                     rValue = rValue + " 02";
                 }
@@ -323,16 +323,16 @@ namespace HSCSensor_SolteNo
                 }
 
                 //Setting interface index
-                char secondIndex = partNo[partNo.Length - 12];
-                if (secondIndex == 'D')
+                char chInterface = partNo[partNo.Length - 12];
+                if (chInterface == 'D')
                 {
                     rValue = rValue + " 03";
                 }
-                else if (secondIndex == 'M')
+                else if (chInterface == 'M')
                 {
                     rValue = rValue + " 04";
                 }
-                else if (secondIndex == 'S')
+                else if (chInterface == 'S')
                 {
                     rValue = rValue + " 05";
                 }
@@ -375,8 +375,8 @@ namespace HSCSensor_SolteNo
                 avgFrames.Clear();
                 strPartialFrame = string.Empty;
 
-                var initCommand = result.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
-                if (!string.IsNullOrEmpty(initCommand))
+                var strConfigAck = result.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand));
+                if (!string.IsNullOrEmpty(strConfigAck))
                 {
                     rValue = 0;
                 }
@@ -392,15 +392,12 @@ namespace HSCSensor_SolteNo
             // The rate is written as 2 hex digits. Example: 20 gives "14" and 10 gives "0A".
             string sResult = DataRate.ToString("X2");
 
-            string hexString = string.Format("{0:x}", sResult);
-
-            return configCommand + " " + hexString;
+            return configCommand + " " + sResult;
         }
 
         public int Sensor_GetInfo(string SerialNo, int len)
         {
-            int rValue = 0;
-            return rValue;
+            return 0;
         }
         /// <summary>
         /// This many frames are averaged into one sample. A value of 0 or less means no
@@ -468,15 +465,15 @@ namespace HSCSensor_SolteNo
             // kept for the next read.
             MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
             strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
-            string[] splitRowValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-            int Count = splitRowValues.Count();
+            string[] rows = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            int Count = rows.Count();
             for (int iCounter = 0; iCounter < Count; iCounter++)
             {
-                string splitrowValue = Convert.ToString(splitRowValues[iCounter]).Trim();
-                if (splitrowValue.EndsWith("42"))
+                string rowValue = rows[iCounter].Trim();
+                if (rowValue.EndsWith("42"))
                 {
-                    string[] rvalue = splitrowValue.Split(' ');
-                    if (rvalue.Count() == 7)
+                    string[] splitrowValue = rowValue.Split(' ');
+                    if (splitrowValue.Count() == 7)
                     {
                         double iSumPressureADC = 0;
                         double iSumPressureData = 0;
@@ -494,11 +491,11 @@ namespace HSCSensor_SolteNo
                         // their sums are divided by iAvgRate to give one sample.
                         if (iAvgRate == 0)
                         {
-                            AvgTempPressure(rvalue, ref iSumPressureADC, ref iSumPressureData, ref iSumTemperatureADC, ref iSumTemperatureData, ref iSumTimeStamp);
+                            AvgTempPressure(splitrowValue, ref iSumPressureADC, ref iSumPressureData, ref iSumTemperatureADC, ref iSumTemperatureData, ref iSumTimeStamp);
                         }
                         else
                         {
-                            avgFrames.Add(rvalue);
+                            avgFrames.Add(splitrowValue);
                             if (avgFrames.Count < iAvgRate)
                             {
                                 continue;
@@ -521,7 +518,7 @@ namespace HSCSensor_SolteNo
                             iAvgTemperatureData = iSumTemperatureData / iAvgRate;
 
                             // The sample spans all its frames, so its interval is their sum.
-                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            iAvgTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -531,7 +528,7 @@ namespace HSCSensor_SolteNo
                             iAvgTemperatureADC = Convert.ToInt32(iSumTemperatureADC);
                             iAvgTemperatureData = iSumTemperatureData;
 
-                            iAvgTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            iAvgTimeStamp = iSumTimeStamp;
                         }
 
                         LocalPressureADC.Add(iAvgPressureADC);
@@ -551,23 +548,23 @@ namespace HSCSensor_SolteNo
         {
             // Fields 0 and 1 hold the pressure count, 2 and 3 the temperature, and 4 and 5 the
             // timestamp. Field 6 is the trailing "42" frame marker.
-            int iPressureRow = Convert.ToInt32(ulong.Parse(PressureAnd3F(Convert.ToString(splitrowValue[0])) + Convert.ToString(splitrowValue[1]), System.Globalization.NumberStyles.HexNumber));  // pressure value
+            int iPressureRaw = Convert.ToInt32(ulong.Parse(PressureAnd3F(splitrowValue[0]) + splitrowValue[1], System.Globalization.NumberStyles.HexNumber));  // pressure value
             // The returned value is discarded, so this call changes nothing.
-            ConvertToPresentage(iPressureRow);
-            double iPressureValue = FindPressurePressentage(iPressureRow);
-            iSumPressureRaw = iSumPressureRaw + iPressureRow;
+            ConvertToPresentage(iPressureRaw);
+            double iPressureValue = FindPressureValue(iPressureRaw);
+            iSumPressureRaw = iSumPressureRaw + iPressureRaw;
             iSumPressureActual = iSumPressureActual + iPressureValue;
 
-            string sTemperatureRow = Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]);
-            int iTemperatureRow = TemperatureRightShift(sTemperatureRow);
-            double iTemperatureValue = FindTemperaturePressentage(iTemperatureRow);
-            iSumTemperatureRaw = iSumTemperatureRaw + iTemperatureRow;
+            string sTemperatureHex = splitrowValue[2] + splitrowValue[3];
+            int iTemperatureRaw = TemperatureRightShift(sTemperatureHex);
+            double iTemperatureValue = FindTemperatureValue(iTemperatureRaw);
+            iSumTemperatureRaw = iSumTemperatureRaw + iTemperatureRaw;
             iSumTemperatureActual = iSumTemperatureActual + iTemperatureValue;
 
             // The timestamp count is halved and rounded to the nearest integer. For example,
             // 0x0005 gives 2.5, which Convert rounds half-to-even to 2.
-            int iTimestampPercent = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
-            iSumTimeStamp = iSumTimeStamp + iTimestampPercent;
+            int iTimeStamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(splitrowValue[4] + splitrowValue[5], System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            iSumTimeStamp = iSumTimeStamp + iTimeStamp;
         }
 
         private double ConvertToPresentage(Int32 pressureRaw)
@@ -579,7 +576,7 @@ namespace HSCSensor_SolteNo
         {
             // The two bytes form a 16-bit word, and shifting right by 5 keeps the top 11 bits. For
             // example, "FFE0" becomes 0xFFE0 >> 5 = 2047.
-            return Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber)) >> 5;
+            return Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber) >> 5;
         }
 
         private string PressureAnd3F(string hexString)
@@ -588,37 +585,37 @@ namespace HSCSensor_SolteNo
             // status bits. With the second byte this gives a 14-bit count of 0..16383. The result
             // is formatted without padding, so "05" becomes "5", but prefixing it to a 2-digit low
             // byte still parses the same.
-            Int32 iData = Convert.ToInt32(Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
+            Int32 iData = Int32.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
             return string.Format("{0:X}", (iData & 0x3F));
         }
 
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             double outputMin = 0f;
             double outputMax = 0f;
             char[] partNo = selectedPartNumber.ToArray();
             // The character two from the end picks the output window. Any letter other than A, B,
-            // C or F leaves both bounds at 0, so val6 is 0 and the division gives infinity or NaN.
-            char secondIndex = partNo[partNo.Length - 2];
+            // C or F leaves both bounds at 0, so denominator is 0 and the division gives infinity or NaN.
+            char chOutput = partNo[partNo.Length - 2];
 
-            if (secondIndex.Equals('A'))
+            if (chOutput.Equals('A'))
             {
                 // This window is 10% to 90% of 16384 counts. The other windows are 5%-95%, 5%-85%
                 // and 4%-94%.
                 outputMin = 1638.4;
                 outputMax = 14745.6;
             }
-            else if (secondIndex.Equals('B'))
+            else if (chOutput.Equals('B'))
             {
                 outputMin = 819.2;
                 outputMax = 15564.8;
             }
-            else if (secondIndex.Equals('C'))
+            else if (chOutput.Equals('C'))
             {
                 outputMin = 819.2;
                 outputMax = 13926.4;
             }
-            else if (secondIndex.Equals('F'))
+            else if (chOutput.Equals('F'))
             {
                 outputMin = 655.36;
                 outputMax = 15400.96;
@@ -627,12 +624,12 @@ namespace HSCSensor_SolteNo
             // This maps the raw count linearly from the transfer-function window onto the range.
             // For example, with window 1638.4..14745.6 and range -60..60, a raw count of 8192
             // gives (8192-1638.4)*120/13107.2 - 60 = 0.000.
-            var valfinal = (pressureRawData - outputMin) * (RangeData.OutputMax - RangeData.OutputMin);
-            var val6 = outputMax - outputMin;
-            return Math.Round((valfinal / val6) + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
+            var numerator = (pressureRawData - outputMin) * (RangeData.OutputMax - RangeData.OutputMin);
+            var denominator = outputMax - outputMin;
+            return Math.Round((numerator / denominator) + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // This maps an 11-bit count 0..2047 linearly onto -50..150. For example, 1023 gives
             // 49.95 and 2047 gives 150.00.
@@ -677,7 +674,7 @@ namespace HSCSensor_SolteNo
             msg = msg.Replace(" ", "");
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
 

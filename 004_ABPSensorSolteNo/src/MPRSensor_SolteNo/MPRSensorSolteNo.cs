@@ -68,9 +68,9 @@ namespace MPRSensor_SolteNo
                 string sFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
 
                 // There is one log file per user per day.
-                string sPathLog = "ErrorLog_" + Environment.UserName + "_" +  DateTime.Now.ToString("ddMMyy") + ".txt";
+                string sFileName = "ErrorLog_" + Environment.UserName + "_" +  DateTime.Now.ToString("ddMMyy") + ".txt";
 
-                string sPath = System.IO.Path.Combine(sFolderPath,sPathLog);
+                string sPath = System.IO.Path.Combine(sFolderPath,sFileName);
                 if (!Directory.Exists(sFolderPath))
                 {
                     // Try to create the directory.
@@ -79,8 +79,8 @@ namespace MPRSensor_SolteNo
                     // Built-in Users get Modify rights on the new folder, so logs written under
                     // different accounts can share it.
                     DirectorySecurity _acl = Info.GetAccessControl();
-                    SecurityIdentifier _everyone = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
-                    FileSystemAccessRule rule = new FileSystemAccessRule(_everyone, FileSystemRights.Modify, AccessControlType.Allow);
+                    SecurityIdentifier usersSid = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                    FileSystemAccessRule rule = new FileSystemAccessRule(usersSid, FileSystemRights.Modify, AccessControlType.Allow);
                     bool isrule = false;
                     _acl.ModifyAccessRule(AccessControlModification.Add, rule, out isrule);
                     Info.SetAccessControl(_acl);
@@ -129,7 +129,7 @@ namespace MPRSensor_SolteNo
                 {
                     WriteLog(null, "Port open");
                     string sCommand = CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + sCommand.ToString());
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + sCommand);
                     if (!string.IsNullOrEmpty(sCommand))
                     {
                         iRetVal = writeInitializeCommand(0, sCommand);
@@ -167,7 +167,7 @@ namespace MPRSensor_SolteNo
             return iRetVal;
         }
 
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             // convert to byte
             byte[] bInitCmd = HexToByte(strCommand);
@@ -198,7 +198,7 @@ namespace MPRSensor_SolteNo
             {
                 // Only the first attempt recurses, so there are at most two writes and eight
                 // seconds of waiting.
-                if (isFirst == 0)
+                if (iRetry == 0)
                 {
                     return writeInitializeCommand(1, strCommand);
                 }
@@ -222,38 +222,38 @@ namespace MPRSensor_SolteNo
                 using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
                     var portnames = SerialPort.GetPortNames();
-                    var ports = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
 
-                    if (ports.Count() > 0)
+                    if (portCaptions.Count() > 0)
                     {
                         // Adapters are tried in a fixed vendor order, and the first caption that
                         // matches wins.
-                        string PortName = ports.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
 
 
-                        if (PortName == null)
+                        if (strPortCaption == null)
                         {
-                            PortName = ports.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
 
-                        if (PortName == null)
+                        if (strPortCaption == null)
                         {
-                            PortName = ports.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
                         }
 
-                        if (PortName == null)
+                        if (strPortCaption == null)
                         {
-                            PortName = ports.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
 
-                        if (!string.IsNullOrEmpty(PortName))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int iCount = 0; iCount < portnames.Count(); iCount++)
                             {
                                 // The caption has to contain the port name in brackets, such as
                                 // (COM3), to tie the WMI entry to a port that SerialPort can open,
                                 // so "COM1" does not match "(COM12)".
-                                if (PortName.ToLower().Contains("(" + portnames[iCount].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + portnames[iCount].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -272,9 +272,9 @@ namespace MPRSensor_SolteNo
                                         // bit and no parity.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(portnames[iCount]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = portnames[iCount];
 
                                         comPort.Open();
                                         // The first port that opens is used, and no further ports
@@ -418,7 +418,7 @@ namespace MPRSensor_SolteNo
 
                 // The reply is cut at the frame markers 41 and 42. Config counts as accepted only
                 // if one trimmed piece is exactly the config byte 3C.
-                if (!string.IsNullOrEmpty(strResponse.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand))))
+                if (!string.IsNullOrEmpty(strResponse.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand))))
                 {
                     result = ((int)ExitCode.Success);
                 }
@@ -434,8 +434,7 @@ namespace MPRSensor_SolteNo
         {
             // DataRate is written as 2 hex digits. For example, 16 gives "10" and 10 gives "0A".
             string hex = DataRate.ToString("X2");
-            string myString = String.Format("{0:x}", hex);
-            return configCommand + " " + myString;
+            return configCommand + " " + hex;
         }
         #endregion
 
@@ -491,8 +490,8 @@ namespace MPRSensor_SolteNo
 
                 comPort.Read(bResponseData, (int)ExitCode.Success, iResponse);
 
-                string result1 = strPartialFrame + ByteToHex(bResponseData);
-                AddReadValues(result1, isAutoZeroFeature);
+                string strResponse = strPartialFrame + ByteToHex(bResponseData);
+                AddReadValues(strResponse, isAutoZeroFeature);
 
                 TimeStamp = LocalTimeStampData.ToArray();
                 TemperatureADC = LocalTemperatureADC.ToArray();
@@ -533,10 +532,10 @@ namespace MPRSensor_SolteNo
             strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
             string[] splitValues = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
 
-            int lenaray = splitValues.Count();
-            for (int j = 0; j < lenaray; j++)
+            int iFrameCount = splitValues.Count();
+            for (int j = 0; j < iFrameCount; j++)
             {
-                string rowvalue = Convert.ToString(splitValues[j]).Trim();
+                string rowvalue = splitValues[j].Trim();
 
                 if (rowvalue.EndsWith("42"))
                 {
@@ -547,7 +546,7 @@ namespace MPRSensor_SolteNo
                     {
                         double iSumPressureActual = 0, iSumTemperatureRaw = 0;
                         int iSumTimeStamp = 0;
-                        double dPAvg = 0, dTAvg = 0;
+                        double dSumPressureRaw = 0, dSumTemperature = 0;
                         int fTimeStamp = 0, lPressure = 0, lTemperature = 0;
                         double dPressure = 0, dTemperature = 0;
 
@@ -559,7 +558,7 @@ namespace MPRSensor_SolteNo
                         {
                             for (int iAvg = 0; iAvg < 5; iAvg++)
                             {
-                                 AvgTempPressure(splitrowValue, ref dPAvg, ref iSumPressureActual, ref iSumTemperatureRaw, ref dTAvg, ref iSumTimeStamp);
+                                 AvgTempPressure(splitrowValue, ref dSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref dSumTemperature, ref iSumTimeStamp);
 
                             }
 
@@ -578,7 +577,7 @@ namespace MPRSensor_SolteNo
                         // With a rate of 0 the frame is added once and never divided.
                         if (iAvgRate == 0)
                         {
-                             AvgTempPressure(splitrowValue, ref dPAvg, ref iSumPressureActual, ref iSumTemperatureRaw, ref dTAvg, ref iSumTimeStamp);
+                             AvgTempPressure(splitrowValue, ref dSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref dSumTemperature, ref iSumTimeStamp);
 
                         }
                         else
@@ -592,7 +591,7 @@ namespace MPRSensor_SolteNo
                             }
                             foreach (string[] avgFrame in avgFrames)
                             {
-                                 AvgTempPressure(avgFrame, ref dPAvg, ref iSumPressureActual, ref iSumTemperatureRaw, ref dTAvg, ref iSumTimeStamp);
+                                 AvgTempPressure(avgFrame, ref dSumPressureRaw, ref iSumPressureActual, ref iSumTemperatureRaw, ref dSumTemperature, ref iSumTimeStamp);
 
                             }
                             avgFrames.Clear();
@@ -602,20 +601,20 @@ namespace MPRSensor_SolteNo
                         if (iAvgRate > 0)
                         {
                             // Convert.ToInt32 rounds halves to even, so 2.5 becomes 2.
-                            lPressure = Convert.ToInt32(dPAvg / iAvgRate);
+                            lPressure = Convert.ToInt32(dSumPressureRaw / iAvgRate);
                             dPressure = (iSumPressureActual / iAvgRate) -  dAutoZero;
                             lTemperature = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
-                            dTemperature = (dTAvg / iAvgRate);
+                            dTemperature = (dSumTemperature / iAvgRate);
                             // The sample spans all its frames, so its interval is their sum.
-                            fTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            fTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
-                            lPressure = Convert.ToInt32(dPAvg);
+                            lPressure = Convert.ToInt32(dSumPressureRaw);
                             dPressure = iSumPressureActual - dAutoZero;
                             lTemperature = Convert.ToInt32(iSumTemperatureRaw);
-                            dTemperature = (dTAvg);
-                            fTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            dTemperature = (dSumTemperature);
+                            fTimeStamp = iSumTimeStamp;
 
 
                         }
@@ -641,22 +640,22 @@ namespace MPRSensor_SolteNo
             ref int iSumTimeStamp)
         {
             //040072 42 / 93FFB00888FB
-            int lPressureH = Convert.ToInt32(UInt64.Parse(Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]), NumberStyles.HexNumber));
-            double dPressurepersentage = FindPressurePressentage(lPressureH);
+            int iPressureRaw = Convert.ToInt32(UInt64.Parse(splitrowValue[1] + splitrowValue[2] + splitrowValue[3], NumberStyles.HexNumber));
+            double dPressureActual = FindPressureValue(iPressureRaw);
 
-            iSumPressureRaw = iSumPressureRaw + lPressureH;
-            iSumPressureActual = iSumPressureActual + dPressurepersentage;
+            iSumPressureRaw = iSumPressureRaw + iPressureRaw;
+            iSumPressureActual = iSumPressureActual + dPressureActual;
 
-            string sTeperatureRaw = Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]) + Convert.ToString(splitrowValue[6]);
-            int iTemperatureHex = TemperatureRightShift(sTeperatureRaw);
-            double dTemperaturePresentage = FindTemperaturePressentage(iTemperatureHex);
-            iSumTemperatureRaw = iSumTemperatureRaw + iTemperatureHex;
-            iSumTemperatureActual = iSumTemperatureActual + dTemperaturePresentage;
+            string sTemperatureHex = splitrowValue[4] + splitrowValue[5] + splitrowValue[6];
+            int iTemperatureRaw = HexToInt(sTemperatureHex);
+            double dTemperatureActual = FindTemperatureValue(iTemperatureRaw);
+            iSumTemperatureRaw = iSumTemperatureRaw + iTemperatureRaw;
+            iSumTemperatureActual = iSumTemperatureActual + dTemperatureActual;
 
             // The 16-bit timestamp is halved and rounded to even. For example, 0x0003 gives 1.5,
             // which becomes 2.
-            int timStampPackegeintervalX520 = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(Convert.ToString(splitrowValue[7]) + Convert.ToString(splitrowValue[8]), NumberStyles.HexNumber)) * 0.5);
-            iSumTimeStamp = iSumTimeStamp + timStampPackegeintervalX520;
+            int iTimeStamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(splitrowValue[7] + splitrowValue[8], NumberStyles.HexNumber)) * 0.5);
+            iSumTimeStamp = iSumTimeStamp + iTimeStamp;
         }
         #endregion
         #region Convert to Presentage
@@ -672,22 +671,21 @@ namespace MPRSensor_SolteNo
         /// </summary>
         /// <param name="hexString"></param>
         /// <returns></returns>
-        private int TemperatureRightShift(string hexString)
+        private int HexToInt(string hexString)
         {
             // The six hex digits are taken as they are. No bits are shifted out.
-            int num = Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
-            return num;
+            return Int32.Parse(hexString, NumberStyles.HexNumber);
         }
         #endregion
         #region "And 3F"
         private string PressureAnd3F(string hexString)
         {
-            int num = Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+            int num = Int32.Parse(hexString, NumberStyles.HexNumber);
             return String.Format("{0:X}", num & 0x3f);
         }
         #endregion
-        #region "Find Pressuer Pressentage"
-        private double FindPressurePressentage(int pressureRawData)
+        #region "Find Pressure Value"
+        private double FindPressureValue(int pressureRawData)
        {
 
             double dP_min = 0;
@@ -695,7 +693,7 @@ namespace MPRSensor_SolteNo
 
             // The last character of the part number chooses the 24-bit (A) or 22-bit (B) count
             // window.
-            char last = selectedPartNumber.ToArray()[selectedPartNumber.ToArray().Length - 1];
+            char last = selectedPartNumber[selectedPartNumber.Length - 1];
 
             //dP(min) ≙ P_min  and dP(max) ≙ P_max
 
@@ -719,12 +717,11 @@ namespace MPRSensor_SolteNo
             // This is a linear map from the raw count window onto the part's range. For an A part,
             // a raw value of 8388608 sits halfway between 1677721.6 and 15099494, so it maps to
             // half of OutputMax.
-            var pressurePresentage = Math.Round((((pressureRawData - dP_min) * (RangeData.OutputMax - RangeData.OutputMin))/(dP_max - dP_min) + RangeData.OutputMin), 3, MidpointRounding.AwayFromZero);
-            return pressurePresentage;
+            return Math.Round((((pressureRawData - dP_min) * (RangeData.OutputMax - RangeData.OutputMin))/(dP_max - dP_min) + RangeData.OutputMin), 3, MidpointRounding.AwayFromZero);
         }
-        #endregion "
-        #region Find temperature presentage
-        private double FindTemperaturePressentage(int tempratureRawData)
+        #endregion
+        #region Find temperature value
+        private double FindTemperatureValue(int tempratureRawData)
         {
             //dT(min) ≙ T_min  and dT(max) ≙ T_max
             double dT_min = 0;
@@ -735,8 +732,7 @@ namespace MPRSensor_SolteNo
 
             // The full 24-bit count range maps onto -40 to 85 °C. For example, 8388608 / 16777216
             // × 125 − 40 gives 22.5.
-            var temperaturePresentage = Math.Round((((tempratureRawData - dT_min) * (Temp_max - Temp_min) / dT_max) + Temp_min),2,MidpointRounding.AwayFromZero);
-            return temperaturePresentage;
+            return Math.Round((((tempratureRawData - dT_min) * (Temp_max - Temp_min) / dT_max) + Temp_min),2,MidpointRounding.AwayFromZero);
         }
         #endregion
         #endregion
@@ -781,7 +777,7 @@ namespace MPRSensor_SolteNo
             msg = msg.Replace(" ", "");
             byte[] comBuffer = new byte[msg.Length / 2];
             for (int i = 0; i < msg.Length; i += 2)
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
             return comBuffer;
         }
         #endregion
@@ -865,7 +861,7 @@ namespace MPRSensor_SolteNo
 
             };
 
-            // RangeData is read later by FindPressurePressentage for every frame.
+            // RangeData is read later by FindPressureValue for every frame.
             RangeData = pressureRangeDatas.FirstOrDefault(s => s.RangeValue.Equals(RangeValues));
         }
 

@@ -132,7 +132,7 @@ namespace SSCSensor_SolteNo
                     string strInitializeCommand = CreateInitializeCommand(PartNo);
                     // Logged before the empty check, so a rejected part number still appears in
                     // the log with an empty command.
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + strInitializeCommand.ToString());
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + strInitializeCommand);
                     if (!string.IsNullOrEmpty(strInitializeCommand))
                     {
                         initializeCommandres = writeInitializeCommand(0, strInitializeCommand);
@@ -168,10 +168,10 @@ namespace SSCSensor_SolteNo
         }
 
         /// <summary>
-        /// Sends the start command and checks the reply. isFirst is 0 on the first try and 1 on the
+        /// Sends the start command and checks the reply. iRetry is 0 on the first try and 1 on the
         /// retry, so the command is sent at most twice.
         /// </summary>
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             byte[] bytCommand = HexToByte(strCommand);
             comPort.Write(bytCommand, 0, bytCommand.Length);
@@ -191,7 +191,7 @@ namespace SSCSensor_SolteNo
                 return 3;
             else
             {
-                if (isFirst == 0)
+                if (iRetry == 0)
                     return writeInitializeCommand(1, strCommand);
                 else
                     return 1;
@@ -214,27 +214,26 @@ namespace SSCSensor_SolteNo
                 // caption is what carries the port name and the board keyword.
                 using (ManagementObjectSearcher manageObjSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    SerialPort.GetPortNames();
                     var comDeviceList = manageObjSearcher.Get().Cast<ManagementBaseObject>().ToList();
-                    var tmpComDeviceList = (from p in comDeviceList
-                                            select p["Caption"].ToString()).ToList();
-                    if (tmpComDeviceList.Count() > 0)
+                    var portCaptions = (from p in comDeviceList
+                                        select p["Caption"].ToString()).ToList();
+                    if (portCaptions.Count() > 0)
                     {
-                        string chosenCOM = tmpComDeviceList.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (chosenCOM == null)
-                            chosenCOM = tmpComDeviceList.FirstOrDefault(s => s.ToLower().Contains("arduino"));
-                        if (chosenCOM == null)
-                            chosenCOM = tmpComDeviceList.FirstOrDefault(s => s.ToLower().Contains("silicon"));
-                        if (chosenCOM == null)
-                            chosenCOM = tmpComDeviceList.FirstOrDefault(s => s.ToLower().Contains("genuino"));
-                        if (!string.IsNullOrEmpty(chosenCOM))
+                        string strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("silicon"));
+                        if (strPortCaption == null)
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int iPortNo = 0; iPortNo < comPortList.Count(); iPortNo++)
                             {
                                 // The caption names its port in brackets, as in "(COM12)", so
                                 // "COM1" does not match it. Port names are checked in the order
                                 // GetPortNames returns them, and the first one found is used.
-                                if (chosenCOM.ToLower().Contains("(" + comPortList[iPortNo].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + comPortList[iPortNo].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -250,9 +249,9 @@ namespace SSCSensor_SolteNo
                                         // read as the expected hex bytes.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = ((StopBits)Enum.Parse(typeof(StopBits), "One"));
-                                        comPort.Parity = ((Parity)Enum.Parse(typeof(Parity), "None"));
-                                        comPort.PortName = Convert.ToString(comPortList[iPortNo]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = comPortList[iPortNo];
                                         comPort.Open();
                                         return true;
                                     }
@@ -285,7 +284,7 @@ namespace SSCSensor_SolteNo
         {
             try
             {
-                // Stored before validation; FindPressurePressentage later reads the output letter
+                // Stored before validation; FindPressureValue later reads the output letter
                 // from this field.
                 selectedPartNumber = partNumber;
                 if (string.IsNullOrEmpty(partNumber) || !(partNumber.Substring(0, 3)).Equals("SSC"))
@@ -374,7 +373,7 @@ namespace SSCSensor_SolteNo
                 avgFrames.Clear();
                 strPartialFrame = string.Empty;
                 //Verify Response code 
-                string responseValue = strResult.Split(new[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                string responseValue = strResult.Split(new[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(responseValue))
                 {
                     configRes = 0;
@@ -393,8 +392,7 @@ namespace SSCSensor_SolteNo
         private string CreateConfigCommand(int DataRate)
         {
             string dataRate = DataRate.ToString("X2");
-            string strDataRate = String.Format("{0:x}", dataRate);
-            return configCommand + " " + strDataRate;
+            return configCommand + " " + dataRate;
         }
 
         /// <summary>
@@ -477,13 +475,13 @@ namespace SSCSensor_SolteNo
 
             MatchCollection frames = Regex.Matches(result, "41 ((?:[0-9A-F]{2} ){6}42)");
             strPartialFrame = frames.Count > 0 ? result.Substring(frames[frames.Count - 1].Index + frames[frames.Count - 1].Length) : result;
-            string[] splitData = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-            for (int i = 0, count = splitData.Count(); i < count; i++)
+            string[] rows = frames.Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            for (int i = 0, count = rows.Count(); i < count; i++)
             {
-                string newValue = Convert.ToString(splitData[i]).Trim();
-                if (newValue.EndsWith("42"))
+                string rowValue = rows[i].Trim();
+                if (rowValue.EndsWith("42"))
                 {
-                    string[] splitrowValue = newValue.Split(new[] { " " }, StringSplitOptions.None);
+                    string[] splitrowValue = rowValue.Split(new[] { " " }, StringSplitOptions.None);
                     if (splitrowValue.Count() == 7)
                     {
                         double iSumPressureRaw = 0.0, iSumPressureActual = 0.0, iSumTemperatureRaw = 0.0,
@@ -491,8 +489,8 @@ namespace SSCSensor_SolteNo
                         int iSumTimeStamp = 0;
                         int tmpPressureRaw = 0, tmpTempratureRaw = 0, tmpTimeStamp = 0;
 
-                        double pressureRaw;
-                        double tempratureRaw;
+                        double dPressureActual;
+                        double dTemperatureActual;
 
                         // With iAvgRate at 0 the frame is taken once and the sums are used as they
                         // are; dividing by zero is avoided in the branch below. Otherwise frames
@@ -520,30 +518,30 @@ namespace SSCSensor_SolteNo
                             // Convert.ToInt32 on a double rounds to the nearest even integer
                             // rather than truncating.
                             tmpPressureRaw = Convert.ToInt32(iSumPressureRaw / iAvgRate);
-                            pressureRaw = (iSumPressureActual / iAvgRate);
+                            dPressureActual = (iSumPressureActual / iAvgRate);
 
                             tmpTempratureRaw = Convert.ToInt32(iSumTemperatureRaw/ iAvgRate);
-                            tempratureRaw = (iSumTemperatureActual / iAvgRate);
+                            dTemperatureActual = (iSumTemperatureActual / iAvgRate);
 
                             // The sample spans all its frames, so its interval is their sum.
-                            tmpTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            tmpTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
                             tmpPressureRaw = Convert.ToInt32(iSumPressureRaw );
-                            pressureRaw = iSumPressureActual;
+                            dPressureActual = iSumPressureActual;
 
                             tmpTempratureRaw = Convert.ToInt32(iSumTemperatureRaw );
-                            tempratureRaw = iSumTemperatureActual;
+                            dTemperatureActual = iSumTemperatureActual;
 
-                            tmpTimeStamp = Convert.ToInt32(iSumTimeStamp ); // Avg time stamp
+                            tmpTimeStamp = iSumTimeStamp; // Avg time stamp
                         }
 
 
                         LocalPressureADC.Add(tmpPressureRaw);
-                        LocalPressureData.Add(pressureRaw);
+                        LocalPressureData.Add(dPressureActual);
                         LocalTemperatureADC.Add(tmpTempratureRaw);
-                        LocalTemperatureData.Add(tempratureRaw);
+                        LocalTemperatureData.Add(dTemperatureActual);
                         LocalTimeStampData.Add(tmpTimeStamp);
 
                         // Kept in step with the five lists so ArraySize equals each array's
@@ -562,23 +560,23 @@ namespace SSCSensor_SolteNo
             // The top two bits of the first pressure byte are masked off, leaving a 14-bit count
             // from 0 to 16383. For example, "46" and "00" give "6" + "00" = 0x600 = 1536. Dropping
             // the leading zero from "6" does not change the hex value.
-            int iTmpSumPressureRaw = Convert.ToInt32(ulong.Parse(PressureAnd3F(Convert.ToString(splitrowValue[0])) + Convert.ToString(splitrowValue[1]), System.Globalization.NumberStyles.HexNumber));
+            int iPressureRaw = Convert.ToInt32(ulong.Parse(PressureAnd3F(splitrowValue[0]) + splitrowValue[1], System.Globalization.NumberStyles.HexNumber));
             // This result is not added to any sum; only the raw count and the scaled pressure are
             // kept.
-            double tmpPressureRaw = ConvertToPresentage(iTmpSumPressureRaw);
-            double actualPressure = FindPressurePressentage(iTmpSumPressureRaw);
-            iSumPressureRaw += iTmpSumPressureRaw;
+            double tmpPressureRaw = ConvertToPresentage(iPressureRaw);
+            double actualPressure = FindPressureValue(iPressureRaw);
+            iSumPressureRaw += iPressureRaw;
             iSumPressureActual += actualPressure;
 
-            string temperature3rdand4throw = Convert.ToString(splitrowValue[2]) + Convert.ToString(splitrowValue[3]);
-            int tmpTempratureRaw = TemperatureRightShift(temperature3rdand4throw);
-            double tempratureRaw = FindTemperaturePressentage(tmpTempratureRaw);
+            string strTemperatureHex = splitrowValue[2] + splitrowValue[3];
+            int tmpTempratureRaw = TemperatureRightShift(strTemperatureHex);
+            double tempratureRaw = FindTemperatureValue(tmpTempratureRaw);
             iSumTemperatureRaw += tmpTempratureRaw;
             iSumTemperatureActual += tempratureRaw;
 
             // The 16-bit timestamp count is halved, e.g. 0x5710 = 22288 gives 11144.
             // Convert.ToInt32 rounds an odd count's .5 to the even neighbour.
-            int timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(Convert.ToString(splitrowValue[4]) + Convert.ToString(splitrowValue[5]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            int timestamp = Convert.ToInt32(Convert.ToInt32(ulong.Parse(splitrowValue[4] + splitrowValue[5], System.Globalization.NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp += timestamp;
         }
 
@@ -599,8 +597,8 @@ namespace SSCSensor_SolteNo
         /// </summary>
         private int TemperatureRightShift(string hexString)
         {
-            int decimalIndex = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
-            return decimalIndex >> 5;
+            int iRawValue = int.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
+            return iRawValue >> 5;
         }
         /// <summary>
         /// Returns the masked byte as hex without padding, so 0x06 becomes "6"; the caller appends
@@ -608,8 +606,8 @@ namespace SSCSensor_SolteNo
         /// </summary>
         private string PressureAnd3F(string hexString)
         {
-            int decimalIndex = Convert.ToInt32(int.Parse(hexString, System.Globalization.NumberStyles.HexNumber));
-            return String.Format("{0:X}", decimalIndex & 0x3F);
+            int iRawValue = int.Parse(hexString, System.Globalization.NumberStyles.HexNumber);
+            return String.Format("{0:X}", iRawValue & 0x3F);
         }
 
         /// <summary>
@@ -618,7 +616,7 @@ namespace SSCSensor_SolteNo
         /// to 90% of 16384. With a -1..1 range, a count of 8192 gives (8192 - 1638.4) * 2 / 13107.2
         /// - 1 = 0. RangeData must have been set by Sensor_Initialize first.
         /// </summary>
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             double outputMin = 0.0;
             double outputMax = 0.0;
@@ -651,11 +649,11 @@ namespace SSCSensor_SolteNo
             // Rounded to 3 decimals, with halves rounded away from zero.
             return Math.Round((numerator / denominator) + RangeData.OutputMin, 3, MidpointRounding.AwayFromZero);
         }
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // Maps 0..2047 onto -50 to 150, rounded to 2 decimals. For example, 776 gives 776 /
             // 2047 * 200 - 50 = 25.82.
-            return Math.Round(((tempratureRawData / 2047.0) * 200) - 50, 2, MidpointRounding.AwayFromZero); ;
+            return Math.Round(((tempratureRawData / 2047.0) * 200) - 50, 2, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -697,7 +695,7 @@ namespace SSCSensor_SolteNo
 
             for (int i = 0; i < msg.Length; i += 2)
 
-                comBuffer[i / 2] = (byte)Convert.ToByte(msg.Substring(i, 2), 16);
+                comBuffer[i / 2] = Convert.ToByte(msg.Substring(i, 2), 16);
 
             return comBuffer;
         }

@@ -96,8 +96,6 @@ namespace TS24BSensor_SolteNo
                 string strPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + strSensorCommonFolder;
                 string strFileName = "ErrorLog_" + Environment.UserName + "_" + DateTime.Now.ToString("ddMMyy") + ".txt";
                 string strFilePath = strPath + "\\" + strFileName;
-                var arrli = new ArrayList();
-                arrli.Sort();
 
                 // A new folder gives the built-in Users group Modify rights, so every local
                 // account can create and append log files there.
@@ -166,7 +164,7 @@ namespace TS24BSensor_SolteNo
                 {
                     WriteLog(null, "Port open");
                     string initializeCommand = this.CreateInitializeCommand(PartNo);
-                    WriteLog(null, "Part Number: " + PartNo + " Command:" + initializeCommand.ToString());
+                    WriteLog(null, "Part Number: " + PartNo + " Command:" + initializeCommand);
                     if (!string.IsNullOrEmpty(initializeCommand))
                     {
                         iResult = writeInitializeCommand(0, initializeCommand);
@@ -205,10 +203,10 @@ namespace TS24BSensor_SolteNo
         /// <summary>
         /// Writes Initialize Command
         /// </summary>
-        /// <param name="isFirst"></param>
+        /// <param name="iRetry"></param>
         /// <param name="strCommand"></param>
         /// <returns></returns>
-        private int writeInitializeCommand(int isFirst, string strCommand)
+        private int writeInitializeCommand(int iRetry, string strCommand)
         {
             // The init reply is read only after a fixed 4 second wait, because Read takes whatever
             // is buffered at that moment.
@@ -231,7 +229,7 @@ namespace TS24BSensor_SolteNo
             }
             // Any other reply is retried exactly once. The second failure returns 1, which makes
             // Sensor_Initialize close the port.
-            if (isFirst == 0)
+            if (iRetry == 0)
             {
                 return writeInitializeCommand(1, strCommand);
             }
@@ -255,7 +253,7 @@ namespace TS24BSensor_SolteNo
             byte[] rxbuffer = new byte[bytesRead];
             comPort.Read(rxbuffer, 0, bytesRead);
             string result = ByteToHex(rxbuffer);
-            return result.ToString().Split(' ');
+            return result.Split(' ');
         }
 
         #region --Supportive Methods--
@@ -273,33 +271,32 @@ namespace TS24BSensor_SolteNo
                 // That lets a caption be matched to a name from GetPortNames.
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption like '%(COM%'"))
                 {
-                    System.IO.Ports.SerialPort.GetPortNames();
-                    var portnames = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
-                    if (portnames.Count() > 0)
+                    var portCaptions = searcher.Get().Cast<ManagementBaseObject>().ToList().Select(p => p["Caption"].ToString());
+                    if (portCaptions.Count() > 0)
                     {
                         // Vendor keywords are tried in a fixed order, and the first caption that
                         // matches wins. Only that one device is considered, even if its port fails
                         // to open.
-                        var portName = portnames.FirstOrDefault(s => s.ToLower().Contains("renesas"));
-                        if (portName == null)
+                        var strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("renesas"));
+                        if (strPortCaption == null)
                         {
-                            portName = portnames.FirstOrDefault(s => s.ToLower().Contains("arduino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("arduino"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = portnames.FirstOrDefault(s => s.ToLower().Contains("genuino"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("genuino"));
                         }
-                        if (portName == null)
+                        if (strPortCaption == null)
                         {
-                            portName = portnames.FirstOrDefault(s => s.ToLower().Contains("fabula"));
+                            strPortCaption = portCaptions.FirstOrDefault(s => s.ToLower().Contains("fabula"));
                         }
-                        if (!string.IsNullOrEmpty(portName))
+                        if (!string.IsNullOrEmpty(strPortCaption))
                         {
                             for (int i = 0; i < strPorts.Count(); i++)
                             {
                                 // The caption names its port in brackets, as in "(COM10)", so
                                 // "COM1" does not match it. Ports are tried in GetPortNames order.
-                                if (portName.ToLower().Contains("(" + strPorts[i].ToLower() + ")"))
+                                if (strPortCaption.ToLower().Contains("(" + strPorts[i].ToLower() + ")"))
                                 {
                                     try
                                     {
@@ -315,9 +312,9 @@ namespace TS24BSensor_SolteNo
                                         // stop bit and no parity.
                                         comPort.BaudRate = 128000;
                                         comPort.DataBits = 8;
-                                        comPort.StopBits = (StopBits)Enum.Parse(typeof(StopBits), "One");
-                                        comPort.Parity = (Parity)Enum.Parse(typeof(Parity), "None");
-                                        comPort.PortName = Convert.ToString(strPorts[i]);
+                                        comPort.StopBits = StopBits.One;
+                                        comPort.Parity = Parity.None;
+                                        comPort.PortName = strPorts[i];
                                         comPort.Open();
                                         // A true result leaves comPort open. Every other method
                                         // writes to this instance.
@@ -346,7 +343,7 @@ namespace TS24BSensor_SolteNo
         {
             try
             {
-                return "3A 00 00 00 00 00";
+                return initCommand + " 00 00 00 00 00";
             }
             catch (Exception ex)
             {
@@ -524,9 +521,9 @@ namespace TS24BSensor_SolteNo
             fSpanCoeffient2 = HexToFloatConverter(strSpanCoeffient2);
             fSpanCoeffient3 = HexToFloatConverter(strSpanCoeffient3);
 
-            fShapeCoeffient0 = HexToFloatConverter(strShapeCoeffient0); ;
-            fShapeCoeffient1 = HexToFloatConverter(strShapeCoeffient1); ;
-            fShapeCoeffient2 = HexToFloatConverter(strShapeCoeffient2); ;
+            fShapeCoeffient0 = HexToFloatConverter(strShapeCoeffient0);
+            fShapeCoeffient1 = HexToFloatConverter(strShapeCoeffient1);
+            fShapeCoeffient2 = HexToFloatConverter(strShapeCoeffient2);
             fShapeCoeffient3 = HexToFloatConverter(strShapeCoeffient3);            
         }
 
@@ -565,7 +562,7 @@ namespace TS24BSensor_SolteNo
                 // The reply is cut at the 41 and 42 frame markers. Success needs some piece that
                 // is just the 3C acknowledgement once trimmed. Stray sample frames already in the
                 // buffer do not prevent that.
-                var result = strResult.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => Convert.ToString(s).Trim().Equals(configCommand));
+                var result = strResult.Split(new string[] { "41", "42" }, StringSplitOptions.None).FirstOrDefault(s => s.Trim().Equals(configCommand));
                 if (!string.IsNullOrEmpty(result))
                 {
                     iResult = 0;
@@ -671,7 +668,7 @@ namespace TS24BSensor_SolteNo
             var count = rows.Count();
             for (int LoopCounter = 0; LoopCounter < count; LoopCounter++)
             {
-                string rowValue = Convert.ToString(rows[LoopCounter]).Trim();
+                string rowValue = rows[LoopCounter].Trim();
 
                 if (rowValue.EndsWith("42"))
                 {
@@ -721,7 +718,7 @@ namespace TS24BSensor_SolteNo
                             fTempratueRaw = Convert.ToInt32(iSumTemperatureRaw / iAvgRate);
                             fTempratueActual = (iSumTemperatureActual / iAvgRate);
                             // The sample spans all its frames, so its interval is their sum.
-                            fTimeStamp = Convert.ToInt32(iSumTimeStamp);
+                            fTimeStamp = iSumTimeStamp;
                         }
                         else
                         {
@@ -729,7 +726,7 @@ namespace TS24BSensor_SolteNo
                             fPressureActual = (iSumPressureActual);
                             fTempratueRaw = Convert.ToInt32(iSumTemperatureRaw);
                             fTempratueActual = (iSumTemperatureActual);
-                            fTimeStamp = Convert.ToInt32((iSumTimeStamp));
+                            fTimeStamp = iSumTimeStamp;
                         }                       
                         LocalPressureADC.Add(fPressureRaw);
                         LocalPressureData.Add(fPressureActual);
@@ -747,21 +744,21 @@ namespace TS24BSensor_SolteNo
         private void AvgTempPressure(string[] splitrowValue, ref double iSumPressureRaw, ref double iSumPressureActual, ref double iSumTemperatureRaw, ref double iSumTemperatureActual, ref int iSumTimeStamp)
         {
             // Bytes 0 to 2 of a frame are the 24-bit pressure count, most significant byte first.
-            string result1 = Convert.ToString(splitrowValue[0]) + Convert.ToString(splitrowValue[1]) + Convert.ToString(splitrowValue[2]);
-            double PressureRaw = Convert.ToDouble(PressureRawDataFromEPPROM(result1));
+            string strPressureHex = splitrowValue[0] + splitrowValue[1] + splitrowValue[2];
+            double PressureRaw = SignExtendPressure(strPressureHex);
 
             // Bytes 3 and 4 are the 14-bit temperature count.
-            string result2 = Convert.ToString(splitrowValue[3]) + Convert.ToString(splitrowValue[4]);
-            double TempratueRawValue = TemperatureRightShift(result2);
+            string strTemperatureHex = splitrowValue[3] + splitrowValue[4];
+            double TempratueRawValue = SignExtendTemperature(strTemperatureHex);
             // This is the temperature-compensated pressure ratio. The cubic offset polynomial in T
             // is subtracted from the raw count, and the result is divided by the cubic span
             // polynomial in T. A span polynomial that evaluates to zero yields infinity or NaN in
             // double arithmetic, with no exception.
-            double PressurePr = (PressureRaw - ((this.fOffsetCoeffient3 * (TempratueRawValue * TempratueRawValue * TempratueRawValue)) + (this.fOffsetCoeffient2 * (TempratueRawValue * TempratueRawValue)) + (this.fOffsetCoeffient1 * TempratueRawValue) + this.fOffsetCoeffient0)) / ((this.fSpanCoeffient3 * (TempratueRawValue * TempratueRawValue * TempratueRawValue)) + (this.fSpanCoeffient2 * (TempratueRawValue * TempratueRawValue)) + (this.fSpanCoeffient1 * TempratueRawValue) + this.fSpanCoeffient0);
+            double pressureRatio = (PressureRaw - ((this.fOffsetCoeffient3 * (TempratueRawValue * TempratueRawValue * TempratueRawValue)) + (this.fOffsetCoeffient2 * (TempratueRawValue * TempratueRawValue)) + (this.fOffsetCoeffient1 * TempratueRawValue) + this.fOffsetCoeffient0)) / ((this.fSpanCoeffient3 * (TempratueRawValue * TempratueRawValue * TempratueRawValue)) + (this.fSpanCoeffient2 * (TempratueRawValue * TempratueRawValue)) + (this.fSpanCoeffient1 * TempratueRawValue) + this.fSpanCoeffient0);
 
             // The ratio is passed through the cubic shape polynomial, scaled by the range float
             // and shifted by the offset float read from the EEPROM.
-            double PressureActual = ((((this.fShapeCoeffient3 * (PressurePr * PressurePr * PressurePr)) + (this.fShapeCoeffient2 * (PressurePr * PressurePr)) + (this.fShapeCoeffient1 * PressurePr) + this.fShapeCoeffient0) * (this.DRangeData)) + this.DOffset);
+            double PressureActual = ((((this.fShapeCoeffient3 * (pressureRatio * pressureRatio * pressureRatio)) + (this.fShapeCoeffient2 * (pressureRatio * pressureRatio)) + (this.fShapeCoeffient1 * pressureRatio) + this.fShapeCoeffient0) * (this.DRangeData)) + this.DOffset);
 
             iSumPressureRaw = iSumPressureRaw + PressureRaw;
             iSumPressureActual = iSumPressureActual + (PressureActual);
@@ -776,7 +773,7 @@ namespace TS24BSensor_SolteNo
             // Bytes 5 and 6 form a 16-bit count that is halved. Convert.ToInt32 rounds half to
             // even, so a count of 0x0064 gives 50 but a count of 1 gives 0, and a count of 3 gives
             // 2.
-            int iTimeStamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(Convert.ToString(splitrowValue[5]) + Convert.ToString(splitrowValue[6]), System.Globalization.NumberStyles.HexNumber)) * 0.5);
+            int iTimeStamp = Convert.ToInt32(Convert.ToInt32(UInt64.Parse(splitrowValue[5] + splitrowValue[6], System.Globalization.NumberStyles.HexNumber)) * 0.5);
             iSumTimeStamp = iSumTimeStamp + iTimeStamp;
         }
 
@@ -801,29 +798,29 @@ namespace TS24BSensor_SolteNo
         {
             // Each token must be a hex byte. Its value becomes one UTF-16 character, with no code
             // page mapping.
-            StringBuilder sbHex = new StringBuilder();
+            StringBuilder sbAscii = new StringBuilder();
             for (int i = start; i <= (end - 1); i++)
             {
-                sbHex.Append(Convert.ToString(Convert.ToChar(int.Parse(hexString[i], NumberStyles.HexNumber))));
+                sbAscii.Append(Convert.ToChar(int.Parse(hexString[i], NumberStyles.HexNumber)));
             }
-            return sbHex.ToString();
+            return sbAscii.ToString();
         }
 
         /// <summary>
-        /// Temperature Right-Shift
+        /// Sign Extend Temperature
         /// </summary>
         /// <param name="hexString"></param>
         /// <returns></returns>
-        private double TemperatureRightShift(string hexString)
+        private double SignExtendTemperature(string hexString)
         {
             double left14 = Convert.ToDouble(Int32.Parse(hexString, NumberStyles.HexNumber));
             double result = 0;
 
             // Treats the value as 14-bit two's complement. For example, 0x3FFF (16383) becomes -1,
             // and 8192 itself stays positive. Input wider than 14 bits is not masked.
-            if (left14 > Convert.ToDouble(Math.Pow(2, 14) / 2))
+            if (left14 > Math.Pow(2, 14) / 2)
             {
-                result = left14 - Convert.ToDouble(Math.Pow(2, 14));
+                result = left14 - Math.Pow(2, 14);
             }
             else
             {
@@ -837,9 +834,9 @@ namespace TS24BSensor_SolteNo
         /// </summary>
         /// <param name="hexString"></param>
         /// <returns></returns>
-        private double PressureRawDataFromEPPROM(string hexString)
+        private double SignExtendPressure(string hexString)
         {
-            int intValue = Convert.ToInt32(Int32.Parse(hexString, NumberStyles.HexNumber));
+            int intValue = Int32.Parse(hexString, NumberStyles.HexNumber);
             double result = 0;
 
             // Treats the 24-bit value as two's complement. "FFFFFF" (16777215) becomes -1, while
@@ -855,7 +852,7 @@ namespace TS24BSensor_SolteNo
             return result;
         }
 
-        private double FindPressurePressentage(int pressureRawData)
+        private double FindPressureValue(int pressureRawData)
         {
             // Maps counts linearly from 1638, where the result equals DRangeData. For example, a
             // count of 14745 (1638 + 13107) gives twice DRangeData.
@@ -865,7 +862,7 @@ namespace TS24BSensor_SolteNo
             return Math.Round(pressure, 3, MidpointRounding.AwayFromZero);
         }
 
-        private double FindTemperaturePressentage(int tempratureRawData)
+        private double FindTemperatureValue(int tempratureRawData)
         {
             // Maps counts 0 to 2047 onto -50 to 150. For example, 1023 gives about 49.95.
             return Math.Round((((tempratureRawData / Convert.ToDouble(2047)) * Convert.ToDouble(200)) - Convert.ToDouble(50)), 2, MidpointRounding.AwayFromZero);
@@ -879,8 +876,7 @@ namespace TS24BSensor_SolteNo
             // 256 or more gives three or more digits, which throws off the byte pairing in
             // HexToByte.
             string dataRate = sampleDataRate.ToString("X2");
-            string strDataRate = string.Format("{0:x}", dataRate);
-            string strData = configCommand + " " + strDataRate + " " + (isNormalMode ? "00" : "01");
+            string strData = configCommand + " " + dataRate + " " + (isNormalMode ? "00" : "01");
             // For example, a rate of 10, normal mode and sensor rate 3 give "3C 0A 00 03".
             return strData + " " + GetDataRateHex(isNormalMode, sensorDataRate);
         }
