@@ -1,4 +1,4 @@
-// Stand-in for the USB kit board, for running the drivers in 004_ABPSensorSolteNo on Linux.
+// Stand-in for the USB kit board, for running the drivers in ABPSensorSolteNo on Linux.
 // It runs socat to make a pseudo-terminal linked as /dev/ttyACM0 (or the PortLink given), links
 // /dev/serial/by-id/usb-Renesas_<name>-if00 to it, and removes both links when it stops.
 // It answers as the drivers expect:

@@ -1,5 +1,5 @@
 // Stand-in for the framework's System.Management (WMI) on Linux, holding only what the drivers in
-// 004_ABPSensorSolteNo use: new ManagementObjectSearcher(query), Get(), and ["Caption"] of each
+// ABPSensorSolteNo use: new ManagementObjectSearcher(query), Get(), and ["Caption"] of each
 // result. It answers the drivers' one query (PnP entities whose caption holds "(COM") the Linux
 // way: one entry per link in /dev/serial/by-id, captioned "<link name> (<device it points to>)",
 // for example "usb-Renesas_ABP-if00 (/dev/ttyACM0)". Any query gets that answer.
