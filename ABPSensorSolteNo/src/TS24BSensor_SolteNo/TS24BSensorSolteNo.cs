@@ -857,7 +857,7 @@ namespace TS24BSensor_SolteNo
             // Maps counts linearly from 1638, where the result equals DRangeData. For example, a
             // count of 14745 (1638 + 13107) gives twice DRangeData.
             double pressureAboutZero = ((pressureRawData - 1638d) * DRangeData);
-            double maxPressureData = Convert.ToDouble(13107);
+            double maxPressureData = 13107d;
             double pressure = pressureAboutZero / maxPressureData + DRangeData;
             return Math.Round(pressure, 3, MidpointRounding.AwayFromZero);
         }
@@ -865,7 +865,7 @@ namespace TS24BSensor_SolteNo
         private double FindTemperatureValue(int tempratureRawData)
         {
             // Maps counts 0 to 2047 onto -50 to 150. For example, 1023 gives about 49.95.
-            return Math.Round((((tempratureRawData / Convert.ToDouble(2047)) * Convert.ToDouble(200)) - Convert.ToDouble(50)), 2, MidpointRounding.AwayFromZero);
+            return Math.Round((((tempratureRawData / 2047d) * 200) - 50), 2, MidpointRounding.AwayFromZero);
         }
 
         #endregion
