@@ -665,7 +665,7 @@ namespace MPRSensor_SolteNo
             return ((pressureRaw * 80) / 13107.0);
         }
         #endregion
-        #region RightShift
+        #region Hex To Int
         /// <summary>
         /// Parse the raw temperature hex value
         /// </summary>
@@ -673,7 +673,7 @@ namespace MPRSensor_SolteNo
         /// <returns></returns>
         private int HexToInt(string hexString)
         {
-            // The six hex digits are taken as they are. No bits are shifted out.
+            // The six hex digits are taken as they are.
             return Int32.Parse(hexString, NumberStyles.HexNumber);
         }
         #endregion
